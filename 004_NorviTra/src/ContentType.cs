@@ -1,0 +1,10 @@
+namespace NorviTra 
+{
+    /// <summary>
+    /// Names the serialization formats a document can be stored in.
+    /// </summary>
+    public enum ContentType
+    {
+        Binary,Xml,Json
+    }
+}

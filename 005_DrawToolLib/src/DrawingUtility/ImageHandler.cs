@@ -1,0 +1,10 @@
+namespace DrawToolLib.DrawingUtility 
+{
+    /// <summary>
+    /// Has no members, so an instance carries no state.
+    /// </summary>
+    public class ImageHandler
+    {
+     
+    }
+}

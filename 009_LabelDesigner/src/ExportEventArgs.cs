@@ -1,0 +1,7 @@
+namespace LabelDesigner
+{
+	/// <summary>
+	/// Raised for export operations; the event data is ExportEventArgs.
+	/// </summary>
+	public delegate void ExportEventHandler(object sender, ExportEventArgs e);
+}
