@@ -102,7 +102,7 @@ namespace DrawToolLib
                 }
                 catch (Exception)
                 {
-                    PublicTool.SimpleLog.Log("The connection to the data source was not successful. Please check the connection to the data source.");
+                    SimpleLog.Log("The connection to the data source was not successful. Please check the connection to the data source.");
                    
                 }
             }

@@ -52,15 +52,13 @@ namespace DrawToolLib
             switch (DashStyle)
             {
                 case 0:
-                    // Case 0 sets DrawPen, not the local drawingPen, so the local pen stays at its
-                    // default style here.
-                    DrawPen.DashStyle = DashStyle.Solid;
+                    drawingPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     break;
                 case 1:
-                    drawingPen.DashStyle = DashStyle.Dash;
+                    drawingPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                     break;
                 case 2:
-                    drawingPen.DashStyle = DashStyle.DashDot;
+                    drawingPen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                     break;
             }
             // 绘制椭圆
@@ -79,13 +77,13 @@ namespace DrawToolLib
             switch (DashStyle)
             {
                 case 0:
-                    DrawPen.DashStyle = DashStyle.Solid;
+                    drawingPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     break;
                 case 1:
-                    drawingPen.DashStyle = DashStyle.Dash;
+                    drawingPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                     break;
                 case 2:
-                    drawingPen.DashStyle = DashStyle.DashDot;
+                    drawingPen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                     break;
             }
             // 绘制椭圆

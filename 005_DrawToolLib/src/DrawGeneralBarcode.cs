@@ -240,7 +240,7 @@ namespace DrawToolLib
 							Options = new EncodingOptions()
 							{
 								Height = this.height,
-								Zoom = this.zoom,
+								Width = this.zoom * 143, // ZXing.Net has no Zoom: zoom pixels per module of a 143-module code
 								GS1Format = true,
 								PureBarcode = false
 							}
@@ -410,7 +410,7 @@ namespace DrawToolLib
 							Options = new EncodingOptions()
 							{
 								Height = barCode.AngleRound % 180 == 0 ? barCode.Height : barCode.Width,
-								Zoom = barCode.Zoom,
+								Width = barCode.Zoom * 143, // ZXing.Net has no Zoom: Zoom pixels per module of a 143-module code
 								GS1Format = true,
 								PureBarcode = false
 							}

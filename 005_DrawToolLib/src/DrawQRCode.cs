@@ -110,17 +110,17 @@ namespace DrawToolLib
         {
             try
             {
+                BarcodeWriter qrCodeWriter;
                 switch (QRCodeType)
                 {
                     case "QR_CODE":
-                        BarcodeWriter qrCodeWriter;
                         qrCodeWriter = new BarcodeWriter
                         {
                             Format = BarcodeFormat.QR_CODE,
                             Options = EncodingOptions as ZXing.QrCode.QrCodeEncodingOptions ?? new ZXing.QrCode.QrCodeEncodingOptions
                             {
                                 CharacterSet = "UTF-8",
-                                Zoom = zoom,
+                                Width = zoom * 21, Height = zoom * 21, // ZXing.Net has no Zoom: zoom pixels per module of a 21-module symbol
                                 ErrorCorrection = GetECLevel(ECLevel),
                                 Margin = 0
                             },
@@ -134,8 +134,8 @@ namespace DrawToolLib
                             Format = BarcodeFormat.PDF_417,
                             Options = EncodingOptions as ZXing.PDF417.PDF417EncodingOptions ?? new ZXing.PDF417.PDF417EncodingOptions
                             {
-                                Zoom = zoom,
-                                AspectRatio = 4,
+                                Width = zoom * 163, Height = zoom * 92, // ZXing.Net has no Zoom: zoom pixels per module of a 163 x 92 symbol
+                                AspectRatio = ZXing.PDF417.Internal.PDF417AspectRatio.A4,
                                 ErrorCorrection = GetPDF417ECLevel(ECLevel)
                             },
                         };
@@ -147,7 +147,7 @@ namespace DrawToolLib
                             Format = BarcodeFormat.DATA_MATRIX,
                             Options = EncodingOptions as ZXing.Datamatrix.DatamatrixEncodingOptions ?? new ZXing.Datamatrix.DatamatrixEncodingOptions
                             {
-                                Zoom = zoom,
+                                Width = zoom * 12, Height = zoom * 12, // ZXing.Net has no Zoom: zoom pixels per module of a 12-module symbol
                                 GS1Format = true,
                                 SymbolShape = ZXing.Datamatrix.Encoder.SymbolShapeHint.FORCE_SQUARE,
                             },
@@ -160,7 +160,7 @@ namespace DrawToolLib
                             Format = BarcodeFormat.AZTEC,
                             Options = EncodingOptions as ZXing.Aztec.AztecEncodingOptions ?? new ZXing.Aztec.AztecEncodingOptions
                             {
-                                Zoom = zoom,
+                                Width = zoom * 15, Height = zoom * 15, // ZXing.Net has no Zoom: zoom pixels per module of a 15-module symbol
                             },
                         };
                         break;
@@ -172,7 +172,7 @@ namespace DrawToolLib
                             Options = EncodingOptions as ZXing.Common.EncodingOptions ?? new ZXing.Common.EncodingOptions
                             {
                                 Height = 60,
-                                Zoom = zoom,
+                                Width = zoom * 121, // ZXing.Net has no Zoom: zoom pixels per module of a 121-module code
                                 GS1Format = true,
                                 PureBarcode = false,
                             },
@@ -189,7 +189,7 @@ namespace DrawToolLib
                             Options = EncodingOptions as ZXing.QrCode.QrCodeEncodingOptions ?? new ZXing.QrCode.QrCodeEncodingOptions
                             {
                                 CharacterSet = "UTF-8",
-                                Zoom = zoom,
+                                Width = zoom * 21, Height = zoom * 21, // ZXing.Net has no Zoom: zoom pixels per module of a 21-module symbol
                                 ErrorCorrection = GetECLevel(ECLevel),
                                 Margin = 0
                             },
@@ -225,17 +225,17 @@ namespace DrawToolLib
         {
             try
             {
+                BarcodeWriter qrCodeWriter;
                 switch (type)
                 {
                     case "QR_CODE":
-                        BarcodeWriter qrCodeWriter;
                         qrCodeWriter = new BarcodeWriter
                         {
                             Format = BarcodeFormat.QR_CODE,
                             Options = EncodingOptions as ZXing.QrCode.QrCodeEncodingOptions ?? new ZXing.QrCode.QrCodeEncodingOptions
                             {
                                 CharacterSet = "UTF-8",
-                                Zoom = tempZoom,
+                                Width = tempZoom * 21, Height = tempZoom * 21, // ZXing.Net has no Zoom: tempZoom pixels per module of a 21-module symbol
                                 ErrorCorrection = GetECLevel(ecLevel),
                                 Margin = 0
                             },
@@ -249,8 +249,8 @@ namespace DrawToolLib
                             Format = BarcodeFormat.PDF_417,
                             Options = EncodingOptions as ZXing.PDF417.PDF417EncodingOptions ?? new ZXing.PDF417.PDF417EncodingOptions
                             {
-                                Zoom = tempZoom,
-                                AspectRatio = 4,
+                                Width = tempZoom * 163, Height = tempZoom * 92, // ZXing.Net has no Zoom: tempZoom pixels per module of a 163 x 92 symbol
+                                AspectRatio = ZXing.PDF417.Internal.PDF417AspectRatio.A4,
                                 ErrorCorrection = GetPDF417ECLevel(ecLevel)
                             },
                         };
@@ -262,7 +262,7 @@ namespace DrawToolLib
                             Format = BarcodeFormat.DATA_MATRIX,
                             Options = EncodingOptions as ZXing.Datamatrix.DatamatrixEncodingOptions ?? new ZXing.Datamatrix.DatamatrixEncodingOptions
                             {
-                                Zoom = tempZoom,
+                                Width = tempZoom * 12, Height = tempZoom * 12, // ZXing.Net has no Zoom: tempZoom pixels per module of a 12-module symbol
                                 GS1Format = true,
                                 SymbolShape = ZXing.Datamatrix.Encoder.SymbolShapeHint.FORCE_SQUARE,
                             },
@@ -275,7 +275,7 @@ namespace DrawToolLib
                             Format = BarcodeFormat.AZTEC,
                             Options = EncodingOptions as ZXing.Aztec.AztecEncodingOptions ?? new ZXing.Aztec.AztecEncodingOptions
                             {
-                                Zoom = tempZoom,
+                                Width = tempZoom * 15, Height = tempZoom * 15, // ZXing.Net has no Zoom: tempZoom pixels per module of a 15-module symbol
                             },
                         };
                         break;
@@ -287,7 +287,7 @@ namespace DrawToolLib
                             Options = EncodingOptions as ZXing.Common.EncodingOptions ?? new ZXing.Common.EncodingOptions
                             {
                                 Height = 60,
-                                Zoom = tempZoom,
+                                Width = tempZoom * 121, // ZXing.Net has no Zoom: tempZoom pixels per module of a 121-module code
                                 GS1Format = true,
                                 PureBarcode = false,
                             },
@@ -302,7 +302,7 @@ namespace DrawToolLib
                             Options = EncodingOptions as ZXing.QrCode.QrCodeEncodingOptions ?? new ZXing.QrCode.QrCodeEncodingOptions
                             {
                                 CharacterSet = "UTF-8",
-                                Zoom = tempZoom,
+                                Width = tempZoom * 21, Height = tempZoom * 21, // ZXing.Net has no Zoom: tempZoom pixels per module of a 21-module symbol
                                 ErrorCorrection = GetECLevel(ecLevel),
                                 Margin = 0
                             },
@@ -349,7 +349,7 @@ namespace DrawToolLib
             this.DataSource.QuerySql = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryQuerySql, orderNumber }));
             this.DataSource.ConnectionStr = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryConnectionStr, orderNumber }));
             this.DataSource.TableName = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryTableName, orderNumber }));
-            this.DataSourceList = DrawToolLib.Hepler.XmlDocumentHelper.StringToListForDictionary(info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryDataSourceList, orderNumber })));
+            this.DataSourceList = XmlDocumentHelper.StringToListForDictionary(info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryDataSourceList, orderNumber })));
             // The base fields are loaded before the image is regenerated, because GenerateImage
             // needs the data source list and the rectangle position.
             base.LoadFromStream(info, orderNumber);
@@ -376,7 +376,7 @@ namespace DrawToolLib
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryQuerySql, orderNumber }), this.DataSource.QuerySql);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryConnectionStr, orderNumber }), this.DataSource.ConnectionStr);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryTableName, orderNumber }), this.DataSource.TableName);
-            info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryDataSourceList, orderNumber }), DrawToolLib.Hepler.XmlDocumentHelper.DictionaryListToString(DataSourceList));
+            info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryDataSourceList, orderNumber }), XmlDocumentHelper.DictionaryListToString(DataSourceList));
             base.SaveToStream(info, orderNumber);
         }
 

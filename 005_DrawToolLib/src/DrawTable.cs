@@ -739,6 +739,9 @@ namespace DrawToolLib
         {
 
             DrawTable p = new DrawTable();
+            p.rectangle = rectangle;
+            p.dicLineLocW = new Dictionary<float, bool>(dicLineLocW);
+            p.dicLineLocH = new Dictionary<float, bool>(dicLineLocH);
             FillDrawObjectFields(p);
             return p;
         }

@@ -15,7 +15,6 @@ using System.Globalization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using BarcodeLib;
-using Lable_two.ExpandClass;
 
 namespace DrawToolLib
 {
@@ -235,7 +234,7 @@ namespace DrawToolLib
             return chars.Length > 0 ? sb.Remove(sb.Length - 2, 2).ToString() : "";
         }
 
-        public virtual void RefreshImage()
+        public override void RefreshImage()
         {
         }
 

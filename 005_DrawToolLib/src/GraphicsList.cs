@@ -338,6 +338,25 @@ namespace DrawToolLib
         }
 
         /// <summary>
+        /// Draw1 for the records of a data file (DBdata.dicxml): record PreviewPageNumber (1-based)
+        /// is this page, and a column named by an element's ID holds that element's data.
+        /// </summary>
+        public void Draw1(Graphics g, int count, Dictionary<int, Dictionary<string, object>> dicprt, int PreviewPageNumber, Dictionary<int, Dictionary<string, string>> records, Point point)
+        {
+            List<Hepler.AllData> allDatas = new List<Hepler.AllData>();
+            if (records.ContainsKey(PreviewPageNumber))
+            {
+                foreach (KeyValuePair<string, string> column in records[PreviewPageNumber])
+                {
+                    int id;
+                    if (int.TryParse(column.Key, out id))
+                        allDatas.Add(new Hepler.AllData { Id = id, Datalist = new List<List<string>> { new List<string> { column.Value } } });
+                }
+            }
+            Draw1(g, count, dicprt, PreviewPageNumber, allDatas, point);
+        }
+
+        /// <summary>
         /// 获取需要绘制的数据
         /// ID相同的数据，根据页数来获取对应的数据
         /// 例：在预览界面或json中，每个属性可以添加多条数据，打印第几页就获取第几条数据

@@ -1,5 +1,6 @@
 namespace DrawToolLib {
     using System;
+    using Tools;
     using System.Collections.Generic;
     using System.Diagnostics;
 using System.Drawing;

@@ -53,10 +53,11 @@ namespace DrawToolLib {
         /// 添加新对象
         /// </summary>
         protected void AddNewObject(DrawArea drawArea, DrawObject o) {
-            // The selection is cleared first; later mouse handlers read the new object at
+            // The new object becomes the only selected one; later mouse handlers read it at
             // GraphicsList[0].
             drawArea.GraphicsList.UnselectAll();
             drawArea.GraphicsList.Add(o);
+            o.SetFirstSelected(true);
             drawArea.SetDirty();
         }
 

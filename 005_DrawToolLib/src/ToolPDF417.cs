@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -41,6 +42,10 @@ namespace DrawToolLib
                 qr.Zoom = 3;
                 qr.ECLevel = ecLevel;
                 qr.Data = "PRT";
+                Dictionary<string, string> temp = new Dictionary<string, string>();
+                temp.Add("Type", "0");
+                temp.Add("FirstValue", qr.Data);
+                qr.DataSourceList.Add(temp);
                 qr.QRCodeType = "PDF_417";
                 qr.DataSource = new ComDataSource();
                 qr.DataSource.DataSourceType = 0;

@@ -1,5 +1,4 @@
 using BarcodeLib;
-using DrawToolLib.Graphic;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

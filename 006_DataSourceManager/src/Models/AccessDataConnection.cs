@@ -24,6 +24,9 @@ namespace DataSourceManager.Models
 
             string str = @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + item.DatabaseName + "; Persist Security Info=False;";
 
+            // Mono has no OleDb: its constructor throws and the finalizer then ends the process.
+            if (Type.GetType("Mono.Runtime") != null)
+                return false;
             acccon = new OleDbConnection(str);
 
             try
@@ -40,7 +43,10 @@ namespace DataSourceManager.Models
 
         public override bool Connection(string connStr)
         {
-            return false;
+            //connStr是GetConnectionStr返回的数据库文件路径
+            DataSourceConnItem item = new DataSourceConnItem();
+            item.DatabaseName = connStr;
+            return Connection(item);
         }
         //获取连接对像字符串
         public override string GetConnectionStr(DataSourceConnItem item)
@@ -95,7 +101,7 @@ namespace DataSourceManager.Models
         //用sql查询结果
         public override DataTable GetDataSQL(string sql)
         {
-            return null;
+            return GetData(sql);
         }
 
         /// <summary>

@@ -11,9 +11,9 @@ namespace DataSourceManager.Models
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt.ReadXml(@file);
-                return dt;
+                DataSet ds = new DataSet();
+                ds.ReadXml(@file);
+                return ds.Tables["ConfigItem"];
             }
             catch (Exception)
             {

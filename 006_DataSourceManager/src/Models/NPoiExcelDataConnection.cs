@@ -124,16 +124,19 @@ namespace DataSourceManager.Models
         }
 
         /// <summary>
-        /// Expects "file,column", the form built by GetQuerySql; a path containing a comma splits
-        /// wrongly, and input without a comma throws before the try.
+        /// Expects "file,column,sheet" (or the older "file,column", read from the connection's own
+        /// sheet), the form built by GetQuerySql; a path containing a comma splits wrongly, and
+        /// input without a comma throws before the try.
         /// </summary>
         public override DataTable GetDataSQL(string sql)
         {
-            //  sql 传递过来的格式 excelfile,colname
+            //  sql 传递过来的格式 excelfile,colname,sheet
             string[] names = sql.Split(new char[] { ',' });
             DataTable dtTable = new DataTable();
             try
             {
+                if (names.Length > 2)
+                    ConnectionItem.TableName = names[2];
                 dtTable = GetDataTablesFrom(names[0], names[1]);
             }
             catch (Exception ex)
@@ -205,11 +208,12 @@ namespace DataSourceManager.Models
         }
 
         /// <summary>
-        /// Packs path and column into the "file,column" string that GetDataSQL splits back apart.
+        /// Packs path, column and sheet into the "file,column,sheet" string that GetDataSQL splits
+        /// back apart.
         /// </summary>
         public override string GetQuerySql(string colname)
         {
-            return ConnectionItem.Excel + "," + colname;
+            return ConnectionItem.Excel + "," + colname + "," + ConnectionItem.TableName;
         }
 
         //检测列名是否是空，以及空列的顺序index

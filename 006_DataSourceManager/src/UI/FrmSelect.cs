@@ -218,8 +218,9 @@ namespace DataSourceManager.UI
             Fdc.StartPosition = FormStartPosition.CenterParent;
             if (Fdc.ShowDialog() == DialogResult.OK)
             {
+                // InitTree selects a node and its AfterSelect starts the connect; a second connect
+                // here would load the same workbook at once on two threads.
                 InitTree();
-                StartConnect();
             }
         }
 
