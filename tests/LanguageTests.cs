@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MultiLingual;
@@ -18,6 +20,8 @@ namespace Tests
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             try
             {
+                // Other tests start the program, which already took its first run.
+                XmlHelper<object>.Update(DefaultFile, "Default//SystemLanguage", "", "");
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
                 Assert.Equal("zh", Default.ReadDefaultLanguage());
                 Assert.Equal("zh", XmlHelper<object>.Read(DefaultFile, "Default//SystemLanguage", ""));
@@ -29,6 +33,8 @@ namespace Tests
                 Assert.Equal("pt", Default.ReadDefaultLanguage());
                 Assert.Equal("NorviTra V1.01.11", Default.VersionNumber);
 
+                // The texts are loaded once a process; other tests have started the program already.
+                ((Dictionary<string, string>)typeof(PublicLanguage).GetField("DicLanguage", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
                 PublicLanguage.GetXMLValue(Default._DefaultLanguage);
                 Assert.Equal("Etiqueta", PublicLanguage._label);
                 Assert.StartsWith("Imagens|", PublicLanguage._AllSupportedImage);

@@ -127,7 +127,7 @@ namespace Tests
             PictureArea loaded = new PictureArea { PageSetting = new LabelPage() };
             loaded.LoadFromXml(doc.DocumentElement);
 
-            Assert.Equal(60M, loaded.PageSetting.LabelWidth);
+            Assert.Equal(area.PageSetting.LabelWidth, loaded.PageSetting.LabelWidth);
             Assert.Equal(2, loaded.PageSetting.Rows);
             Assert.Equal(1.5M, loaded.PageSetting.LeftMargin);
             Assert.Equal(LabelShape.Rectangle, loaded.PageShape);

@@ -1,4 +1,5 @@
 using System;
+using LabelDesigner;
 
 namespace NorviTra 
 {

@@ -328,6 +328,7 @@ namespace DrawToolLib
             graphicsList.UnselectAll();
             if (graphicsList[index] != null) graphicsList[index].SetFirstSelected(true);
             Refresh();
+            if (EventManager != null) EventManager.SetProperty(this, new PropertyEventArgs(this, false));
         }
 
         /// <summary>

@@ -369,9 +369,9 @@ namespace DrawToolLib
         {
             // Joins every data column of the first AllData with this ID. A column with several
             // values gives the one for 1-based page num, and a single value repeats on every page.
-            // E.g. columns ["A"] and ["1","2","3"] on page 2 give "A2". No match gives an empty
-            // string.
-            string data = "";
+            // E.g. columns ["A"] and ["1","2","3"] on page 2 give "A2". No match gives null, so
+            // the element keeps its own data.
+            string data = null;
             foreach (var all in allDatas)
             {
                 if (all.Id == id)

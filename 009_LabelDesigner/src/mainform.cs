@@ -12,9 +12,11 @@ using System.Threading.Tasks;
 using System.Drawing.Printing;
 using LabelDesigner.AidForm;
 using LabelDesigner.Hepler;
+using NorviTra.Hepler;
 
 using WeifenLuo.WinFormsUI.Docking;
 using DrawToolLib;
+using FileInfo = System.IO.FileInfo;
 using PrinterManager;
 using ReadIDCard;
 using DataSourceManager.UI;
@@ -378,7 +380,7 @@ namespace LabelDesigner
         {
             // The saved language decides the UI culture. It must be set before InitializeComponent
             // so that the resource lookups in ApplyResources use it.
-            CurrentLanguage = MultiLingual.LanguageAdmin.ReadDefaultLanguage();
+            CurrentLanguage = MultiLingual.Default.ReadDefaultLanguage();
 
             //设置线程语言
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(CurrentLanguage);
@@ -551,20 +553,12 @@ namespace LabelDesigner
 
             System.Drawing.Size labelSize = new Size(currentDrawArea.PictureArea.Width, currentDrawArea.PictureArea.Height);
 
-            using (NorviTraPageDialog hmpf = new NorviTraPageDialog(labelSize, false, doc.FileName))
+            using (NorviTraPageDialog hmpf = new NorviTraPageDialog(labelSize, doc.FileName))
             {
                 if (hmpf.ShowDialog() == DialogResult.OK)
                 {
                     currentDrawArea.CurrentPrinter = CurrentPrinter;
-                    // The dialog's sizes are truncated to whole units when cast to int.
-                    labelSize.Width = (int)hmpf.LabelWidth;
-                    labelSize.Height = (int)hmpf.LabelHeight;
-                    currentDrawArea.PictureArea.AreaSize = labelSize;
-                    // The RectangleF fields carry layout numbers rather than geometry. X is rows,
-                    // Y is columns, Width is row spacing and Height is column spacing.
-                    currentDrawArea.PictureArea.Rectangle = new RectangleF((float)hmpf.rows, (float)hmpf.columns, hmpf.rowSpacing, hmpf.columnSpacing);
-                    currentDrawArea.PictureArea.LeftMargin = hmpf.LeftMargin;
-                    currentDrawArea.PictureArea.RightMargin = hmpf.RightMargin;
+                    currentDrawArea.SetLabelPage(hmpf.LabelPage);
 
                     // Initialize runs a second time with the name entered in the dialog. This
                     // replaces the automatic "labelN" name given by CreateNewDocument.
@@ -1571,7 +1565,7 @@ namespace LabelDesigner
 
                         // The new language is written before the restart prompt. Answering No
                         // still applies it at the next start.
-                        MultiLingual.LanguageAdmin.WriteDefaultLanguage(lang);
+                        MultiLingual.Default.WriteDefaultLanguage(lang);
                         if (MessageBox.Show(MultiLingual.PublicLanguage._Restart, MultiLingual.PublicLanguage._Prompt,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
@@ -1631,9 +1625,9 @@ namespace LabelDesigner
                     }
                     if (result == "Yes")
                     {
-                        // Each MDI child is asked in turn. A Cancel on any document stops the loop
-                        // and keeps the application open.
-                        foreach (Form docForm in MdiChildren)
+                        // Each open document is asked in turn. A Cancel on any document stops the
+                        // loop and keeps the application open.
+                        foreach (Form docForm in dockPanel.Documents)
                         {
                             LabelDoc doc = (LabelDoc)docForm;
                             string ret = docManager.CloseDocument(doc, doc.IsNewDoc ? SaveType.SaveNew : SaveType.Save, doc.FileName);
@@ -2488,6 +2482,7 @@ namespace LabelDesigner
             this.dockPanel.AllowEndUserDocking = false;
             resources.ApplyResources(this.dockPanel, "dockPanel");
             this.dockPanel.DockBackColor = System.Drawing.SystemColors.AppWorkspace;
+            this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.dockPanel.DockBottomPortion = 150D;
             this.dockPanel.DockLeftPortion = 200D;
             this.dockPanel.DockRightPortion = 250D;
@@ -2540,7 +2535,7 @@ namespace LabelDesigner
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = this.vS2005Theme1;
             this.dockPanel.ActiveDocumentChanged += new System.EventHandler(this.dockPanel_ActiveDocumentChanged);
             // 
             // tableLayoutPanel1
@@ -3058,7 +3053,7 @@ namespace LabelDesigner
             this.but_BarButtonSpaceDown.Name = "but_BarButtonSpaceDown";
             this.but_BarButtonSpaceDown.Tag = "Rectangle";
             this.but_BarButtonSpaceDown.UseVisualStyleBackColor = true;
-            this.but_BarButtonSpaceDown.Click += new System.EventHandler(this.but_BarButtonSameHeight_Click);
+            this.but_BarButtonSpaceDown.Click += new System.EventHandler(this.but_BarButtonSpaceDown_Click);
             this.but_BarButtonSpaceDown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.control_MouseDown);
             this.but_BarButtonSpaceDown.MouseHover += new System.EventHandler(this.Prompt_MouseHover);
             this.but_BarButtonSpaceDown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.control_MouseUp);
@@ -3071,7 +3066,7 @@ namespace LabelDesigner
             this.but_BarButtonSpaceAcross.Name = "but_BarButtonSpaceAcross";
             this.but_BarButtonSpaceAcross.Tag = "Rectangle";
             this.but_BarButtonSpaceAcross.UseVisualStyleBackColor = true;
-            this.but_BarButtonSpaceAcross.Click += new System.EventHandler(this.but_BarButtonSameWidth_Click);
+            this.but_BarButtonSpaceAcross.Click += new System.EventHandler(this.but_BarButtonSpaceAcross_Click);
             this.but_BarButtonSpaceAcross.MouseDown += new System.Windows.Forms.MouseEventHandler(this.control_MouseDown);
             this.but_BarButtonSpaceAcross.MouseHover += new System.EventHandler(this.Prompt_MouseHover);
             this.but_BarButtonSpaceAcross.MouseUp += new System.Windows.Forms.MouseEventHandler(this.control_MouseUp);
@@ -3084,7 +3079,7 @@ namespace LabelDesigner
             this.but_BarButtonSameHeight.Name = "but_BarButtonSameHeight";
             this.but_BarButtonSameHeight.Tag = "Rectangle";
             this.but_BarButtonSameHeight.UseVisualStyleBackColor = true;
-            this.but_BarButtonSameHeight.Click += new System.EventHandler(this.but_BarButtonSpaceDown_Click);
+            this.but_BarButtonSameHeight.Click += new System.EventHandler(this.but_BarButtonSameHeight_Click);
             this.but_BarButtonSameHeight.MouseDown += new System.Windows.Forms.MouseEventHandler(this.control_MouseDown);
             this.but_BarButtonSameHeight.MouseHover += new System.EventHandler(this.Prompt_MouseHover);
             this.but_BarButtonSameHeight.MouseUp += new System.Windows.Forms.MouseEventHandler(this.control_MouseUp);
@@ -3097,7 +3092,7 @@ namespace LabelDesigner
             this.but_BarButtonSameWidth.Name = "but_BarButtonSameWidth";
             this.but_BarButtonSameWidth.Tag = "Rectangle";
             this.but_BarButtonSameWidth.UseVisualStyleBackColor = true;
-            this.but_BarButtonSameWidth.Click += new System.EventHandler(this.but_BarButtonSpaceAcross_Click);
+            this.but_BarButtonSameWidth.Click += new System.EventHandler(this.but_BarButtonSameWidth_Click);
             this.but_BarButtonSameWidth.MouseDown += new System.Windows.Forms.MouseEventHandler(this.control_MouseDown);
             this.but_BarButtonSameWidth.MouseHover += new System.EventHandler(this.Prompt_MouseHover);
             this.but_BarButtonSameWidth.MouseUp += new System.Windows.Forms.MouseEventHandler(this.control_MouseUp);

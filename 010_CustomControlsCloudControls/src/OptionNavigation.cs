@@ -100,7 +100,7 @@ namespace CustomControls.CloudControls
             //重新设置Title
             SetTitle(lbl_Title, treeNode.Text);//直接切换TreeView导致的标题大小不一想对应按钮被挤到别的位置上
             if (treeNode.Tag == null) return;
-            OptionNavigationItem items = (OptionNavigationItem)treeNode.Tag;
+            OptionNavigationItem items = treeNode.Tag as OptionNavigationItem;
             if (items == null) return;
             // This is a one-shot timer: it fires once after 5 ms because period -1 means no
             // repeat. The body is then Invoked, so the POST runs on the UI thread.

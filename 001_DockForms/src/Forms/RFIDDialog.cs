@@ -1,11 +1,9 @@
-using DrawToolLib.BaseForm;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using DrawToolLib.LocalDraw;
 
 namespace DockForms.Forms
 {

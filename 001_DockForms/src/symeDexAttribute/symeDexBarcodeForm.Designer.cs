@@ -368,7 +368,7 @@ namespace DockForms.symeDexAttribute
             resources.GetString("cmbRotationAngle.Items3")});
             this.cmbRotationAngle.Name = "cmbRotationAngle";
             this.cmbRotationAngle.Tag = "AngleRound";
-            this.cmbRotationAngle.TextChanged += new System.EventHandler(this.BarcodeFont_TextChanged);
+            this.cmbRotationAngle.SelectedIndexChanged += new System.EventHandler(this.BarcodeFont_TextChanged);
             // 
             // txtRotationAngle
             // 

@@ -592,7 +592,7 @@ namespace DockForms.symeDexAttribute
 			});
 			this.cmbRotationAngle.Name = "cmbRotationAngle";
 			this.cmbRotationAngle.Tag = "AngleRound";
-			this.cmbRotationAngle.TextChanged += new EventHandler(this.cmbRotationAngle_TextChanged);
+			this.cmbRotationAngle.SelectedIndexChanged += new EventHandler(this.cmbRotationAngle_TextChanged);
 			// txtRotationAngle
 			resources.ApplyResources(this.txtRotationAngle, "txtRotationAngle");
 			this.txtRotationAngle.ForeColor = Color.FromArgb(83, 93, 108);

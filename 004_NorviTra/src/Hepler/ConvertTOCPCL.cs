@@ -4,15 +4,6 @@ using System.Xml;
 using System.Drawing.Printing;
 using System.Drawing;
 using System.Windows.Forms;
-using NorviTra.Helper;
-using ShapeLib;
-using ShapeLib.Objects;
-using ShapeLib.Logging;
-using ShapeLib.Commands;
-using ShapeLib.Designing;
-using ShapeLib.PaintersUI;
-using ShapeLib.Properties;
-using ShapeLib.Loading.POCO;
 
 namespace NorviTra.Hepler
 {
@@ -52,9 +43,9 @@ namespace NorviTra.Hepler
         /// <param name="path">输出文本文件的路径（同名HMK文件位于temp文件夹）</param>
         public static void TOTxt(string path)
         {
-            // The source layout is read from the temp folder under the current directory, using
-            // the output file's name including its extension.
-            string template = Environment.CurrentDirectory + "\\temp\\" + Path.GetFileName(path);//temp文件夹中的同名文件
+            // The source layout is read from the temp folder beside the program, where the export
+            // saved it, using the output file's name including its extension.
+            string template = AppDomain.CurrentDomain.BaseDirectory + "\\temp\\" + Path.GetFileName(path);//temp文件夹中的同名文件
             using (Stream xmlStream = new FileStream(template, FileMode.Open, FileAccess.Read))
             {
                 if (File.Exists(path))//判断txt文件路径中是否已经存在要创建的文件

@@ -1,4 +1,4 @@
-namespace NorviTra.Properties {
+namespace ValmeLio.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
@@ -16,7 +16,7 @@ namespace NorviTra.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("NorviTra.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ValmeLio.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -708,6 +708,258 @@ namespace NorviTra.Properties {
         internal static System.Drawing.Bitmap The_default_page {
             get {
                 object obj = ResourceManager.GetObject("The_default_page", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Close_n {
+            get {
+                object obj = ResourceManager.GetObject("Close_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_AlignBottom_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_AlignBottom_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_AlignHCenter_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_AlignHCenter_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_AlignLeft_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_AlignLeft_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_AlignRight_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_AlignRight_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_AlignTop_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_AlignTop_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_AlignVCenter_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_AlignVCenter_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_BarCode_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_BarCode_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Cards_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Cards_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Ellipse_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Ellipse_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Image_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Image_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Language_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Language_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Line {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Line", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_LineVertical_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_LineVertical_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Line_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Line_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_New_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_New_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Open_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Open_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_PageSetup_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_PageSetup_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Print_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Print_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_QRCode_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_QRCode_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Rectangle {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Rectangle", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Rectangle_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Rectangle_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Redo_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Redo_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Rhombus_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Rhombus_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_RoundRectangle_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_RoundRectangle_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_SameHeight_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_SameHeight_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_SameWidth_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_SameWidth_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Save_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Save_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_SpaceAcross_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_SpaceAcross_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_SpaceAcross_n1 {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_SpaceAcross_n1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_SpaceDown_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_SpaceDown_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_SpaceDown_n1 {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_SpaceDown_n1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Start_ToWork {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Start_ToWork", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Triangle_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Triangle_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Undo_n {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Undo_n", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap NorviTra_Working {
+            get {
+                object obj = ResourceManager.GetObject("NorviTra_Working", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

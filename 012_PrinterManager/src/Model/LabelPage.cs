@@ -49,11 +49,13 @@ namespace PrinterManager.Model
             }
         }
 
-        /// <summary>One label of the drawing area's size.</summary>
+        /// <summary>One label of the drawing area's size (screen pixels), in millimetres.</summary>
         public LabelPage(Size size) : this("Mm")
         {
-            LabelWidth = size.Width;
-            LabelHeight = size.Height;
+            decimal pixelsPerMm;
+            using (Graphics g = Graphics.FromHwnd(System.IntPtr.Zero)) pixelsPerMm = (decimal)g.DpiX / 25.4M;
+            LabelWidth = decimal.Round(size.Width / pixelsPerMm, 3);
+            LabelHeight = decimal.Round(size.Height / pixelsPerMm, 3);
         }
 
         public LabelPage Clone()

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DrawToolLib;
+using LabelDesigner;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Label files, print preview and CPCL export, through the program's DocManager, LabelDoc,
+    /// Preview/PrintPreview and ConvertTOCPCL, wired as MainForm wires them.
+    /// </summary>
+    public class DocumentTests : IDisposable
+    {
+        private readonly string dir;
+        private readonly LabelDoc doc;
+        private readonly DocManager docManager;
+
+        public DocumentTests()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "DocumentTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            doc = NewDoc("label1", true);
+            docManager = new DocManager(null);
+            docManager.SaveEvent += (s, e) => doc.GetDrawArea().Save2XML(e.SerializationStream);
+        }
+
+        public void Dispose()
+        {
+            doc.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        private static LabelDoc NewDoc(string name, bool isNew)
+        {
+            LabelDoc labelDoc = new LabelDoc();
+            labelDoc.Initialize(name, new EventManager(), isNew, (s, e) => { });
+            return labelDoc;
+        }
+
+        [Fact]
+        public void Tsk_and_tprt_saved_then_opened_hold_the_label()
+        {
+            doc.GetDrawArea().GraphicsList.Add(new DrawRectangle(10, 20, 50, 30));
+            Assert.True(doc.Dirty);
+
+            // .tsk as MainForm's toolBarButtonSave_Click makes it, opened as OpenTheFile does.
+            string tsk = Path.Combine(dir, "shelf.tsk");
+            Assert.True(docManager.SaveDocument1(SaveType.Save, ref tsk, dir));
+            Assert.True(DownTerminal.GenerateXML());
+            ZipFilesDlg.CompressedFile();
+            string unzip = AppDomain.CurrentDomain.BaseDirectory + "path";
+            Directory.CreateDirectory(unzip);
+            ZipFilesDlg.DelectDir(unzip);
+            Assert.True(MainForm.UPZipFile(tsk, unzip, ""));
+            Assert.Equal(1, Open(Path.Combine(unzip, "shelf.prt")).GraphicsList.Count);
+
+            // .tprt as but_BarButtonSave_Click makes it.
+            string tprt = Path.Combine(dir, "shelf.tprt");
+            Assert.True(docManager.SaveDocumen(SaveType.Save, ref tprt, "", "NorviTra_tprt"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp", DocManager.RecordFileName + ".tprt"), tprt);
+            doc.UpdateFileName(tprt);
+            Assert.False(doc.Dirty);
+            Assert.Equal("shelf.tprt", doc.TabText);
+            DrawArea opened = Open(tprt);
+            Assert.Equal(new[] { 10, 20, 50, 30 }, Rect(opened));
+        }
+
+        private DrawArea Open(string path)
+        {
+            LabelDoc openedDoc = NewDoc(path, false);
+            DocManager dm = new DocManager(null);
+            dm.LoadEvent += (s, e) => openedDoc.GetDrawArea().LoadFromXML(e.SerializationStream);
+            dm.OpenDocument(path);
+            return openedDoc.GetDrawArea();
+        }
+
+        private static int[] Rect(DrawArea area)
+        {
+            System.Drawing.Rectangle r = ((DrawRectangle)area.GraphicsList[0]).Rectangle;
+            return new[] { r.X, r.Y, r.Width, r.Height };
+        }
+
+        [Fact]
+        public void Preview_has_one_page_per_data_record()
+        {
+            string xlsx = Path.Combine(dir, "goods.xlsx");
+            XSSFWorkbook book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            string[] rows = { "Name", "pen", "ink", "pad" };
+            for (int i = 0; i < rows.Length; i++) sheet.CreateRow(i).CreateCell(0).SetCellValue(rows[i]);
+            using (FileStream fs = File.Create(xlsx)) book.Write(fs);
+
+            DrawWinText text = new DrawWinText(10, 10, 100, 30);
+            text.DataSource.DataSourceType = 1;
+            text.DataSource.ConnectType = "ExcelFile";
+            text.DataSource.ConnectionStr = xlsx;
+            text.DataSource.ColumnName = "Name";
+            text.DataSource.QuerySql = xlsx + ",Name,Sheet1";
+            doc.GetDrawArea().GraphicsList.Add(text);
+            // An element without a data source shows its own text on every page.
+            DrawWinText fixedText = new DrawWinText(10, 60, 100, 30);
+            fixedText.DataSourceList = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "FIXED" } }
+            };
+            doc.GetDrawArea().GraphicsList.Add(fixedText);
+            // The canvas paints the label before it is saved, as on screen.
+            using (Bitmap canvas = new Bitmap(200, 120))
+            using (Graphics g = Graphics.FromImage(canvas))
+                doc.GetDrawArea().GraphicsList.Draw(g);
+
+            using (PrintPreview pp = new PrintPreview(doc.GetDrawArea(), doc.FileName))
+            {
+                Assert.True(Preview.Save(docManager, doc.FileName, "", doc));
+                pp.Show();
+                NumericUpDown page = AllControls(pp).OfType<NumericUpDown>().Single();
+                Assert.Equal(3, page.Maximum);
+                page.Value = 3;
+                Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
+                Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 60, 100, 30)));
+                pp.Close();
+            }
+        }
+
+        private static bool HasInk(Bitmap bmp, System.Drawing.Rectangle area)
+        {
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) return true;
+            return false;
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in AllControls(c)) yield return child;
+            }
+        }
+
+        [Fact]
+        public void Cpcl_export_writes_the_label_commands_from_any_current_folder()
+        {
+            doc.GetDrawArea().GraphicsList.Add(new DrawRectangle(10, 20, 50, 30));
+            string txt = Path.Combine(dir, "label.txt");
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                // As MainForm.ExportCPCL_Click, started from another folder than the program's.
+                Assert.True(docManager.SaveDocumen(SaveType.Save, ref txt, "", "NorviTra_CPCL"));
+                NorviTra.Hepler.ConvertTOCPCL.TOTxt(txt);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+            string[] lines = File.ReadAllLines(txt);
+            Assert.StartsWith("! 0 203 203 ", lines[0]);
+            Assert.Contains("BOX 10 20 60 50 1", lines);
+            Assert.Equal("PRINT", lines.Last());
+        }
+    }
+}

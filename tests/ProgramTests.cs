@@ -1,0 +1,91 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CustomControls;
+using DockForms;
+using DrawToolLib;
+using ICSharpCode.SharpZipLib.Zip;
+using LabelDesigner;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program's start as Program.Main does it: MainForm built with no file and shown.
+    /// </summary>
+    public class ProgramTests
+    {
+        [Fact]
+        public void Start_docks_explorer_and_property_window_right_and_shows_zoom_in_status_bar()
+        {
+            using (MainForm form = new MainForm(""))
+            {
+                form.Show();
+                Application.DoEvents();
+
+                DockPanel dockPanel = form.Controls.OfType<DockPanel>().Single();
+                LabelExplorer explorer = dockPanel.Contents.OfType<LabelExplorer>().Single();
+                PropertyWindow properties = dockPanel.Contents.OfType<PropertyWindow>().Single();
+                Assert.Equal(DockState.DockRight, explorer.DockState);
+                Assert.Same(explorer.Pane, properties.Pane);
+                Assert.True(properties.Visible || explorer.Visible);
+
+                StatusStrip statusBar = form.Controls.OfType<StatusStrip>().Single();
+                StatusStripZoomInOut zoom = statusBar.Items.OfType<StatusStripZoomInOut>().Single();
+                Assert.Equal("100", zoom.Tag.ToString());
+                Assert.True(zoom.Visible);
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// A .tsk given at start (a zip holding name.prt, the label XML) with two rectangles of
+        /// different sizes; the alignment bar's same-width and same-height buttons each do their own job.
+        /// </summary>
+        [Fact]
+        public void Label_given_at_start_opens_and_same_width_and_same_height_buttons_do_their_own_job()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ProgramTests");
+            Directory.CreateDirectory(dir);
+            string tsk = Path.Combine(dir, "two.tsk");
+            using (DrawArea area = new DrawArea())
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(tsk)))
+            {
+                area.GraphicsList.Add(new DrawRectangle(10, 10, 100, 40));
+                area.GraphicsList.Add(new DrawRectangle(10, 80, 60, 20));
+                zip.PutNextEntry(new ZipEntry("two.prt"));
+                area.Save2XML(zip);
+            }
+
+            using (MainForm form = new MainForm(tsk))
+            {
+                form.Show();
+                Application.DoEvents();
+                DockPanel dockPanel = form.Controls.OfType<DockPanel>().Single();
+                LabelDoc doc = (LabelDoc)dockPanel.ActiveDocument;
+                DrawArea opened = doc.GetDrawArea();
+                Assert.Equal(2, opened.GraphicsList.Count);
+                opened.SelectAll();
+
+                ((Button)form.Controls.Find("but_BarButtonSameWidth", true).Single()).PerformClick();
+                Rectangle[] boxes = Boxes(opened);
+                Assert.Equal(boxes[0].Width, boxes[1].Width);
+                Assert.NotEqual(boxes[0].Height, boxes[1].Height);
+
+                ((Button)form.Controls.Find("but_BarButtonSameHeight", true).Single()).PerformClick();
+                boxes = Boxes(opened);
+                Assert.Equal(boxes[0].Height, boxes[1].Height);
+                doc.Dirty = false;
+                form.Close();
+            }
+        }
+
+        static Rectangle[] Boxes(DrawArea area)
+        {
+            return Enumerable.Range(0, area.GraphicsList.Count)
+                .Select(i => DrawRectangle.GetNormalizedRectangle(area.GraphicsList[i].GetBoundingBox())).ToArray();
+        }
+    }
+}
