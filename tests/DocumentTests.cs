@@ -4,6 +4,8 @@ using System.IO;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DataSourceManager.XML;
+using DockForms.Hepler;
 using DrawToolLib;
 using LabelDesigner;
 using NPOI.XSSF.UserModel;
@@ -87,7 +89,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Preview_has_one_page_per_data_record()
+        public void Preview_of_a_label_bound_through_the_panel_and_reopened_has_one_page_per_data_record()
         {
             string xlsx = Path.Combine(dir, "goods.xlsx");
             XSSFWorkbook book = new XSSFWorkbook();
@@ -95,14 +97,20 @@ namespace Tests
             string[] rows = { "Name", "pen", "ink", "pad" };
             for (int i = 0; i < rows.Length; i++) sheet.CreateRow(i).CreateCell(0).SetCellValue(rows[i]);
             using (FileStream fs = File.Create(xlsx)) book.Write(fs);
+            ConnectionHistory.GetInstance().Clear();
+            ConnectionHistory.GetInstance().AddItem(new DataSourceConnItem { Type = ConnectionHistory.ExcelFile, Excel = xlsx, TableName = "Sheet1" });
 
-            DrawWinText text = new DrawWinText(10, 10, 100, 30);
-            text.DataSource.DataSourceType = 1;
-            text.DataSource.ConnectType = "ExcelFile";
-            text.DataSource.ConnectionStr = xlsx;
-            text.DataSource.ColumnName = "Name";
-            text.DataSource.QuerySql = xlsx + ",Name,Sheet1";
-            doc.GetDrawArea().GraphicsList.Add(text);
+            // A barcode as the barcode tool makes it, selected.
+            DrawGeneralBarcode barcode = new DrawGeneralBarcode(130, 10);
+            barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "12345678910" } });
+            barcode.Font = new Font("Arial", 10);
+            barcode.Zoom = 2;
+            barcode.Type = BarcodeLib.TYPE.CODE128;
+            barcode.Height = 40;
+            barcode.Chkgenerate = true;
+            barcode.GenerateImage();
+            barcode.Selected = true;
+            doc.GetDrawArea().GraphicsList.Add(barcode);
             // An element without a data source shows its own text on every page.
             DrawWinText fixedText = new DrawWinText(10, 60, 100, 30);
             fixedText.DataSourceList = new List<Dictionary<string, string>>
@@ -110,21 +118,48 @@ namespace Tests
                 new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "FIXED" } }
             };
             doc.GetDrawArea().GraphicsList.Add(fixedText);
-            // The canvas paints the label before it is saved, as on screen.
-            using (Bitmap canvas = new Bitmap(200, 120))
-            using (Graphics g = Graphics.FromImage(canvas))
-                doc.GetDrawArea().GraphicsList.Draw(g);
 
-            using (PrintPreview pp = new PrintPreview(doc.GetDrawArea(), doc.FileName))
+            // The barcode panel's insert-column button, its edits going to the canvas as
+            // PropertyWindow passes them on; the column is picked in the dialog it opens.
+            NorviTraProperty panel = new NorviTraProperty();
+            panel.PropertyChangeEvent += doc.GetDrawArea().ApplyProperties;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
             {
-                Assert.True(Preview.Save(docManager, doc.FileName, "", doc));
-                pp.Show();
-                NumericUpDown page = AllControls(pp).OfType<NumericUpDown>().Single();
-                Assert.Equal(3, page.Maximum);
-                page.Value = 3;
-                Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
-                Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 60, 100, 30)));
-                pp.Close();
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                timer.Stop();
+                AllControls(dialog).OfType<ListBox>().Single().SelectedItem = "Name";
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            List<Dictionary<string, string>> list = barcode.DataSourceList;
+            panel.SetDatabase(0, ref list);
+            Assert.Equal("pen", doc.GetDrawArea().GraphicsList[1].DataSourceList[0]["FirstValue"]);
+
+            // Saved and opened again; the canvas paints the opened label, as on screen, and the
+            // preview is made from it.
+            MemoryStream saved = new MemoryStream();
+            doc.GetDrawArea().Save2XML(saved);
+            using (LabelDoc opened = NewDoc("label2", false))
+            {
+                opened.GetDrawArea().LoadFromXML(new MemoryStream(saved.ToArray()));
+                using (Bitmap canvas = new Bitmap(200, 120))
+                using (Graphics g = Graphics.FromImage(canvas))
+                    opened.GetDrawArea().GraphicsList.Draw(g);
+                DocManager dm = new DocManager(null);
+                dm.SaveEvent += (s, e) => opened.GetDrawArea().Save2XML(e.SerializationStream);
+                using (PrintPreview pp = new PrintPreview(opened.GetDrawArea(), opened.FileName))
+                {
+                    Assert.True(Preview.Save(dm, opened.FileName, "", opened));
+                    pp.Show();
+                    NumericUpDown page = AllControls(pp).OfType<NumericUpDown>().Single();
+                    Assert.Equal(3, page.Maximum);
+                    page.Value = 3;
+                    Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
+                    Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 60, 100, 30)));
+                    pp.Close();
+                }
             }
         }
 

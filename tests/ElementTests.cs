@@ -80,6 +80,11 @@ namespace Tests
                 case "RFID":
                     ((DrawRFID)o).Data = "E200";
                     break;
+                case "Table":
+                    SetProperty(o, "Rows", 2);
+                    SetProperty(o, "Columns", 3);
+                    o.GetType().GetMethod("GetdicLineLoc").Invoke(o, null);
+                    break;
             }
             return o;
         }
@@ -105,10 +110,17 @@ namespace Tests
             return data + "|" + first;
         }
 
-        // Kind, name, ID, position, size and data of an element, for comparing two of them.
+        // Kind, name, ID, position, size, data and table lines of an element, for comparing two of them.
         private static string Describe(DrawObject o)
         {
-            return string.Join(" ", o.GetType().Name, o.KeyName, o.Name, o.ID, o.GetBoundingBox(), DataOf(o));
+            return string.Join(" ", o.GetType().Name, o.KeyName, o.Name, o.ID, o.GetBoundingBox(), DataOf(o), LinesOf(o, "dicLineLocW"), LinesOf(o, "dicLineLocH"));
+        }
+
+        // Offsets of a table's column or row lines; empty for other kinds.
+        private static string LinesOf(DrawObject o, string field)
+        {
+            FieldInfo f = o.GetType().GetField(field);
+            return f == null ? "" : string.Join(",", ((Dictionary<float, bool>)f.GetValue(o)).Keys);
         }
 
         private static GraphicsList BuildList()
@@ -244,17 +256,13 @@ namespace Tests
             stream.Position = 0;
             GraphicsList pasted = (GraphicsList)new BinaryFormatter().Deserialize(stream);
 
-            // RFID markers are not copied. The table keeps no geometry in the stream (DrawTable
-            // has no stream members), so only its kind and name are compared.
+            // RFID markers are not copied.
             Assert.Equal(copy.Count - 1, pasted.Count);
             int j = 0;
             for (int i = 0; i < copy.Count; i++)
             {
                 if (copy[i].KeyName == "RFID") continue;
-                if (copy[i].KeyName == "Table")
-                    Assert.Equal(copy[i].Name, pasted[j++].Name);
-                else
-                    Assert.Equal(Describe(copy[i]), Describe(pasted[j++]));
+                Assert.Equal(Describe(copy[i]), Describe(pasted[j++]));
             }
         }
 

@@ -16,6 +16,7 @@ namespace DrawToolLib
         protected const string entryQuerySql = "QuerySql";
         protected const string entryConnectionStr = "ConnectionStr";
         protected const string entryTableName = "TableName";
+        protected const string entryConnectType = "ConnectType";
 
         public List<string> DataList;
 
@@ -129,8 +130,8 @@ namespace DrawToolLib
         }
 
         /// <summary>
-        /// Null strings are written as empty so each element is always present. ConnectType,
-        /// DataFormat and NumberFormat are not written, so they come back unset after a load.
+        /// Null strings are written as empty so each element is always present. DataFormat and
+        /// NumberFormat are not written, so they come back unset after a load.
         /// </summary>
         public override void SaveToXML(XmlElement node)
         {
@@ -140,6 +141,7 @@ namespace DrawToolLib
             XmlDocumentHelper.AddXmlElement(node, entryQuerySql, QuerySql ?? "");
             XmlDocumentHelper.AddXmlElement(node, entryConnectionStr, ConnectionStr ?? "");
             XmlDocumentHelper.AddXmlElement(node, entryTableName, TableName ?? "");
+            XmlDocumentHelper.AddXmlElement(node, entryConnectType, ConnectType ?? "");
         }
 
         public override void LoadFromXML(XmlNode node)
@@ -161,6 +163,8 @@ namespace DrawToolLib
             {
                 TableName = "";
             }
+            // Files written before the connection kind was saved have no ConnectType: empty.
+            ConnectType = node.SelectSingleNode(entryConnectType) == null ? "" : XmlDocumentHelper.ReadXmlElement(node, entryConnectType);
 
             base.LoadFromXML(node);
         }

@@ -544,6 +544,7 @@ namespace DrawToolLib
 			DataSource.QuerySql = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryQuerySql, orderNumber));
 			DataSource.ConnectionStr = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryConnectionStr, orderNumber));
 			DataSource.TableName = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryTableName, orderNumber));
+			DataSource.ConnectType = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryConnectType, orderNumber));
             DataSourceList = XmlDocumentHelper.StringToListForDictionary(info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryDataSourceList, orderNumber)));
 			// The base class is loaded last, after the fields of this class are in place.
 			base.LoadFromStream(info, orderNumber);
@@ -581,6 +582,7 @@ namespace DrawToolLib
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryQuerySql, orderNumber), DataSource.QuerySql);
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryConnectionStr, orderNumber), DataSource.ConnectionStr);
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryTableName, orderNumber), DataSource.TableName);
+			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryConnectType, orderNumber), DataSource.ConnectType);
 			info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawObject.entryDataSourceList, orderNumber), XmlDocumentHelper.DictionaryListToString(DataSourceList));
 			
 			base.SaveToStream(info, orderNumber);

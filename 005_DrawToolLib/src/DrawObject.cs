@@ -23,6 +23,7 @@ namespace DrawToolLib
         protected const string entryQuerySql = "QuerySql";
         protected const string entryConnectionStr = "ConnectionStr";
         protected const string entryTableName = "TableName";
+        protected const string entryConnectType = "ConnectType";
         protected const string entryAddedValue = "AddedValue";
         protected const string entryInitialValue = "InitialValue";
         protected const string entryEndValue = "EndValue";
@@ -239,17 +240,18 @@ namespace DrawToolLib
 
         public virtual List<string> GetDataList()
         {
-            return new List<string>();
+            return DataSource.GetDataList();
         }
 
         public virtual string GetDataTag()
         {
-            return string.Empty;
+            return DataSource.ColFormat();
         }
 
+        /// <summary> True when the element is bound to a data source column (barcode, QR code, text). </summary>
         public virtual bool HasDataSource()
         {
-            return false;
+            return DataSource.HasDataSource();
         }
 
         /// <summary>

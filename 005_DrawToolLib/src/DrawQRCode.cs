@@ -349,6 +349,7 @@ namespace DrawToolLib
             this.DataSource.QuerySql = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryQuerySql, orderNumber }));
             this.DataSource.ConnectionStr = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryConnectionStr, orderNumber }));
             this.DataSource.TableName = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryTableName, orderNumber }));
+            this.DataSource.ConnectType = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryConnectType, orderNumber }));
             this.DataSourceList = XmlDocumentHelper.StringToListForDictionary(info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryDataSourceList, orderNumber })));
             // The base fields are loaded before the image is regenerated, because GenerateImage
             // needs the data source list and the rectangle position.
@@ -376,6 +377,7 @@ namespace DrawToolLib
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryQuerySql, orderNumber }), this.DataSource.QuerySql);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryConnectionStr, orderNumber }), this.DataSource.ConnectionStr);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryTableName, orderNumber }), this.DataSource.TableName);
+            info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryConnectType, orderNumber }), this.DataSource.ConnectType);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", new object[] { entryDataSourceList, orderNumber }), XmlDocumentHelper.DictionaryListToString(DataSourceList));
             base.SaveToStream(info, orderNumber);
         }

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Xml;
 using System.Windows.Forms;
 using DataSourceManager;
@@ -375,11 +376,9 @@ namespace DrawToolLib
                 case 8:
                     return Cursors.SizeWE;
                 case 9:
-                    // Loads the cursor file by a relative path on every call, so the file must be
-                    // found from the current directory.
-                    return new Cursor("Image.cur");
+                    return new Cursor(GetType(), "Resources.Image.cur");
                 case 10:
-                    return new Cursor("Image.cur");
+                    return new Cursor(GetType(), "Resources.Image.cur");
             }
 
             return Cursors.Default;
@@ -759,6 +758,23 @@ namespace DrawToolLib
         public override Rectangle GetBoundingBox()
         {
             return rectangle;
+        }
+
+        public override void SaveToStream(SerializationInfo info, int orderNumber)
+        {
+            info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), rectangle);
+            info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryWidth, orderNumber), dicLineLocW.Keys.ToArray());
+            info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryHeight, orderNumber), dicLineLocH.Keys.ToArray());
+            base.SaveToStream(info, orderNumber);
+        }
+
+        public override void LoadFromStream(SerializationInfo info, int orderNumber)
+        {
+            rectangle = (Rectangle)info.GetValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), typeof(Rectangle));
+            // Like LoadFromXML: the lines come back unmarked and the cell list is not rebuilt.
+            foreach (float W in (float[])info.GetValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryWidth, orderNumber), typeof(float[]))) dicLineLocW.Add(W, false);
+            foreach (float H in (float[])info.GetValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryHeight, orderNumber), typeof(float[]))) dicLineLocH.Add(H, false);
+            base.LoadFromStream(info, orderNumber);
         }
 
         /// <summary>

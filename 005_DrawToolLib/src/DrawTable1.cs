@@ -288,13 +288,11 @@ namespace DrawToolLib
                     return Cursors.SizeWE;
                 case 9:
 
-                    // The cursor is loaded from a file relative to the working directory each time
-                    // this is called.
-                    return new Cursor("Image.cur");
+                    return new Cursor(GetType(), "Resources.Image.cur");
 
                 case 10:
 
-                    return new Cursor("Image.cur");
+                    return new Cursor(GetType(), "Resources.Image.cur");
                 default:
                     return Cursors.Default;
             }
@@ -578,9 +576,10 @@ namespace DrawToolLib
         }
         public override DrawObject Clone()
         {
-            // The clone is a DrawTable, not a DrawTable1, and only the base DrawObject fields are
-            // copied into it.
-            DrawTable result = new DrawTable();
+            DrawTable1 result = new DrawTable1();
+            result.rectangle = rectangle;
+            result.dicLineLocW = new Dictionary<Single, bool>(dicLineLocW);
+            result.dicLineLocH = new Dictionary<Single, bool>(dicLineLocH);
             FillDrawObjectFields(result);
 
             return result;

@@ -624,6 +624,7 @@ namespace DrawToolLib
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryQuerySql, orderNumber), this.DataSource.QuerySql);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryConnectionStr, orderNumber), this.DataSource.ConnectionStr);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryTableName, orderNumber), this.DataSource.TableName);
+            info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryConnectType, orderNumber), this.DataSource.ConnectType);
 
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryAutoWrap, orderNumber), this.AutoWrap);
             info.AddValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryBoxWidth, orderNumber), this.BoxWidth);
@@ -671,6 +672,7 @@ namespace DrawToolLib
             this.DataSource.QuerySql = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryQuerySql, orderNumber));
             this.DataSource.ConnectionStr = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryConnectionStr, orderNumber));
             this.DataSource.TableName = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryTableName, orderNumber));
+            this.DataSource.ConnectType = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryConnectType, orderNumber));
 
             this.AutoWrap = info.GetBoolean(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryAutoWrap, orderNumber));
             this.BoxWidth = info.GetInt16(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryBoxWidth, orderNumber));

@@ -171,6 +171,10 @@ namespace DockForms.Hepler
             entry.Add("ConnectionStr", conn.GetConnectionStr(item));
             entry.Add("TableName", item.TableName);
             SetEntry(ref list, index, entry);
+            // The element's data source is what preview and print read the column's records
+            // from, with the connection kind to open ConnectionStr by.
+            delegat("DataSource", new ComDataSource { DataSourceType = (int)DataType.DataSource, FirstValue = entry["FirstValue"], ColumnName = column,
+                QuerySql = querySql, ConnectionStr = entry["ConnectionStr"], ConnectType = item.Type, TableName = item.TableName });
         }
 
         private string ChooseColumn(List<TableColumn> columns)
