@@ -80,6 +80,7 @@ namespace StubService
                 Reply(context, "application/json", Encoding.UTF8.GetBytes(Upload(request)));
             else
             {
+                context.Response.KeepAlive = false;
                 context.Response.StatusCode = 404;
                 context.Response.Close();
             }
@@ -93,6 +94,8 @@ namespace StubService
 
         private static void Reply(HttpListenerContext context, string type, byte[] body)
         {
+            // Every answer closes its connection, so no client keeps an idle one to a closed service.
+            context.Response.KeepAlive = false;
             context.Response.ContentType = type;
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);

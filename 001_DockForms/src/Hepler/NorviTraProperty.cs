@@ -248,6 +248,8 @@ namespace DockForms.Hepler
         private void SetEntry(ref List<Dictionary<string, string>> list, int index, Dictionary<string, string> entry)
         {
             List<Dictionary<string, string>> copy = new List<Dictionary<string, string>>(list);
+            // A database entry replaced by another kind unbinds the element's data source.
+            if (copy.Count > 0 && copy[index < 0 ? 0 : index]["Type"] == "1" && entry["Type"] != "1") delegat("DataSource", new ComDataSource());
             if (copy.Count == 0) copy.Add(entry);
             else copy[index < 0 ? 0 : index] = entry;
             list = copy;

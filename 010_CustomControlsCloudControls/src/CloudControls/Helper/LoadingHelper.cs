@@ -1,26 +1,25 @@
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace CustomControls.CloudControls.Helper
 {
     /// <summary>
     /// The "loading" box that OptionNavigation shows over its icon area while a category loads.
-    /// ShowLoadingScreen is called from a pool thread, so the box runs its own message loop on a
-    /// thread of its own; CloseForm may be called from any thread.
+    /// Both methods are called from pool threads; they hand the work to the UI thread of the
+    /// program's first open window without waiting for it, so show and close keep their order.
     /// </summary>
     public static class LoadingHelper
     {
         private static Form loadingForm;
 
         /// <summary>
-        /// Shows the box centred in the screen rectangle given by screenLocation and size, and
-        /// returns once it is shown.
+        /// Shows the box centred in the screen rectangle given by screenLocation and size.
         /// </summary>
         public static void ShowLoadingScreen(Size size, Point screenLocation)
         {
-            ManualResetEvent shown = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
+            Form owner = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (owner == null) return;
+            owner.BeginInvoke(new MethodInvoker(() =>
             {
                 Form form = new Form();
                 form.FormBorderStyle = FormBorderStyle.None;
@@ -35,22 +34,21 @@ namespace CustomControls.CloudControls.Helper
                 label.Dock = DockStyle.Fill;
                 label.TextAlign = ContentAlignment.MiddleCenter;
                 form.Controls.Add(label);
-                form.Shown += (s, e) => shown.Set();
                 loadingForm = form;
-                Application.Run(form);
-            });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            shown.WaitOne();
+                form.Show();
+            }));
         }
 
         public static void CloseForm()
         {
-            Form form = loadingForm;
-            loadingForm = null;
-            if (form != null && !form.IsDisposed)
-                form.Invoke(new MethodInvoker(form.Close));
+            Form owner = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (owner == null) return;
+            owner.BeginInvoke(new MethodInvoker(() =>
+            {
+                if (loadingForm != null)
+                    loadingForm.Close();
+                loadingForm = null;
+            }));
         }
     }
 }
