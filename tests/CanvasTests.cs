@@ -10,58 +10,67 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
+    /// DrawArea with its protected mouse and paint handlers opened to the tests. Canvas point
+    /// (x, y) is control point (x + 60, y + 60) at zoom 1.
+    /// </summary>
+    internal class Canvas : DrawArea
+    {
+        public Canvas()
+        {
+            Size = new Size(900, 700);
+            CreateControl();
+            EventManager = new EventManager();
+        }
+
+        public void Mouse(string what, int x, int y, MouseButtons button = MouseButtons.Left)
+        {
+            MouseEventArgs e = new MouseEventArgs(button, 1, x + 60, y + 60, 0);
+            if (what == "down") OnMouseDown(e);
+            if (what == "move") OnMouseMove(e);
+            if (what == "up") OnMouseUp(e);
+        }
+
+        public void Drag(int x1, int y1, int x2, int y2)
+        {
+            Mouse("down", x1, y1);
+            Mouse("move", x2, y2);
+            Mouse("up", x2, y2);
+        }
+
+        /// <summary> Picks a tool as LabelDoc does with a button tag, then drags. </summary>
+        public DrawObject Draw(string tag, int x1, int y1, int x2, int y2)
+        {
+            ActiveTool = (DrawToolType)Enum.Parse(typeof(DrawToolType), tag);
+            Drag(x1, y1, x2, y2);
+            return GraphicsList[0];
+        }
+
+        /// <summary> Selects an element by a click on it, as a user does. </summary>
+        public void Click(DrawObject o)
+        {
+            Rectangle r = DrawRectangle.GetNormalizedRectangle(o.GetBoundingBox());
+            Mouse("down", r.X + r.Width / 2, r.Y + r.Height / 2);
+            Mouse("up", r.X + r.Width / 2, r.Y + r.Height / 2);
+        }
+
+        public Bitmap Picture()
+        {
+            Bitmap bitmap = new Bitmap(Width, Height);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(BackColor);
+                OnPaint(new PaintEventArgs(g, ClientRectangle));
+            }
+            return bitmap;
+        }
+    }
+
+    /// <summary>
     /// The label canvas driven the way MainForm and LabelDoc drive it: a tool picked by its button
     /// tag, mouse events on the control, then the editing commands.
     /// </summary>
     public class CanvasTests
     {
-        /// <summary>
-        /// DrawArea with its protected mouse and paint handlers opened to the tests. Canvas point
-        /// (x, y) is control point (x + 60, y + 60) at zoom 1.
-        /// </summary>
-        class Canvas : DrawArea
-        {
-            public Canvas()
-            {
-                Size = new Size(900, 700);
-                CreateControl();
-            }
-
-            public void Mouse(string what, int x, int y, MouseButtons button = MouseButtons.Left)
-            {
-                MouseEventArgs e = new MouseEventArgs(button, 1, x + 60, y + 60, 0);
-                if (what == "down") OnMouseDown(e);
-                if (what == "move") OnMouseMove(e);
-                if (what == "up") OnMouseUp(e);
-            }
-
-            public void Drag(int x1, int y1, int x2, int y2)
-            {
-                Mouse("down", x1, y1);
-                Mouse("move", x2, y2);
-                Mouse("up", x2, y2);
-            }
-
-            /// <summary> Picks a tool as LabelDoc does with a button tag, then drags. </summary>
-            public DrawObject Draw(string tag, int x1, int y1, int x2, int y2)
-            {
-                ActiveTool = (DrawToolType)Enum.Parse(typeof(DrawToolType), tag);
-                Drag(x1, y1, x2, y2);
-                return GraphicsList[0];
-            }
-
-            public Bitmap Picture()
-            {
-                Bitmap bitmap = new Bitmap(Width, Height);
-                using (Graphics g = Graphics.FromImage(bitmap))
-                {
-                    g.Clear(BackColor);
-                    OnPaint(new PaintEventArgs(g, ClientRectangle));
-                }
-                return bitmap;
-            }
-        }
-
         static Rectangle Box(DrawObject o)
         {
             return DrawRectangle.GetNormalizedRectangle(o.GetBoundingBox());

@@ -24,45 +24,6 @@ namespace Tests
     /// </summary>
     public class PropertyPanelTests
     {
-        class Canvas : DrawArea
-        {
-            public Canvas()
-            {
-                Size = new Size(900, 700);
-                CreateControl();
-                EventManager = new EventManager();
-            }
-
-            public DrawObject Draw(string tag, int x1, int y1, int x2, int y2)
-            {
-                ActiveTool = (DrawToolType)Enum.Parse(typeof(DrawToolType), tag);
-                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x1 + 60, y1 + 60, 0));
-                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 1, x2 + 60, y2 + 60, 0));
-                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x2 + 60, y2 + 60, 0));
-                return GraphicsList[0];
-            }
-
-            /// <summary> Selects an element by a click on it, as a user does. </summary>
-            public void Click(DrawObject o)
-            {
-                Rectangle r = DrawRectangle.GetNormalizedRectangle(o.GetBoundingBox());
-                MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2 + 60, r.Y + r.Height / 2 + 60, 0);
-                OnMouseDown(e);
-                OnMouseUp(e);
-            }
-
-            public Bitmap Picture()
-            {
-                Bitmap bitmap = new Bitmap(Width, Height);
-                using (Graphics g = Graphics.FromImage(bitmap))
-                {
-                    g.Clear(BackColor);
-                    OnPaint(new PaintEventArgs(g, ClientRectangle));
-                }
-                return bitmap;
-            }
-        }
-
         static PropertyWindow Window(Canvas canvas)
         {
             MultiLingual.Default._DefaultLanguage = "en";

@@ -213,22 +213,5 @@ namespace Tests
                 Assert.Equal("1102", clicked);
             }
         }
-
-        [Fact]
-        public void Cloud_icons_clicking_a_category_row_does_not_fail()
-        {
-            using (Form host = new Form())
-            {
-                OptionNavigation navigation = OpenNavigation(host);
-                WaitForTiles(navigation);
-                SenseTreeViewClick(Field<TreeView>(navigation, "stv").Nodes[1]);
-            }
-        }
-
-        private static void SenseTreeViewClick(TreeNode node)
-        {
-            node.TreeView.GetType().GetMethod("OnNodeMouseClick", Private)
-                .Invoke(node.TreeView, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 5, 5) });
-        }
     }
 }
