@@ -52,12 +52,16 @@ namespace Tests
             service = standIn.Service;
             Environment.SetEnvironmentVariable("LABELDESIGNER_REGISTER_URL", service.BaseAddress + "register");
             Environment.SetEnvironmentVariable("LABELDESIGNER_APP_KEY", "test-key");
+            // Under Mono a WebClient call on the UI thread can deadlock on this context (README).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("LABELDESIGNER_REGISTER_URL", null);
             Environment.SetEnvironmentVariable("LABELDESIGNER_APP_KEY", null);
+            WindowsFormsSynchronizationContext.AutoInstall = true;
         }
 
         private static T Field<T>(object owner, string name)
@@ -103,6 +107,19 @@ namespace Tests
                 Assert.Equal("请输入正确的手机号！", Register(form, "1380013800", "secret", "secret"));
                 Assert.Equal("密码错误！", Register(form, "13800138000", "secret", "secret2"));
                 Assert.False(form.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void Registration_posts_a_signed_form_closes_when_accepted_and_shows_the_reason_of_a_refusal()
+        {
+            PhoneRegistrationForm first = new PhoneRegistrationForm();
+            Assert.Null(Register(first, "13800138000", "secret", "secret"));
+            Assert.True(first.IsDisposed);
+            using (PhoneRegistrationForm second = new PhoneRegistrationForm())
+            {
+                Assert.Equal("该手机号已注册", Register(second, "13800138000", "secret", "secret"));
+                Assert.False(second.IsDisposed);
             }
         }
 
@@ -211,6 +228,19 @@ namespace Tests
 
                 typeof(Control).GetMethod("OnMouseDown", Private).Invoke(tiles[1], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
                 Assert.Equal("1102", clicked);
+            }
+        }
+
+        [Fact]
+        public void Cloud_icons_clicking_a_category_row_does_not_fail()
+        {
+            using (Form host = new Form())
+            {
+                OptionNavigation navigation = OpenNavigation(host);
+                WaitForTiles(navigation);
+                TreeView tree = Field<TreeView>(navigation, "stv");
+                typeof(TreeView).GetMethod("OnNodeMouseClick", Private)
+                    .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[1], MouseButtons.Left, 1, 5, 5) });
             }
         }
     }
