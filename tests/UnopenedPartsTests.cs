@@ -39,8 +39,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// Parts that no window of the program opens: phone registration, the ID-card reader and the
-    /// cloud icon navigation, against the stand-ins of stubs/.
+    /// Parts that no window of the program opens: phone registration, the ID-card reader, the
+    /// cloud icon navigation and the cloud upload, against the stand-ins of stubs/.
     /// </summary>
     public class UnopenedPartsTests : IClassFixture<StandInService>, IDisposable
     {
@@ -52,6 +52,8 @@ namespace Tests
             service = standIn.Service;
             Environment.SetEnvironmentVariable("LABELDESIGNER_REGISTER_URL", service.BaseAddress + "register");
             Environment.SetEnvironmentVariable("LABELDESIGNER_APP_KEY", "test-key");
+            Environment.SetEnvironmentVariable("LABELDESIGNER_TOKEN_URL", service.BaseAddress + "getToken");
+            Environment.SetEnvironmentVariable("QINIU_UPLOAD_HOST", service.BaseAddress);
             // Under Mono a WebClient call on the UI thread can deadlock on this context (README).
             WindowsFormsSynchronizationContext.AutoInstall = false;
             SynchronizationContext.SetSynchronizationContext(null);
@@ -61,6 +63,8 @@ namespace Tests
         {
             Environment.SetEnvironmentVariable("LABELDESIGNER_REGISTER_URL", null);
             Environment.SetEnvironmentVariable("LABELDESIGNER_APP_KEY", null);
+            Environment.SetEnvironmentVariable("LABELDESIGNER_TOKEN_URL", null);
+            Environment.SetEnvironmentVariable("QINIU_UPLOAD_HOST", null);
             WindowsFormsSynchronizationContext.AutoInstall = true;
         }
 
@@ -176,6 +180,23 @@ namespace Tests
                 // Taking the card off leaves the endless reading task with nothing to report.
                 Directory.Delete(dir, true);
                 Environment.SetEnvironmentVariable("LABELDESIGNER_IDCARD_FILE", null);
+            }
+        }
+
+        [Fact]
+        public void Cloud_upload_fetches_a_token_and_stores_the_file_under_its_name()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "label");
+            try
+            {
+                Tools.UploadToQiniuCloud.QiniuResult result = Tools.UploadToQiniuCloud.UploadData("label.prt", file, true);
+                Assert.Equal("label.prt", result.key);
+                Assert.Equal(40, result.hash.Length);
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the online services that the designer calls and that are not rebuilt here:
 //  - the account service behind Public.urlRegister (POST /register, fun=smsValidate or newestRegister),
 //  - the cloud icon service behind OptionNavigationItem.InterfaceAddress (POST /icons, GET /icons/<id>.png),
-//  - the Qiniu upload host that stubs/Qiniu.cs posts to (POST /).
+//  - the upload token service of Tools.UploadToQiniuCloud (POST /getToken) and the Qiniu upload host
+//    that stubs/Qiniu.cs posts to (POST /), which takes only the tokens it has handed out.
 // A small HTTP service on 127.0.0.1 that keeps everything in memory.
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,7 @@ namespace StubService
         private readonly HttpListener listener = new HttpListener();
         private readonly string appKey;
         private readonly HashSet<string> phones = new HashSet<string>();
+        private readonly HashSet<string> tokens = new HashSet<string>();
         private Thread thread;
 
         public string BaseAddress { get; private set; }
@@ -76,8 +78,14 @@ namespace StubService
                 Reply(context, "application/json", Encoding.UTF8.GetBytes(IconList(ReadForm(request)["id"])));
             else if (request.HttpMethod == "GET" && path.StartsWith("/icons/") && path.EndsWith(".png"))
                 Reply(context, "image/png", IconImage(path.Substring(7, path.Length - 11)));
+            else if (request.HttpMethod == "POST" && path == "/getToken")
+                Reply(context, "application/json", Encoding.UTF8.GetBytes(Token(ReadForm(request)["bucket"])));
             else if (request.HttpMethod == "POST" && path == "")
-                Reply(context, "application/json", Encoding.UTF8.GetBytes(Upload(request)));
+            {
+                string answer = Upload(request);
+                context.Response.StatusCode = answer == null ? 401 : 200;
+                Reply(context, "application/json", Encoding.UTF8.GetBytes(answer ?? "{\"error\":\"bad token\"}"));
+            }
             else
             {
                 context.Response.KeepAlive = false;
@@ -161,8 +169,20 @@ namespace StubService
             }
         }
 
-        /// <summary>Qiniu form upload: answers with the key of the multipart form and a hash of the body.</summary>
-        private static string Upload(HttpListenerRequest request)
+        /// <summary>Hands out a new upload token for the bucket.</summary>
+        private string Token(string bucket)
+        {
+            string token = bucket + ":" + Guid.NewGuid().ToString("N");
+            lock (tokens)
+                tokens.Add(token);
+            return "{\"code\":200,\"message\":\"ok\",\"data\":{\"url\":\"" + BaseAddress + "\",\"data\":\"" + token + "\"}}";
+        }
+
+        /// <summary>
+        /// Qiniu form upload: answers with the key of the multipart form and a hash of the body, or
+        /// null when the token is not one that Token handed out.
+        /// </summary>
+        private string Upload(HttpListenerRequest request)
         {
             byte[] body;
             using (MemoryStream stream = new MemoryStream())
@@ -171,9 +191,18 @@ namespace StubService
                 body = stream.ToArray();
             }
             string text = Encoding.UTF8.GetString(body);
-            string marker = "name=\"key\"\r\n\r\n";
-            int start = text.IndexOf(marker);
-            string key = start < 0 ? "" : text.Substring(start + marker.Length, text.IndexOf("\r\n", start + marker.Length) - start - marker.Length);
+            Func<string, string> field = name =>
+            {
+                string marker = "name=\"" + name + "\"\r\n\r\n";
+                int start = text.IndexOf(marker);
+                return start < 0 ? "" : text.Substring(start + marker.Length, text.IndexOf("\r\n", start + marker.Length) - start - marker.Length);
+            };
+            string key = field("key");
+            lock (tokens)
+            {
+                if (!tokens.Contains(field("token")))
+                    return null;
+            }
             string hash;
             using (SHA1 sha = SHA1.Create())
                 hash = string.Concat(sha.ComputeHash(body).Select(b => b.ToString("x2")));

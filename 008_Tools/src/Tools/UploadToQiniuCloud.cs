@@ -34,8 +34,10 @@ namespace Tools
                     System.Collections.Specialized.NameValueCollection parameters = new System.Collections.Specialized.NameValueCollection();
                     parameters["bucket"] = bucket;
                     // A fresh token is fetched for every upload. Only the bucket name is posted,
-                    // so the service decides the token's scope.
-                    byte[] responseData = webClient.UploadValues("https://upgrade.acme.example/portal/Newpublic/getToken", "POST", parameters);
+                    // so the service decides the token's scope. LABELDESIGNER_TOKEN_URL points it
+                    // at another token service.
+                    string tokenUrl = System.Environment.GetEnvironmentVariable("LABELDESIGNER_TOKEN_URL") ?? "https://upgrade.acme.example/portal/Newpublic/getToken";
+                    byte[] responseData = webClient.UploadValues(tokenUrl, "POST", parameters);
                     string result = System.Text.Encoding.UTF8.GetString(responseData);
                     Root root = Newtonsoft.Json.JsonConvert.DeserializeObject<Root>(result);
                     // The code checked here is the service's JSON field, not the HTTP status. A
