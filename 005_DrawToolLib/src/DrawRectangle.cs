@@ -49,7 +49,6 @@ namespace DrawToolLib
         public override DrawObject Clone()
         {
             DrawRectangle drawRectangle = new DrawRectangle();
-            drawRectangle.rectangle = rectangle;
             FillDrawObjectFields(drawRectangle);
             return drawRectangle;
         }
