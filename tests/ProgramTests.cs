@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CustomControls;
 using DockForms;
@@ -80,6 +82,64 @@ namespace Tests
                 doc.Dirty = false;
                 form.Close();
             }
+        }
+
+        /// <summary>
+        /// Two labels open, the first one's tab shown again and then the second's: the tool button,
+        /// the zoom and the barcode panel's bar width act on the second label, the one on screen.
+        /// </summary>
+        [Fact]
+        public void Showing_the_second_label_makes_tools_zoom_and_property_edits_land_on_it()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ProgramTests");
+            Directory.CreateDirectory(dir);
+            string one = Tsk(dir, "one", new DrawRectangle(10, 10, 100, 40));
+            DrawGeneralBarcode barcode = new DrawGeneralBarcode(20, 20) { Font = new Font("Arial", 10), Zoom = 2, Height = 40, Chkgenerate = true, Type = BarcodeLib.TYPE.CODE128 };
+            barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "12345678910" } });
+            barcode.GenerateImage();
+            string two = Tsk(dir, "two", barcode);
+
+            using (MainForm form = new MainForm(one))
+            {
+                form.Show();
+                typeof(MainForm).GetMethod("OpenTheFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { two });
+                DockPanel dockPanel = form.Controls.OfType<DockPanel>().Single();
+                LabelDoc[] docs = dockPanel.Documents.Cast<LabelDoc>().ToArray();
+                docs[0].Activate();
+                docs[1].Activate();
+                Application.DoEvents();
+                DrawArea first = docs[0].GetDrawArea(), second = docs[1].GetDrawArea();
+
+                ((Button)form.Controls.Find("Image", true).Single()).PerformClick();
+                Assert.Equal(DrawToolType.Image, second.ActiveTool);
+                Assert.Equal(DrawToolType.Pointer, first.ActiveTool);
+
+                StatusStripZoomInOut zoom = form.Controls.OfType<StatusStrip>().Single().Items.OfType<StatusStripZoomInOut>().Single();
+                typeof(StatusStripZoomInOut).GetMethod("SetZoom", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(zoom, new object[] { 150 });
+                Assert.Equal(1.5f, second.Zoom);
+                Assert.NotEqual(1.5f, first.Zoom);
+
+                // Picked in the label explorer, as ExplorerNodeClickEvent does; then the bar width.
+                second.ChangeSelection(0);
+                PropertyWindow properties = dockPanel.Contents.OfType<PropertyWindow>().Single();
+                ((NumericUpDown)properties.Controls.Find("updnZoom", true).Single()).Value = 3;
+                Assert.Equal(3, ((DrawGeneralBarcode)second.GraphicsList[0]).Zoom);
+                foreach (LabelDoc doc in docs) doc.Dirty = false;
+                form.Close();
+            }
+        }
+
+        static string Tsk(string dir, string name, DrawObject element)
+        {
+            string tsk = Path.Combine(dir, name + ".tsk");
+            using (DrawArea area = new DrawArea())
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(tsk)))
+            {
+                area.GraphicsList.Add(element);
+                zip.PutNextEntry(new ZipEntry(name + ".prt"));
+                area.Save2XML(zip);
+            }
+            return tsk;
         }
 
         static Rectangle[] Boxes(DrawArea area)

@@ -75,6 +75,20 @@ namespace LabelDesigner
         }
 
         /// <summary>
+        /// A shown tab is the active document. The dock panel finds it by tracking the focus with
+        /// Win32 hooks, which it leaves off under Mono; resuming its layout makes it look again.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && DockPanel != null && DockPanel.ActiveDocument != this)
+            {
+                DockPanel.SuspendLayout(true);
+                DockPanel.ResumeLayout(true, true);
+            }
+        }
+
+        /// <summary>
         /// After a save: the document now is the saved file and has no unsaved changes.
         /// </summary>
         public void UpdateFileName(string newName)
