@@ -157,6 +157,43 @@ namespace Tests
         }
 
         [Fact]
+        public void PastedGroupKeepsItsShapeAndEachPasteLandsFurther()
+        {
+            using (Canvas canvas = new Canvas())
+            {
+                DrawObject[] group = { canvas.Draw("Rectangle", 20, 20, 120, 80), canvas.Draw("Ellipse", 200, 20, 300, 80), canvas.Draw("Line", 20, 150, 300, 150) };
+                canvas.SelectAll();
+                canvas.CopySelection();
+                for (int paste = 1; paste <= 2; paste++)
+                {
+                    canvas.PasteSelection();
+                    Assert.Equal(group.Select(o => o.GetType().Name + new Point(Box(o).X + 20 * paste, Box(o).Y + 20 * paste)).OrderBy(t => t),
+                                 canvas.GraphicsList.Selection.Select(o => o.GetType().Name + Box(o).Location).OrderBy(t => t));
+                }
+            }
+        }
+
+        [Fact]
+        public void LinesAreSelectedByAClickBesideThemAndByARubberBand()
+        {
+            using (Canvas canvas = new Canvas())
+            {
+                DrawObject[] lines = { canvas.Draw("Line", 20, 20, 220, 120), canvas.Draw("LineVertical", 300, 20, 300, 200), canvas.Draw("LineHorizontal", 20, 250, 220, 250) };
+                foreach (DrawObject line in lines)
+                {
+                    Point middle = new Point(Box(line).X + Box(line).Width / 2, Box(line).Y + Box(line).Height / 2);
+                    canvas.ClearSelection();
+                    canvas.Mouse("down", middle.X + 2, middle.Y - 2);
+                    canvas.Mouse("up", middle.X + 2, middle.Y - 2);
+                    Assert.True(line.Selected, line.Name + " click");
+                    canvas.ClearSelection();
+                    canvas.Drag(middle.X - 10, middle.Y + 8, middle.X + 10, middle.Y - 8);
+                    Assert.True(line.Selected, line.Name + " band");
+                }
+            }
+        }
+
+        [Fact]
         public void UndoAndRedoAddDeleteMoveAndPropertyChange()
         {
             using (Canvas canvas = new Canvas())

@@ -96,7 +96,8 @@ namespace DockForms
             TreeNode target = treeView.GetNodeAt(treeView.PointToClient(new Point(e.X, e.Y)));
             if (source == null || target == null || target.Tag == null || target == source || TreeNodeMoveEvent == null) return;
             treeView.Tag = source.Tag;
-            TreeNodeMoveEvent(treeView, new NodeMoveEventArgs((int)source.Tag, (int)target.Tag));
+            // MoveObject inserts before it removes, so a move down passes the place after the target.
+            TreeNodeMoveEvent(treeView, new NodeMoveEventArgs((int)source.Tag, (int)target.Tag + ((int)target.Tag > (int)source.Tag ? 1 : 0)));
         }
     }
 }

@@ -147,13 +147,12 @@ namespace DrawToolLib
         {
             if (areaPath != null)
                 return;
-            // The hit area is the line widened to at least 7 pixels.
+            // The hit area is a band along the line, at least 7 pixels wide.
             areaPath = new GraphicsPath();
-            areaPath.AddLine(startPoint, endPoint);
-            using (Pen areaPen = new Pen(Color.Black, Math.Max(7, PenWidth)))
-            {
-                areaPath.Widen(areaPen);
-            }
+            float dx = endPoint.X - startPoint.X, dy = endPoint.Y - startPoint.Y;
+            float f = Math.Max(7, PenWidth) / 2f / Math.Max(1f, (float)Math.Sqrt(dx * dx + dy * dy));
+            areaPath.AddPolygon(new[] { new PointF(startPoint.X - dy * f, startPoint.Y + dx * f), new PointF(endPoint.X - dy * f, endPoint.Y + dx * f),
+                                        new PointF(endPoint.X + dy * f, endPoint.Y - dx * f), new PointF(startPoint.X + dy * f, startPoint.Y - dx * f) });
             areaRegion = new Region(areaPath);
         }
 

@@ -693,13 +693,13 @@ namespace DrawToolLib
                 // The ID was just refreshed from GetHashCode, so pasted copies do not keep their
                 // source IDs.
                 obj.Name = obj.KeyName + (CountObject(obj.KeyName) + 1);
-                // Each pasted object shifts 20 units further than the last, e.g. 20, 40, 60 after
-                // GetObjectData resets the counter to 1. Only GetObjectData resets it.
+                // Every object of one paste shifts alike, 20 units further than the last paste, e.g.
+                // 20, 40, 60 after GetObjectData resets the counter to 1. Only GetObjectData resets it.
                 obj.Move(20 * DrawCopyCount, 20 * DrawCopyCount);
-                DrawCopyCount++;
                 // Each object goes in at index 0, so the last one in _list ends up on top.
                 graphicsList.Insert(0, obj);
             }
+            DrawCopyCount++;
             // Marked dirty even when _list is empty.
             Dirty = true;
             if (_list.Count > 0)

@@ -66,7 +66,7 @@ namespace DrawToolLib {
                     resizedObjectHandle = handleNumber;
                     // Resizing works on one object, so every other object is deselected.
                     drawArea.GraphicsList.UnselectAll();
-                    o.Selected = true;
+                    o.SetFirstSelected(true);
                     // Captures the state before the change; mouse up records it together with the
                     // new state for undo.
                     commandChangeState = new CommandChangeState(drawArea.GraphicsList);
