@@ -3,7 +3,8 @@
 // writes is handed to it (EAN-13, JAN-13, ISBN, Bookland and UCC-13 are EAN-13; UCC-12 is UPC-A; ITF-14
 // is ITF; the CODE39 and CODE128 variants are CODE_39 and CODE_128; the MSI variants are MSI with their
 // check digits; Modified Plessey is PLESSEY). Types ZXing.Net does not write (UPC supplements, PostNet,
-// Standard and Industrial 2 of 5, CODE11, USD8, TELEPEN, FIM, PHARMACODE) throw NotSupportedException.
+// Standard and Industrial 2 of 5, CODE11, USD8, TELEPEN, FIM, PHARMACODE) give no image, like data the
+// symbology cannot encode.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -40,11 +41,18 @@ namespace BarcodeLib
 
         /// <summary>
         /// Bars only (the caller draws the caption): barWidth pixels per module, the given height,
-        /// ZXing's quiet zone on both sides. Throws on data the symbology cannot encode.
+        /// ZXing's quiet zone on both sides. Null when the type or the data cannot be encoded.
         /// </summary>
         public Image Encode(TYPE type, string data, int barWidth, int height)
         {
-            return Render(type, data, barWidth, height);
+            try
+            {
+                return Render(type, data, barWidth, height);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         internal static Bitmap Render(TYPE type, string data, int barWidth, int height)

@@ -244,6 +244,22 @@ namespace Tests
         }
 
         [Fact]
+        public void BarcodeElement_SwitchedToATypeItCannotEncode_KeepsItsImageWithTheErrorMark()
+        {
+            DrawGeneralBarcode bc = (DrawGeneralBarcode)Create("GeneralBarcode");
+            Rectangle box = bc.GetBoundingBox();
+            Bitmap before = new Bitmap(box.Right, box.Bottom), after = new Bitmap(box.Right, box.Bottom);
+            using (Graphics g = Graphics.FromImage(before)) bc.Draw(g);
+
+            bc.Type = TYPE.TELEPEN;
+            bc.GenerateImage();
+            using (Graphics g = Graphics.FromImage(after)) bc.Draw(g);
+
+            Assert.Equal(box, bc.GetBoundingBox());
+            Assert.Contains(Enumerable.Range(box.X, box.Width), x => before.GetPixel(x, box.Y + box.Height / 2) != after.GetPixel(x, box.Y + box.Height / 2));
+        }
+
+        [Fact]
         public void CopiedSelection_RoundTripsThroughTheBinaryStream()
         {
             // Copy and paste keep the elements in a stream with keys "name + order"; a key written

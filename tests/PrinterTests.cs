@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -108,9 +107,9 @@ namespace Tests
         }
 
         [Fact]
-        public void Symbology_ZXing_does_not_write_is_refused_and_bad_EAN13_data_gives_no_image()
+        public void Symbology_ZXing_does_not_write_and_bad_EAN13_data_give_no_image()
         {
-            Assert.Throws<NotSupportedException>(() => new Barcode().Encode(TYPE.TELEPEN, "123", 1, 50));
+            Assert.Null(new Barcode().Encode(TYPE.TELEPEN, "123", 1, 50));
             Assert.Null(new BarcodeLib.Symbologies.EAN13 { Magnify = 2, Heigth = 60, IncludeLabel = true }.GetCodeImage("12AB"));
         }
 

@@ -82,6 +82,45 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Closing with an unsaved label asks to save it; Cancel keeps the window open and the label
+        /// unsaved, so the next close asks again.
+        /// </summary>
+        [Fact]
+        public void Close_answered_Cancel_keeps_the_label_unsaved()
+        {
+            string tsk = Path.Combine(Path.GetTempPath(), "ProgramTests", "empty.tsk");
+            Directory.CreateDirectory(Path.GetDirectoryName(tsk));
+            using (DrawArea area = new DrawArea())
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(tsk)))
+            {
+                zip.PutNextEntry(new ZipEntry("empty.prt"));
+                area.Save2XML(zip);
+            }
+
+            using (MainForm form = new MainForm(tsk))
+            {
+                form.Show();
+                Application.DoEvents();
+                LabelDoc doc = (LabelDoc)form.Controls.OfType<DockPanel>().Single().ActiveDocument;
+                doc.Dirty = true;
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                        box.CancelButton.PerformClick();
+                };
+                timer.Start();
+                form.Close();
+                timer.Dispose();
+
+                Assert.True(form.Visible);
+                Assert.True(doc.Dirty);
+                doc.Dirty = false;
+                form.Close();
+            }
+        }
+
         static Rectangle[] Boxes(DrawArea area)
         {
             return Enumerable.Range(0, area.GraphicsList.Count)

@@ -161,6 +161,9 @@ namespace DrawToolLib
                 }
             }
             if (EventManager != null) EventManager.SetProperty(this, new PropertyEventArgs(this, e.Button == MouseButtons.Right));
+            // The panel shown for the selection may take the focus; the canvas keeps it, so the
+            // editing keys act on the label until a box of the panel is clicked.
+            Focus();
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)

@@ -1012,11 +1012,12 @@ namespace LabelDesigner
 
         /// <summary>
         /// KeyPreview is on, so these shortcuts reach the form even when a child control has focus.
-        /// Nothing happens without an active draw area.
+        /// Nothing happens without an active draw area, and nothing while a text box or combo box
+        /// has the focus: the key edits that box only.
         /// </summary>
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
-            if (currentDrawArea == null) return;
+            if (currentDrawArea == null || BoxHasFocus()) return;
             Keys i = e.Modifiers;
             // Only Ctrl alone matches. Ctrl+Shift combinations fall to the else branch.
             if (i == Keys.Control)
@@ -1083,11 +1084,12 @@ namespace LabelDesigner
         /// <summary>
         /// Arrow keys are handled here because child controls would otherwise consume them before
         /// KeyDown. Each press moves the selection by one unit, and the property grid is refreshed
-        /// to show the new position. The base call still runs afterwards.
+        /// to show the new position. The base call still runs afterwards. As in KeyDown, a text box
+        /// or combo box with the focus keeps these keys.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (currentDrawArea == null) return base.ProcessCmdKey(ref msg, keyData);
+            if (currentDrawArea == null || BoxHasFocus()) return base.ProcessCmdKey(ref msg, keyData);
             switch (keyData)
             {
                 case Keys.Right:
@@ -1123,6 +1125,17 @@ namespace LabelDesigner
                     break;
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// Follows the focus down from the form to the control that holds it.
+        /// </summary>
+        private bool BoxHasFocus()
+        {
+            Control c = this;
+            for (int i = 0; i < c.Controls.Count; i++)
+                if (c.Controls[i].ContainsFocus) { c = c.Controls[i]; i = -1; }
+            return c is TextBoxBase || c is ComboBox;
         }
 
         private void MainForm_KeyUp(object sender, KeyEventArgs e)
@@ -1642,7 +1655,7 @@ namespace LabelDesigner
                             }
                         }
                     }
-                    else
+                    else if (result == "No")
                     {
                         // Clearing Dirty stops the document's own close handler from asking the
                         // same question again.

@@ -386,7 +386,7 @@ namespace DockForms.symeDexAttribute
                     txt = "2112345678917";
                     break;
                 case "JAN13":
-                    txt = "4912345678917";
+                    txt = "4912345678911";
                     break;
                 case "EAN8":
                     txt = "21234569";
@@ -401,7 +401,7 @@ namespace DockForms.symeDexAttribute
                     txt = "12345";
                     break;
                 case "BOOKLAND":
-                    txt = "9781234567891";
+                    txt = "9781234567897";
                     break;
                 case "CODE11":
                     txt = "12345678";
