@@ -129,13 +129,47 @@ namespace Tests
             }
         }
 
-        static string Tsk(string dir, string name, DrawObject element)
+        /// <summary>
+        /// Closing with an unsaved label asks to save it; Cancel keeps the window open and the label
+        /// unsaved, so the next close asks again.
+        /// </summary>
+        [Fact]
+        public void Close_answered_Cancel_keeps_the_label_unsaved()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ProgramTests");
+            Directory.CreateDirectory(dir);
+            string tsk = Tsk(dir, "empty");
+
+            using (MainForm form = new MainForm(tsk))
+            {
+                form.Show();
+                Application.DoEvents();
+                LabelDoc doc = (LabelDoc)form.Controls.OfType<DockPanel>().Single().ActiveDocument;
+                doc.Dirty = true;
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                        box.CancelButton.PerformClick();
+                };
+                timer.Start();
+                form.Close();
+                timer.Dispose();
+
+                Assert.True(form.Visible);
+                Assert.True(doc.Dirty);
+                doc.Dirty = false;
+                form.Close();
+            }
+        }
+
+        static string Tsk(string dir, string name, params DrawObject[] elements)
         {
             string tsk = Path.Combine(dir, name + ".tsk");
             using (DrawArea area = new DrawArea())
             using (ZipOutputStream zip = new ZipOutputStream(File.Create(tsk)))
             {
-                area.GraphicsList.Add(element);
+                foreach (DrawObject element in elements) area.GraphicsList.Add(element);
                 zip.PutNextEntry(new ZipEntry(name + ".prt"));
                 area.Save2XML(zip);
             }
