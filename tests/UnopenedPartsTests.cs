@@ -28,13 +28,15 @@ namespace Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Service = new LocalService(port, "test-key");
+            Service = new LocalService(port, "test-key", Path.Combine(Path.GetTempPath(), "StandInStore_" + port));
             Service.Start();
         }
 
         public void Dispose()
         {
             Service.Dispose();
+            if (Directory.Exists(Service.StoreFolder))
+                Directory.Delete(Service.StoreFolder, true);
         }
     }
 
@@ -128,6 +130,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Registration_refuses_a_placeholder_user_name_and_posts_the_code()
+        {
+            using (PhoneRegistrationForm form = new PhoneRegistrationForm())
+            {
+                form.Show();
+                // Leaving the user name for the code box puts the placeholder back.
+                TextBox code = Field<TextBox>(form, "VerificationCode");
+                code.Focus();
+                code.Text = "4321";
+                Assert.Equal("请输入用户名！", MessageOf(() => Field<Button>(form, "Registered").PerformClick()));
+                Assert.Null(Register(form, "13900139000", "secret", "secret"));
+                Assert.Equal("4321", service.LastRegisterForm["code"]);
+            }
+        }
+
+        [Fact]
         public void Id_card_reading_task_puts_the_card_into_the_open_label()
         {
             // A label with texts keyed Name, Number and Address, opened as a .tsk given at start.
@@ -187,12 +205,13 @@ namespace Tests
         public void Cloud_upload_fetches_a_token_and_stores_the_file_under_its_name()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "label");
+            File.WriteAllBytes(file, new byte[] { 0x50, 0x4B, 0xE4, 0xB8, 0x0D, 0x0A, 0x00, 0xFF });
             try
             {
                 Tools.UploadToQiniuCloud.QiniuResult result = Tools.UploadToQiniuCloud.UploadData("label.prt", file, true);
                 Assert.Equal("label.prt", result.key);
                 Assert.Equal(40, result.hash.Length);
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(service.StoreFolder, "label.prt")));
             }
             finally
             {

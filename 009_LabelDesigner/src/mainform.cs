@@ -2429,7 +2429,7 @@ namespace LabelDesigner
             resources.ApplyResources(this.toolStripStatusLabel1, "toolStripStatusLabel1");
             this.toolStripStatusLabel1.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left | System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
             this.toolStripStatusLabel1.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
-            this.toolStripStatusLabel1.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.toolStripStatusLabel1.ForeColor = System.Drawing.SystemColors.ControlText;
             this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
             // 
             // tsStuPrint
@@ -2437,7 +2437,7 @@ namespace LabelDesigner
             resources.ApplyResources(this.tsStuPrint, "tsStuPrint");
             this.tsStuPrint.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left | System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
             this.tsStuPrint.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
-            this.tsStuPrint.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.tsStuPrint.ForeColor = System.Drawing.SystemColors.ControlText;
             this.tsStuPrint.Name = "tsStuPrint";
             // 
             // toolStripStatusLabel2
@@ -2452,7 +2452,7 @@ namespace LabelDesigner
             // 
             resources.ApplyResources(this.tsStuMousePointX, "tsStuMousePointX");
             this.tsStuMousePointX.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-            this.tsStuMousePointX.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.tsStuMousePointX.ForeColor = System.Drawing.SystemColors.ControlText;
             this.tsStuMousePointX.Name = "tsStuMousePointX";
             // 
             // tsStuMousePointY
@@ -2460,7 +2460,7 @@ namespace LabelDesigner
             resources.ApplyResources(this.tsStuMousePointY, "tsStuMousePointY");
             this.tsStuMousePointY.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
             this.tsStuMousePointY.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
-            this.tsStuMousePointY.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.tsStuMousePointY.ForeColor = System.Drawing.SystemColors.ControlText;
             this.tsStuMousePointY.Name = "tsStuMousePointY";
             // 
             // imageList
@@ -2578,7 +2578,7 @@ namespace LabelDesigner
             // Opent
             // 
             resources.ApplyResources(this.Opent, "Opent");
-            this.Opent.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.Opent.ForeColor = System.Drawing.SystemColors.ControlText;
             this.Opent.Name = "Opent";
             // 
             // tableLayoutPanel9
@@ -2610,7 +2610,7 @@ namespace LabelDesigner
             // txtstate
             // 
             resources.ApplyResources(this.txtstate, "txtstate");
-            this.txtstate.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.txtstate.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtstate.Name = "txtstate";
             // 
             // panel4
@@ -2756,19 +2756,19 @@ namespace LabelDesigner
             // txtRedo
             // 
             resources.ApplyResources(this.txtRedo, "txtRedo");
-            this.txtRedo.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.txtRedo.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtRedo.Name = "txtRedo";
             // 
             // txtUndo
             // 
             resources.ApplyResources(this.txtUndo, "txtUndo");
-            this.txtUndo.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.txtUndo.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtUndo.Name = "txtUndo";
             // 
             // label10
             // 
             resources.ApplyResources(this.label10, "label10");
-            this.label10.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.label10.ForeColor = System.Drawing.SystemColors.ControlText;
             this.label10.Name = "label10";
             // 
             // menuItemLanguage
@@ -2783,25 +2783,25 @@ namespace LabelDesigner
             // txtPrint
             // 
             resources.ApplyResources(this.txtPrint, "txtPrint");
-            this.txtPrint.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.txtPrint.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtPrint.Name = "txtPrint";
             // 
             // txtPageSetup
             // 
             resources.ApplyResources(this.txtPageSetup, "txtPageSetup");
-            this.txtPageSetup.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.txtPageSetup.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtPageSetup.Name = "txtPageSetup";
             // 
             // txtSave
             // 
             resources.ApplyResources(this.txtSave, "txtSave");
-            this.txtSave.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.txtSave.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtSave.Name = "txtSave";
             // 
             // txtNew
             // 
             resources.ApplyResources(this.txtNew, "txtNew");
-            this.txtNew.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.txtNew.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtNew.Name = "txtNew";
             // 
             // tabdrag

@@ -2,8 +2,9 @@
 //  - the account service behind Public.urlRegister (POST /register, fun=smsValidate or newestRegister),
 //  - the cloud icon service behind OptionNavigationItem.InterfaceAddress (POST /icons, GET /icons/<id>.png),
 //  - the upload token service of Tools.UploadToQiniuCloud (POST /getToken) and the Qiniu upload host
-//    that stubs/Qiniu.cs posts to (POST /), which takes only the tokens it has handed out.
-// A small HTTP service on 127.0.0.1 that keeps everything in memory.
+//    that stubs/Qiniu.cs posts to (POST /), which takes only the tokens it has handed out and stores
+//    each accepted file under its key in the store folder.
+// A small HTTP service on 127.0.0.1 that keeps everything else in memory.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -35,11 +36,15 @@ namespace StubService
         private Thread thread;
 
         public string BaseAddress { get; private set; }
+        public string StoreFolder { get; private set; }
+        /// <summary>The form of the last request to /register.</summary>
+        public NameValueCollection LastRegisterForm { get; private set; }
 
         /// <summary>appKey must be the one the designer signs with (LABELDESIGNER_APP_KEY).</summary>
-        public LocalService(int port, string appKey)
+        public LocalService(int port, string appKey, string storeFolder)
         {
             this.appKey = appKey ?? "";
+            StoreFolder = storeFolder;
             BaseAddress = "http://127.0.0.1:" + port + "/";
             listener.Prefixes.Add(BaseAddress);
         }
@@ -122,6 +127,7 @@ namespace StubService
         /// </summary>
         private string Register(NameValueCollection form)
         {
+            LastRegisterForm = form;
             SortedDictionary<string, string> fields = new SortedDictionary<string, string>(StringComparer.Ordinal);
             foreach (string key in form.AllKeys)
                 if (key != "signature") fields[key] = form[key];
@@ -179,8 +185,9 @@ namespace StubService
         }
 
         /// <summary>
-        /// Qiniu form upload: answers with the key of the multipart form and a hash of the body, or
-        /// null when the token is not one that Token handed out.
+        /// Qiniu form upload: stores the file part under the key of the multipart form in StoreFolder
+        /// and answers with the key and a hash of the body, or null when the token is not one that
+        /// Token handed out.
         /// </summary>
         private string Upload(HttpListenerRequest request)
         {
@@ -203,6 +210,12 @@ namespace StubService
                 if (!tokens.Contains(field("token")))
                     return null;
             }
+            // Latin-1 maps each byte to one char, so the positions found are byte offsets.
+            string bytes = Encoding.GetEncoding(28591).GetString(body);
+            int begin = bytes.IndexOf("\r\n\r\n", bytes.IndexOf("name=\"file\"")) + 4;
+            string path = Path.Combine(StoreFolder, key);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, new MemoryStream(body, begin, bytes.LastIndexOf("\r\n--") - begin).ToArray());
             string hash;
             using (SHA1 sha = SHA1.Create())
                 hash = string.Concat(sha.ComputeHash(body).Select(b => b.ToString("x2")));

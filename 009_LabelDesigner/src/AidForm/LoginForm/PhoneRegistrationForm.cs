@@ -112,8 +112,6 @@ namespace LabelDesigner.AidForm.LoginForm
 
         private void Account_TextChanged(object sender, EventArgs e)
         {
-            // The placeholder text itself also lands here, so a field never entered is not empty
-            // and passes the empty check below.
             _Account = Account.Text;
         }
         #endregion
@@ -213,7 +211,7 @@ namespace LabelDesigner.AidForm.LoginForm
         {
             // Checks run in order and stop at the first failure; request fields are set only after
             // their own check passes.
-            if (string.IsNullOrEmpty(_Account))
+            if (string.IsNullOrEmpty(_Account) || _Account == _AccountDefaultValue)
             {
                 System.Windows.Forms.MessageBox.Show("请输入用户名！");
                 return;
@@ -233,6 +231,7 @@ namespace LabelDesigner.AidForm.LoginForm
                 return;
             }
             register.password = _Password;
+            register.code = _VerificationCode;
             try
             {
                 string sUrl = Public.urlRegister;
@@ -294,7 +293,7 @@ namespace LabelDesigner.AidForm.LoginForm
         }
 
         /// <summary>
-        /// Only the phone number is checked here; the code box content is never added to either
+        /// Only the phone number is checked here; the code box content goes into the sign-up
         /// request.
         /// </summary>
         private void GetCode_Click(object sender, EventArgs e)
