@@ -51,15 +51,7 @@ namespace Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "ProgramTests");
             Directory.CreateDirectory(dir);
-            string tsk = Path.Combine(dir, "two.tsk");
-            using (DrawArea area = new DrawArea())
-            using (ZipOutputStream zip = new ZipOutputStream(File.Create(tsk)))
-            {
-                area.GraphicsList.Add(new DrawRectangle(10, 10, 100, 40));
-                area.GraphicsList.Add(new DrawRectangle(10, 80, 60, 20));
-                zip.PutNextEntry(new ZipEntry("two.prt"));
-                area.Save2XML(zip);
-            }
+            string tsk = Tsk(dir, "two", new DrawRectangle(10, 10, 100, 40), new DrawRectangle(10, 80, 60, 20));
 
             using (MainForm form = new MainForm(tsk))
             {
