@@ -158,6 +158,28 @@ namespace Tests
             Assert.Equal("Goods", saved[0].TableName);
         }
 
+        [Fact]
+        public void DialogOkWithoutAWorkbookStoresNoConnection()
+        {
+            MultiLingual.Default._DefaultLanguage = "en";
+            using (FrmDsconn dialog = new FrmDsconn())
+            {
+                dialog.Show();
+                Find<ComboBox>(dialog, "cboType").SelectedItem = ConnectionHistory.ExcelFile;
+                // A timer closes the message OK shows.
+                Timer timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box != null) { timer.Stop(); box.Close(); }
+                };
+                timer.Start();
+                Find<Button>(dialog, "btnOK").PerformClick();
+                timer.Stop();
+            }
+            Assert.Empty(ConnectionHistory.GetInstance().ConnList);
+        }
+
         private static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];

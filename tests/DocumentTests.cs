@@ -181,6 +181,40 @@ namespace Tests
         }
 
         [Fact]
+        public void A_barcode_value_typed_in_the_panel_reaches_the_preview_and_the_cpcl_export()
+        {
+            DrawGeneralBarcode barcode = new DrawGeneralBarcode(10, 10);
+            barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "12345678910" } });
+            barcode.Font = new Font("Arial", 10);
+            barcode.Zoom = 5;
+            barcode.Type = BarcodeLib.TYPE.CODE128;
+            barcode.Height = 60;
+            barcode.GenerateImage();
+            barcode.Selected = true;
+            doc.GetDrawArea().GraphicsList.Add(barcode);
+            // The barcode panel's value box, its edits going to the canvas as PropertyWindow passes them on.
+            NorviTraProperty panel = new NorviTraProperty();
+            panel.PropertyChangeEvent += doc.GetDrawArea().ApplyProperties;
+            List<Dictionary<string, string>> list = barcode.DataSourceList;
+            panel.SetOrdinary("ABC12", 0, ref list);
+
+            DocManager dm = new DocManager(null);
+            dm.SaveEvent += (s, e) => doc.GetDrawArea().Save2XML(e.SerializationStream);
+            using (PrintPreview pp = new PrintPreview(doc.GetDrawArea(), doc.FileName))
+            {
+                Assert.True(Preview.Save(dm, doc.FileName, "", doc));
+                pp.Show();
+                Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
+                Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 10, 60, 40)));
+                pp.Close();
+            }
+            string txt = Path.Combine(dir, "label.txt");
+            Assert.True(docManager.SaveDocumen(SaveType.Save, ref txt, "", "NorviTra_CPCL"));
+            NorviTra.Hepler.ConvertTOCPCL.TOTxt(txt);
+            Assert.Contains(File.ReadAllLines(txt), l => l.StartsWith("BARCODE 128 ") && l.EndsWith(" ABC12"));
+        }
+
+        [Fact]
         public void Cpcl_export_writes_the_label_commands_from_any_current_folder()
         {
             doc.GetDrawArea().GraphicsList.Add(new DrawRectangle(10, 20, 50, 30));

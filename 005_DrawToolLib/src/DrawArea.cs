@@ -394,11 +394,17 @@ namespace DrawToolLib
         }
 
         /// <summary>
-        /// Sets the public property named key on every selected element (property window).
+        /// Sets the public property named key on every selected element (property window). A new
+        /// DataSourceList also sets Data to the value the canvas shows, which the saved file, the
+        /// preview, print and the exports read.
         /// </summary>
         public void ApplyProperties(string key, object value)
         {
-            if (graphicsList.SelectionCount > 0) ChangeSelected(() => graphicsList.ApplyProperties(key, value));
+            if (graphicsList.SelectionCount > 0) ChangeSelected(() =>
+            {
+                graphicsList.ApplyProperties(key, value);
+                if (key == "DataSourceList") graphicsList.ApplyProperties("Data", Hepler.UtilsHelper.GetFirstValue((List<Dictionary<string, string>>)value));
+            });
         }
 
         /// <summary>

@@ -174,10 +174,12 @@ namespace LabelDesigner
         }
 
         /// <summary>
-        /// One printed page per record; the label's dots are scaled to the page's 1/100 inch.
+        /// One printed page per record; the label's dots are scaled to the page's 1/100 inch. Under
+        /// Mono every page gets the same Graphics, its transform kept from the page before.
         /// </summary>
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
+            e.Graphics.ResetTransform();
             e.Graphics.ScaleTransform(100f / LabelDpi, 100f / LabelDpi);
             DrawPage(e.Graphics, printPage + 1);
             printPage++;

@@ -112,7 +112,8 @@ namespace DataSourceManager.UI
         }
 
         /// <summary>
-        /// 保存新的连接到连接记录，并设为选中的连接
+        /// 保存新的连接到连接记录，并设为选中的连接. An Excel file that does not exist is not
+        /// stored; the dialog stays open.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
@@ -131,6 +132,7 @@ namespace DataSourceManager.UI
                     break;
                 case ConnectionHistory.ExcelFile:
                     item.Excel = cboExcel.Text;
+                    if (!File.Exists(item.Excel)) { MessageBox.Show(PublicLanguage._FileDoesNotExist, Text); return; }
                     login.UpdateXmlDoc1(loginFile, item.Excel);
                     break;
                 case ConnectionHistory.Access:
