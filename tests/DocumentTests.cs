@@ -181,8 +181,13 @@ namespace Tests
         }
 
         [Fact]
-        public void A_barcode_value_typed_in_the_panel_reaches_the_preview_and_the_cpcl_export()
+        public void A_barcode_value_typed_in_the_panel_and_a_new_qr_code_reach_the_preview_and_the_cpcl_export()
         {
+            // A QR code as its tool leaves it: its value only in DataSourceList.
+            DrawQRCode qr = new DrawQRCode(150, 10) { Zoom = 3, QRCodeType = "QR_CODE" };
+            qr.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "1234567890" } });
+            qr.GenerateImage();
+            doc.GetDrawArea().GraphicsList.Add(qr);
             DrawGeneralBarcode barcode = new DrawGeneralBarcode(10, 10);
             barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "12345678910" } });
             barcode.Font = new Font("Arial", 10);
@@ -206,6 +211,7 @@ namespace Tests
                 pp.Show();
                 Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
                 Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 10, 60, 40)));
+                Assert.True(HasInk(shown, new System.Drawing.Rectangle(150, 10, 40, 40)));
                 pp.Close();
             }
             string txt = Path.Combine(dir, "label.txt");

@@ -397,17 +397,11 @@ namespace DrawToolLib
         }
 
         /// <summary>
-        /// Sets the public property named key on every selected element (property window). A new
-        /// DataSourceList also sets Data to the value the canvas shows, which the saved file, the
-        /// preview, print and the exports read.
+        /// Sets the public property named key on every selected element (property window).
         /// </summary>
         public void ApplyProperties(string key, object value)
         {
-            if (graphicsList.SelectionCount > 0) ChangeSelected(() =>
-            {
-                graphicsList.ApplyProperties(key, value);
-                if (key == "DataSourceList") graphicsList.ApplyProperties("Data", Hepler.UtilsHelper.GetFirstValue((List<Dictionary<string, string>>)value));
-            });
+            if (graphicsList.SelectionCount > 0) ChangeSelected(() => graphicsList.ApplyProperties(key, value));
         }
 
         /// <summary>
@@ -557,6 +551,7 @@ namespace DrawToolLib
         /// </summary>
         public void Save2XML(Stream stream)
         {
+            KeepDataInStep();
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
             XmlElement root = doc.CreateElement("PrtLable");
@@ -565,6 +560,19 @@ namespace DrawToolLib
             pictureArea.SaveToXML(root);
             graphicsList.SaveToXML(root, pictureArea.AreaSize);
             doc.Save(stream);
+        }
+
+        /// <summary>
+        /// A barcode or QR code keeps its value in DataSourceList, whose first value the canvas shows
+        /// and the panels set; the saved file, the preview, print and the exports read its Data.
+        /// </summary>
+        private void KeepDataInStep()
+        {
+            for (int i = 0; i < graphicsList.Count; i++)
+            {
+                DrawBarcode barcode = graphicsList[i] as DrawBarcode;
+                if (barcode != null) barcode.Data = Hepler.UtilsHelper.GetFirstValue(barcode.DataSourceList);
+            }
         }
 
         public void LoadFromXML(Stream stream)
@@ -589,6 +597,7 @@ namespace DrawToolLib
         {
             StringBuilder sb = new StringBuilder("^XA");
             int dpi = CurrentPrinter == null ? 203 : CurrentPrinter.Dpi;
+            KeepDataInStep();
             for (int i = graphicsList.Count - 1; i >= 0; i--) sb.Append(graphicsList[i].Translate2ZPL(dpi));
             return sb.Append("^XZ").ToString();
         }
