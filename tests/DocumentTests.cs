@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using DataSourceManager.XML;
 using DockForms.Hepler;
@@ -160,6 +162,32 @@ namespace Tests
                     Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 60, 100, 30)));
                     pp.Close();
                 }
+            }
+        }
+
+        [Fact]
+        public void Print_puts_the_label_on_the_page_at_its_size()
+        {
+            // A rectangle two inches wide on the canvas, whose units are screen pixels.
+            float dpi;
+            using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero)) dpi = screen.DpiX;
+            doc.GetDrawArea().GraphicsList.Add(new DrawRectangle(0, 0, (int)(2 * dpi), 20) { PenWidth = 3 });
+            DocManager dm = new DocManager(null);
+            dm.SaveEvent += (s, e) => doc.GetDrawArea().Save2XML(e.SerializationStream);
+            using (PrintPreview pp = new PrintPreview(doc.GetDrawArea(), doc.FileName))
+            using (Bitmap page = new Bitmap(850, 400))
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                Assert.True(Preview.Save(dm, doc.FileName, "", doc));
+                pp.Show();
+                // A page in 1/100 inch, as a printer's Graphics is, handed to the print handler.
+                g.PageUnit = GraphicsUnit.Pixel;
+                g.Clear(Color.White);
+                PrintPageEventArgs e = new PrintPageEventArgs(g, new System.Drawing.Rectangle(0, 0, 850, 400), new System.Drawing.Rectangle(0, 0, 850, 400), null);
+                typeof(PrintPreview).GetMethod("printDocument_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pp, new object[] { null, e });
+                int[] inked = Enumerable.Range(0, page.Width).Where(x => HasInk(page, new System.Drawing.Rectangle(x, 0, 1, 20))).ToArray();
+                Assert.InRange(inked.Last() - inked.First(), 190, 210);
+                pp.Close();
             }
         }
 

@@ -17,11 +17,6 @@ namespace LabelDesigner
     /// </summary>
     public class PrintPreview : Form
     {
-        /// <summary>
-        /// Label units are printer dots, 8 per mm.
-        /// </summary>
-        private const float LabelDpi = 203f;
-
         private DrawArea drawArea;
         private string fileName;
         private List<AllData> allDatas = new List<AllData>();
@@ -174,13 +169,16 @@ namespace LabelDesigner
         }
 
         /// <summary>
-        /// One printed page per record; the label's dots are scaled to the page's 1/100 inch. Under
-        /// Mono every page gets the same Graphics, its transform kept from the page before.
+        /// One printed page per record; the label's units, screen pixels as DrawArea sizes the label,
+        /// are scaled to the page's 1/100 inch. Under Mono every page gets the same Graphics, its
+        /// transform kept from the page before.
         /// </summary>
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
+            float labelDpi;
+            using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero)) labelDpi = screen.DpiX;
             e.Graphics.ResetTransform();
-            e.Graphics.ScaleTransform(100f / LabelDpi, 100f / LabelDpi);
+            e.Graphics.ScaleTransform(100f / labelDpi, 100f / labelDpi);
             DrawPage(e.Graphics, printPage + 1);
             printPage++;
             e.HasMorePages = printPage < pageCount;
