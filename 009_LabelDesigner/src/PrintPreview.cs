@@ -169,17 +169,30 @@ namespace LabelDesigner
         }
 
         /// <summary>
-        /// One printed page per record; the label's units, screen pixels as DrawArea sizes the label,
-        /// are scaled to the page's 1/100 inch. Under Mono every page gets the same Graphics, its
-        /// transform kept from the page before.
+        /// One printed page per record, drawn as ShowPage draws it, into a bitmap at the page's
+        /// resolution, then put on the page at the label's size: the label's units are screen pixels,
+        /// as DrawArea sizes the label, and the page's unit is 1/100 inch. Under Mono every page gets
+        /// the same Graphics, its transform kept from the page before, and texts drawn straight onto
+        /// it land in 1/72 inch. Images are scaled up pixel for pixel, so bars keep their edges.
         /// </summary>
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
             float labelDpi;
             using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero)) labelDpi = screen.DpiX;
-            e.Graphics.ResetTransform();
-            e.Graphics.ScaleTransform(100f / labelDpi, 100f / labelDpi);
-            DrawPage(e.Graphics, printPage + 1);
+            float scale = e.Graphics.DpiX / labelDpi;
+            int width = Math.Max(1, drawArea.PictureArea.Width), height = Math.Max(1, drawArea.PictureArea.Height);
+            using (Bitmap bmp = new Bitmap((int)Math.Ceiling(width * scale), (int)Math.Ceiling(height * scale)))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.ScaleTransform(scale, scale);
+                    g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                    DrawPage(g, printPage + 1);
+                }
+                e.Graphics.ResetTransform();
+                e.Graphics.DrawImage(bmp, 0f, 0f, width * 100f / labelDpi, height * 100f / labelDpi);
+            }
             printPage++;
             e.HasMorePages = printPage < pageCount;
         }
