@@ -128,24 +128,26 @@ namespace LabelDesigner
 
         private void ShowPage(int page)
         {
-            Bitmap bmp = new Bitmap(Math.Max(1, drawArea.PictureArea.Width), Math.Max(1, drawArea.PictureArea.Height));
-            using (Graphics g = Graphics.FromImage(bmp))
-            {
-                g.Clear(Color.White);
-                DrawPage(g, page);
-            }
             if (pictureBox.Image != null) pictureBox.Image.Dispose();
-            pictureBox.Image = bmp;
+            pictureBox.Image = DrawPage(page, 1);
         }
 
         /// <summary>
-        /// Draws the label with the values of record page (1-based).
+        /// Draws the label with the values of record page (1-based) into a bitmap, at scale times
+        /// the label's size. Images are scaled up pixel for pixel, so bars keep their edges.
         /// </summary>
-        private void DrawPage(Graphics g, int page)
+        private Bitmap DrawPage(int page, float scale)
         {
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            drawArea.GraphicsList.Draw1(g, 1, DBdata.dicprt, page, allDatas, Point.Empty);
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
+            Bitmap bmp = new Bitmap((int)Math.Ceiling(Math.Max(1, drawArea.PictureArea.Width) * scale), (int)Math.Ceiling(Math.Max(1, drawArea.PictureArea.Height) * scale));
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                g.ScaleTransform(scale, scale);
+                g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                drawArea.GraphicsList.Draw1(g, 1, DBdata.dicprt, page, allDatas, Point.Empty);
+            }
+            return bmp;
         }
 
         private void btnPrint_Click(object sender, EventArgs e)
@@ -173,25 +175,16 @@ namespace LabelDesigner
         /// resolution, then put on the page at the label's size: the label's units are screen pixels,
         /// as DrawArea sizes the label, and the page's unit is 1/100 inch. Under Mono every page gets
         /// the same Graphics, its transform kept from the page before, and texts drawn straight onto
-        /// it land in 1/72 inch. Images are scaled up pixel for pixel, so bars keep their edges.
+        /// it land in 1/72 inch.
         /// </summary>
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
             float labelDpi;
             using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero)) labelDpi = screen.DpiX;
-            float scale = e.Graphics.DpiX / labelDpi;
-            int width = Math.Max(1, drawArea.PictureArea.Width), height = Math.Max(1, drawArea.PictureArea.Height);
-            using (Bitmap bmp = new Bitmap((int)Math.Ceiling(width * scale), (int)Math.Ceiling(height * scale)))
+            using (Bitmap bmp = DrawPage(printPage + 1, e.Graphics.DpiX / labelDpi))
             {
-                using (Graphics g = Graphics.FromImage(bmp))
-                {
-                    g.Clear(Color.White);
-                    g.ScaleTransform(scale, scale);
-                    g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                    DrawPage(g, printPage + 1);
-                }
                 e.Graphics.ResetTransform();
-                e.Graphics.DrawImage(bmp, 0f, 0f, width * 100f / labelDpi, height * 100f / labelDpi);
+                e.Graphics.DrawImage(bmp, 0f, 0f, bmp.Width * 100f / e.Graphics.DpiX, bmp.Height * 100f / e.Graphics.DpiX);
             }
             printPage++;
             e.HasMorePages = printPage < pageCount;
