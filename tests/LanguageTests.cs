@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MultiLingual;
@@ -33,8 +31,9 @@ namespace Tests
                 Assert.Equal("pt", Default.ReadDefaultLanguage());
                 Assert.Equal("NorviTra V1.01.11", Default.VersionNumber);
 
-                // The texts are loaded once a process; other tests have started the program already.
-                ((Dictionary<string, string>)typeof(PublicLanguage).GetField("DicLanguage", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+                // A second load, as when the user switches the language, replaces the texts.
+                PublicLanguage.GetXMLValue("en");
+                Assert.Equal("Label", PublicLanguage._label);
                 PublicLanguage.GetXMLValue(Default._DefaultLanguage);
                 Assert.Equal("Etiqueta", PublicLanguage._label);
                 Assert.StartsWith("Imagens|", PublicLanguage._AllSupportedImage);

@@ -186,10 +186,9 @@ namespace MultiLingual
                 foreach (XmlNode node in list)
                 {
                     // Element Name becomes key "_Name" to match the field naming. DicLanguage is
-                    // static and is never cleared. A key already present, from a repeated element
-                    // or a second call, makes Add throw. The outer catch then stops the whole
-                    // load, and any fields already set keep their values.
-                    DicLanguage.Add("_" + node.Name, node.InnerText);
+                    // static and is never cleared; a key already present, from a repeated element
+                    // or a second call, takes the new text.
+                    DicLanguage["_" + node.Name] = node.InnerText;
                 }
 
                 // Fields are assigned only after every node has been read. An exception while
