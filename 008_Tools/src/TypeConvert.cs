@@ -13,10 +13,10 @@ public class TypeConvert
     /// <returns></returns>
     public static Point ToPoint(string strValue)
     {
-        // Takes only runs of digits, so minus signs are dropped: "{X=-5, Y=7}" becomes (5, 7).
+        // Takes runs of digits with their minus signs: "{X=-5, Y=7}" becomes (-5, 7).
         // Text with fewer than two numbers, or a number too large for int, logs the error and
         // yields (0, 0).
-        Regex RegPoint = new Regex(@"\d+");
+        Regex RegPoint = new Regex(@"-?\d+");
         MatchCollection numlist = RegPoint.Matches(strValue);
 
         try
@@ -41,7 +41,7 @@ public class TypeConvert
     public static Rectangle ToRectangle(string strValue)
     {
         //{X=0,Y=0,width=10,height=10}
-        Regex RegPoint = new Regex(@"\d+");
+        Regex RegPoint = new Regex(@"-?\d+");
         // Reads the first four digit runs in order as X, Y, width, height, so the input must list
         // them in that order. On failure the result is a 10 by 10 rectangle at the origin, not an
         // empty one.
@@ -100,12 +100,12 @@ public class TypeConvert
             // 正则表达式剔除非数字字符（不包含小数点.）
             str = System.Text.RegularExpressions.Regex.Replace(str, @"[^\d.\d]", "");
             // 如果是数字，则转换为decimal类型
-            if (System.Text.RegularExpressions.Regex.IsMatch(str, @"^[+-]?\d*[.]?\d*$"))
+            decimal number;
+            if (System.Text.RegularExpressions.Regex.IsMatch(str, @"^[+-]?\d*[.]?\d*$") && decimal.TryParse(str, out number))
             {
-                // Text that was all removed, or a lone ".", still passes the check and makes
-                // decimal.Parse throw; so does "1.2.3", which the pattern rejects only after it is
-                // stripped to something like "1.23"? No: "1.2.3" fails the pattern and returns 0.
-                result = decimal.Parse(str);
+                // Text that was all removed, or a lone ".", passes the pattern but not TryParse and
+                // gives 0; so does "1.2.3", which fails the pattern.
+                result = number;
             }
         }
         return result;

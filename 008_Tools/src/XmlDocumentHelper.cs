@@ -49,6 +49,7 @@ public class XmlDocumentHelper
     {
         XmlElement Ele = parent.OwnerDocument.CreateElement(elementname);
         Ele.InnerText = value.ToString();
+        parent.AppendChild(Ele);
     }
 
     public static void AddXmlElement(XmlNode parent, string elementname, object value)
