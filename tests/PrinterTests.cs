@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml;
 using BarcodeLib;
@@ -54,6 +57,8 @@ namespace Tests
             Assert.Equal(75, total / int.Parse(graphic.Groups[2].Value));
             Assert.Matches("[1-9A-F]", graphic.Groups[3].Value);
             Assert.Contains("^FO300,150^XGCH1,1,1^FS", zpl);
+            // A graphic already downloaded under the tag is only placed, not downloaded again.
+            Assert.Equal("^FO300,150^XGCH1,1,1^FS ", interpreter.DrawCHTagText("CH1", "SimSun", 96, 48, 0, 24, 0, 0, 0));
         }
 
         [Fact]
@@ -111,6 +116,65 @@ namespace Tests
         {
             Assert.Null(new Barcode().Encode(TYPE.TELEPEN, "123", 1, 50));
             Assert.Null(new BarcodeLib.Symbologies.EAN13 { Magnify = 2, Heigth = 60, IncludeLabel = true }.GetCodeImage("12AB"));
+        }
+
+        // Saves a label with one element under the temp folder beside the program, where the
+        // exports read it, and returns that file's name.
+        private static string SaveToTemp(DrawObject element, string name)
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("PrtLable");
+            doc.AppendChild(root);
+            new PictureArea(new Size(400, 240)).SaveToXML(root);
+            GraphicsList list = new GraphicsList();
+            list.Add(element);
+            list.SaveToXML(root, new Size(400, 240));
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp"));
+            doc.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp", name));
+            return name;
+        }
+
+        [Fact]
+        public void Rotated_code39_barcode_without_caption_exports_to_cpcl_and_tspl_at_its_type_width_and_height()
+        {
+            DrawGeneralBarcode barcode = new DrawGeneralBarcode(10, 20) { Type = TYPE.CODE39, Zoom = 10, Height = 60, Chkgenerate = false, Font = new Font("Arial", 10) };
+            barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "AB12" } });
+            barcode.GenerateImage();
+            barcode.AngleRound = 90;
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string cpcl = Path.Combine(dir, SaveToTemp(barcode, "code39.txt"));
+                NorviTra.Hepler.ConvertTOCPCL.TOTxt(cpcl);
+                // Narrow bar ceil((10-4)/3) = 2 as for a horizontal barcode; "39" is the printer's name of the type.
+                Assert.Contains(File.ReadAllLines(cpcl), l => l.StartsWith("VBARCODE 39 2 20 "));
+
+                SaveToTemp(barcode, "code39" + MultiLingual.Default.Suffix);
+                Assert.True(NorviTra.Hepler.ConvertTOTSPL.TXT("code39.fmt", 0));
+                string tspl = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp", "code39.fmt"));
+                // No caption: the bars take the whole width, as at 270 degrees.
+                Assert.Contains("\"39\"," + barcode.Rectangle.Width + ",0,90,", tspl);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void Cpcl_export_that_fails_on_an_element_releases_its_output_file()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<PrtLable><ObjectList><DrawObject><Type>Rectangle</Type><StartX>1</StartX><StartY>2</StartY>"
+                + "<Width>wide</Width><Height>3</Height><PenWidth>1</PenWidth></DrawObject></ObjectList></PrtLable>");
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp"));
+            doc.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp", "broken.txt"));
+            string txt = Path.Combine(Path.GetTempPath(), "broken.txt");
+
+            Assert.Throws<FormatException>(() => NorviTra.Hepler.ConvertTOCPCL.TOTxt(txt));
+            using (new FileStream(txt, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+            File.Delete(txt);
         }
 
         [Fact]

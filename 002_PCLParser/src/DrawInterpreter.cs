@@ -100,9 +100,9 @@ namespace PCLParser
             int yPixel = Tools.MeasuringHelper.yPixel2pDot(startY, DPI);
             int RectHeight = Tools.MeasuringHelper.yPixel2pDot(Height, DPI);
 
-            // Emits only the prefix and placement for an already-named graphic; Orient, Height,
+            // Emits only the placement of an already-downloaded graphic; Orient, Height,
             // Width, bold and italic do not change the output.
-            string DrawTag = @"~DG" + TagName + "^FO" + xPixel.ToString()
+            string DrawTag = @"^FO" + xPixel.ToString()
                   + @"," + yPixel.ToString() + @"^XG"
                   + TagName + @",1,1^FS ";
 

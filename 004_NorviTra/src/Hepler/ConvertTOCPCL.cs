@@ -89,6 +89,7 @@ namespace NorviTra.Hepler
                     }
                     catch (Exception)
                     {
+                        sw.Close();
                         throw;
                     }
                 }
@@ -162,13 +163,13 @@ namespace NorviTra.Hepler
                             sw.WriteLine("BARCODE-TEXT {0} {1} {2}", 0, (int)(Font.Size / 12f), 8);
                         }
                         // The narrow-bar width is ceil((Zoom-4)/3), with a wide-to-narrow ratio of
-                        // 20. Zoom 10 gives 2 and Zoom 4 gives 0. The vertical branch passes Zoom
-                        // without scaling.
+                        // 20. Zoom 10 gives 2 and Zoom 4 gives 0. The vertical branch scales Zoom
+                        // the same way.
                         sw.WriteLine("BARCODE {0} {1} {2} {3} {4} {5} {6}", barcodeType, Math.Ceiling((Zoom-4) / 3d),20 , Height, StartX, StartY, Data);
                     }
                     else//垂直打印
                     {
-                        sw.WriteLine("VBARCODE {0} {1} {2} {3} {4} {5} {6}", barcodeType, Zoom, 20, Height, StartX, StartY, Data);
+                        sw.WriteLine("VBARCODE {0} {1} {2} {3} {4} {5} {6}", barcodeType, Math.Ceiling((Zoom-4) / 3d), 20, Height, StartX, StartY, Data);
                     }
                     break;
                 case "QRCode"://二维码
@@ -232,8 +233,8 @@ namespace NorviTra.Hepler
         }
         
         /// <summary>
-        /// Maps the layout's barcode name to the printer's name. Only CODE128 is renamed, to "128";
-        /// unlisted names return "".
+        /// Maps the layout's barcode name to the printer's name, e.g. CODE128 to "128" and EAN13 to
+        /// "EAN13"; unlisted names return "".
         /// </summary>
         private static string GetBarcodeType(string Barcode)
         {
@@ -243,23 +244,23 @@ namespace NorviTra.Hepler
                 case "CODE128":
                     temp = "128";
                     break;
-                case "Code 93":
-                    temp = "Code 93";
+                case "CODE93":
+                    temp = "93";
                     break;
-                case "Code 39":
-                    temp = "Code 39";
+                case "CODE39":
+                    temp = "39";
                     break;
-                case "EAN 13":
-                    temp = "EAN 13";
+                case "EAN13":
+                    temp = "EAN13";
                     break;
-                case "EAN 8":
-                    temp = "EAN 8";
+                case "EAN8":
+                    temp = "EAN8";
                     break;
-                case "UPC-A":
-                    temp = "UPC-A";
+                case "UPCA":
+                    temp = "UPCA";
                     break;
-                case "UPC-E":
-                    temp = "UPC-E";
+                case "UPCE":
+                    temp = "UPCE";
                     break;
 
             }

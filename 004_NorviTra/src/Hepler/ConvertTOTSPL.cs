@@ -101,6 +101,7 @@ namespace NorviTra.Hepler
                         catch (Exception)
                         {
                             // Rethrown errors reach the outer catch, which also returns false.
+                            sw.Close();
                             throw;
                         }
 
@@ -319,7 +320,7 @@ namespace NorviTra.Hepler
                                         }
                                         else
 
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y, bartype, k, 0, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y, bartype, Value_Width, 0, angle, z, z, Data);
 
                                         break;
                                     }

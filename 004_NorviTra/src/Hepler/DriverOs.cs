@@ -42,12 +42,11 @@ namespace NorviTra.Hepler
                 w.CopyTo(data, 0);
                 buff.CopyTo(data, 2);
 
-                // The return value is not checked; true means only that no exception was thrown.
                 int nLen = WindowsAPI.WriteDataToPrinter(PrinterName, data, data.Length);
 
 
 
-                ret = true;
+                ret = nLen == data.Length;
             }
             catch
             {
