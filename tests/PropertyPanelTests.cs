@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using BarcodeLib;
 using DataSourceManager.XML;
 using DockForms;
+using DockForms.Hepler;
+using DockForms.symeDexAttribute;
 using DrawToolLib;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -257,6 +259,74 @@ namespace Tests
                 Assert.False(canvas.CanUndo);
                 Assert.Equal(before, Data(a) + a.AngleRound + Data(b));
                 Assert.Equal(b.Name, Find<Label>(Find<Form>(window, "symeDexBarcodeForm"), "Text").Text);
+            }
+        }
+
+        [Fact]
+        public void LoadingAPanelSendsOnlyTheLoadedElementsValues()
+        {
+            MultiLingual.Default._DefaultLanguage = "en";
+            NorviTraProperty property = new NorviTraProperty();
+            List<KeyValuePair<string, object>> sent = new List<KeyValuePair<string, object>>();
+            property.PropertyChangeEvent += (k, v) => sent.Add(new KeyValuePair<string, object>(k, v));
+            using (Canvas canvas = new Canvas())
+            using (symeDexBarcodeForm barcodes = new symeDexBarcodeForm(property))
+            using (symeDexTimeForm times = new symeDexTimeForm(property))
+            {
+                DrawGeneralBarcode a = (DrawGeneralBarcode)canvas.Draw("Barcode", 20, 20, 20, 20);
+                DrawGeneralBarcode b = (DrawGeneralBarcode)canvas.Draw("Barcode", 20, 250, 20, 250);
+                b.Rectangle = new Rectangle(b.Rectangle.X, b.Rectangle.Y, 300, 120);
+                barcodes.SetProperty(a, canvas.GraphicsList);
+                sent.Clear();
+                barcodes.SetProperty(b, canvas.GraphicsList);
+                Assert.All(sent.Where(p => p.Key == "Rectangle"), p => Assert.Equal(b.Rectangle, p.Value));
+
+                // The time panel is loaded before it is shown, as PropertyWindow does.
+                DrawTimeText t1 = new DrawTimeText(20, 20, 120, 30);
+                DrawTimeText t2 = new DrawTimeText(20, 200, 300, 60) { AutoWrap = true, BoxWidth = 100 };
+                foreach (DrawTimeText t in new[] { t1, t2 })
+                    t.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "Text" } });
+                times.SetProperty(t1);
+                sent.Clear();
+                times.SetProperty(t2);
+                Assert.All(sent.Where(p => p.Key == "Rectangle"), p => Assert.Equal(t2.Rectangle, p.Value));
+                Assert.Equal(true, sent.Last(p => p.Key == "AutoWrap").Value);
+            }
+        }
+
+        [Fact]
+        public void TimePanelShowsAndSetsTheNumberDataType()
+        {
+            using (Canvas canvas = new Canvas())
+            using (PropertyWindow window = Window(canvas))
+            {
+                DrawTimeText time = new DrawTimeText(300, 20, 120, 30) { _DataType = 1 };
+                time.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "1234" } });
+                canvas.GraphicsList.Add(time);
+                canvas.Click(time);
+                ComboBox type = Find<ComboBox>(Find<Form>(window, "symeDexTimeForm"), "cmbDataType");
+                Assert.Equal(1, type.SelectedIndex);
+                type.SelectedIndex = 0;
+                Assert.Equal(0, ((DrawTimeText)canvas.GraphicsList[0])._DataType);
+                type.SelectedIndex = 1;
+                Assert.Equal(1, ((DrawTimeText)canvas.GraphicsList[0])._DataType);
+            }
+        }
+
+        [Fact]
+        public void ImagePanelSendsNoCoordinateThatIsNoWholeNumber()
+        {
+            using (Canvas canvas = new Canvas())
+            using (PropertyWindow window = Window(canvas))
+            {
+                canvas.Draw("Image", 20, 20, 120, 120);
+                Rectangle before = canvas.GraphicsList[0].GetBoundingBox();
+                TextBox x = Find<TextBox>(Find<Form>(window, "symeDexImageForm"), "txtX");
+                x.Text = "99999999999";
+                x.Text = "4a";
+                Assert.Equal(before, canvas.GraphicsList[0].GetBoundingBox());
+                x.Text = "40";
+                Assert.Equal(40, canvas.GraphicsList[0].GetBoundingBox().X);
             }
         }
     }

@@ -93,12 +93,14 @@ namespace DockForms.symeDexAttribute
             Text.Text = dgb.Name;
             textFont.Text = dgb.Font.Name.ToString() + ", " + dgb.Font.Size.ToString() + "pt, " + dgb.Font.Style.ToString();
             font = dgb.Font;
-            // Rectangle_TextChanged is detached while X is written, so assigning X does not push a
-            // rectangle built from the old Y, width and height.
+            // Rectangle_TextChanged is detached while X and Y are written, so assigning them does
+            // not push a rectangle built from the old Y, width and height.
             txtX.TextChanged -= Rectangle_TextChanged;
             txtX.Text = dgb.Rectangle.X.ToString();
             txtX.TextChanged += Rectangle_TextChanged;
+            txtY.TextChanged -= Rectangle_TextChanged;
             txtY.Text = dgb.Rectangle.Y.ToString();
+            txtY.TextChanged += Rectangle_TextChanged;
             txtLong.Text = dgb.Rectangle.Height.ToString();
             txtWide.Text = dgb.Rectangle.Width.ToString();
             // Setting the text raises BarcodeFont_TextChanged with tag "Type", which runs
@@ -130,7 +132,9 @@ namespace DockForms.symeDexAttribute
             txtX.TextChanged -= Rectangle_TextChanged;
             txtX.Text = dgb.Rectangle.X.ToString();
             txtX.TextChanged += Rectangle_TextChanged;
+            txtY.TextChanged -= Rectangle_TextChanged;
             txtY.Text = dgb.Rectangle.Y.ToString();
+            txtY.TextChanged += Rectangle_TextChanged;
             cmbBarcodeType.Text = dgb.Type.ToString();
             cmbDataLocation.SelectedIndex = Convert.ToInt32(dgb.Chkgenerate);
             cmbRotationAngle.SelectedIndex = dgb.AngleRound / 90;

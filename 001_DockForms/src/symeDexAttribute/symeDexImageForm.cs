@@ -85,6 +85,7 @@ namespace DockForms.symeDexAttribute
 			txtX.Text = dgb.Rectangle.X.ToString();
 			txtY.Text = dgb.Rectangle.Y.ToString();
 			txtLong.Text = dgb.Rectangle.Height.ToString();
+			txtWide.Text = dgb.Rectangle.Width.ToString();
 			txtX.TextChanged += new System.EventHandler(Image_TextChanged);
 			txtY.TextChanged += new System.EventHandler(Image_TextChanged);
             //图片锁定时，不允许更改宽和高
@@ -93,7 +94,6 @@ namespace DockForms.symeDexAttribute
                 txtLong.TextChanged += new System.EventHandler(Image_TextChanged);
                 txtWide.TextChanged += new System.EventHandler(Image_TextChanged);
             }
-                txtWide.Text = dgb.Rectangle.Width.ToString();
             cmbPicturePath.Text = dgb.ImageFilePath;
             // Each index step is 90 degrees, for example 270 gives index 3 of the four entries.
             cmbRotationAngle.SelectedIndex = dgb.AngleRound / 90;
@@ -104,12 +104,10 @@ namespace DockForms.symeDexAttribute
         {
 			// A box cleared mid-edit makes this return without sending anything.
 			if (txtX.Text.Length < 1 || txtY.Text.Length < 1 || txtWide.Text.Length < 1 || txtLong.Text.Length < 1) return;
-			// Keystrokes are limited to digits, but a value above int.MaxValue still makes
-			// int.Parse throw.
-			int x = int.Parse(txtX.Text);
-			int y = int.Parse(txtY.Text);
-			int wide = int.Parse(txtWide.Text);
-			int lenght = int.Parse(txtLong.Text);
+			// Keystrokes are limited to digits, but a pasted text or a value above int.MaxValue
+			// does not parse, and then nothing is sent.
+			int x, y, wide, lenght;
+			if (!int.TryParse(txtX.Text, out x) || !int.TryParse(txtY.Text, out y) || !int.TryParse(txtWide.Text, out wide) || !int.TryParse(txtLong.Text, out lenght)) return;
 			Rectangle rec = new Rectangle(x, y, wide, lenght);
 
             // All four boxes are tagged "Rectangle", so the whole rectangle is always sent, never

@@ -85,12 +85,14 @@ namespace DockForms.symeDexAttribute
 			this.cmbRotationAngle.Text = dtt.AngleRound.ToString();
 			this.font = dtt.Font;
 			this.textFont.Text = this.font.Name.ToString() + ", " + this.font.Size.ToString() + "pt, " + this.font.Style.ToString();
-			// X is written with its TextChanged handler detached, so this assignment does not call
-			// SetRectangle; the txtY assignment below still does.
+			// X and Y are written with their TextChanged handlers detached, so these assignments do
+			// not call SetRectangle with the old width and height.
 			this.txtX.TextChanged -= new EventHandler(this.Rectangle_TextChanged);
 			this.txtX.Text = dtt.Rectangle.X.ToString();
 			this.txtX.TextChanged += new EventHandler(this.Rectangle_TextChanged);
+			this.txtY.TextChanged -= new EventHandler(this.Rectangle_TextChanged);
 			this.txtY.Text = dtt.Rectangle.Y.ToString();
+			this.txtY.TextChanged += new EventHandler(this.Rectangle_TextChanged);
 			this.txtLong.Text = dtt.Rectangle.Height.ToString();
 			this.txtWide.Text = dtt.Rectangle.Width.ToString();
 			this.cheAutoWrap.Checked = dtt.AutoWrap;
@@ -334,7 +336,7 @@ namespace DockForms.symeDexAttribute
 		{
 			this.updnAutoWrap.Visible = this.cheAutoWrap.Checked;
 			string name = this.cheAutoWrap.Tag.ToString();
-			object value = this.updnAutoWrap.Visible;
+			object value = this.cheAutoWrap.Checked;
 			this.NorviTraProperty.delegat(name, value);
 		}
 
@@ -431,7 +433,8 @@ namespace DockForms.symeDexAttribute
 			this.cmbDataType.FormattingEnabled = true;
 			this.cmbDataType.Items.AddRange(new object[]
 			{
-				resources.GetString("cmbDataType.Items")
+				resources.GetString("cmbDataType.Items"),
+				resources.GetString("cmbDataType.Items1")
 			});
 			this.cmbDataType.Name = "cmbDataType";
 			this.cmbDataType.Tag = "_DataType";
