@@ -6,9 +6,11 @@ using System.Linq;
 using System.Reflection;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using System.Xml;
 using DataSourceManager.XML;
 using DockForms.Hepler;
 using DrawToolLib;
+using DrawToolLib.Hepler;
 using LabelDesigner;
 using NPOI.XSSF.UserModel;
 using Xunit;
@@ -269,6 +271,73 @@ namespace Tests
             Assert.StartsWith("! 0 203 203 ", lines[0]);
             Assert.Contains("BOX 10 20 60 50 1", lines);
             Assert.Equal("PRINT", lines.Last());
+        }
+        [Fact]
+        public void Copied_texts_and_rfid_keep_their_own_settings()
+        {
+            // Copies as Undo and Copy/Paste make them, of a text and a time text set in their panels.
+            foreach (DrawText text in new DrawText[] { new DrawText(10, 10, 80, 20), new DrawTimeText(10, 10, 80, 20) })
+            {
+                text.RowSpacing = 3; text.WordSpacing = 2; text.MirrorImage = true; text.AntiBlack = true;
+                text.AutoWrap = true; text.BoxWidth = 50; text.MigrationTime = "5"; text.ForeColor = Color.Red;
+                DrawText copy = (DrawText)text.Clone();
+                Assert.Equal(new object[] { 3, 2, true, true, true, 50, "5", Color.Red },
+                    new object[] { copy.RowSpacing, copy.WordSpacing, copy.MirrorImage, copy.AntiBlack, copy.AutoWrap, copy.BoxWidth, copy.MigrationTime, copy.ForeColor });
+            }
+            // The RFID dialog writes into the element's settings; the copy's edit leaves the original's.
+            DrawRFID rfid = new DrawRFID(10, 10, 20, 20);
+            rfid.RFID.EPCArea = 1;
+            ((DrawRFID)rfid.Clone()).RFID.EPCArea = 2;
+            Assert.Equal(1, rfid.RFID.EPCArea);
+        }
+
+        [Fact]
+        public void Apply_property_reaches_the_apply_subscribers()
+        {
+            EventManager events = new EventManager();
+            List<string> heard = new List<string>();
+            events.SetPropertyEvent += (s, e) => heard.Add("set");
+            events.ApplyPropertyEvent += (s, e) => heard.Add("apply");
+            events.ApplyProperty(this, new PropertyEventArgs(doc.GetDrawArea(), false));
+            Assert.Equal(new[] { "apply" }, heard);
+        }
+
+        [Fact]
+        public void A_number_without_integer_digits_is_not_valid()
+        {
+            Assert.False(UtilsHelper.IsNumber1(".5"));
+            Assert.False(UtilsHelper.IsNumber(".5", 0, 1));
+        }
+
+        [Fact]
+        public void Page_dialog_keeps_the_rows_and_columns_it_shows_and_drops_a_deleted_picture()
+        {
+            // A label whose stored page has 0 rows and columns.
+            DrawArea area = doc.GetDrawArea();
+            area.PictureArea.PageSetting.Rows = area.PictureArea.PageSetting.Columns = 0;
+            MultiLingual.Default._DefaultLanguage = "en";
+            System.Globalization.CultureInfo ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            using (NorviTraPageDialog dialog = new NorviTraPageDialog(area, "label1"))
+            {
+                Assert.Equal(new[] { 1, 1 }, new[] { dialog.LabelPage.Rows, dialog.LabelPage.Columns });
+                // A picture added, as the add buttons keep it, then the delete button.
+                dialog.image1 = new Bitmap(4, 4);
+                typeof(NorviTraPageDialog).GetMethod("btnDeleteImage_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                Assert.Null(dialog.image1);
+            }
+            System.Threading.Thread.CurrentThread.CurrentUICulture = ui;
+        }
+
+        [Fact]
+        public void File_info_saves_its_size_and_version()
+        {
+            XmlDocument xml = new XmlDocument();
+            XmlElement root = xml.CreateElement("PrtLable");
+            xml.AppendChild(root);
+            new DrawToolLib.FileInfo { Height = 300, Width = 400, VersionNumber = "V2" }.SaveToXml(root);
+            Assert.Equal("300", root.SelectSingleNode("FileInfo/Height").InnerText);
+            Assert.Equal("400", root.SelectSingleNode("FileInfo/Width").InnerText);
+            Assert.Equal("V2", root.SelectSingleNode("FileInfo/Creator/@Version").Value);
         }
     }
 }

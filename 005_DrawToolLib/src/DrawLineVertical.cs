@@ -11,7 +11,7 @@ namespace DrawToolLib
     class DrawLineVertical : DrawLine
     {
         public DrawLineVertical()
-            : this(0, 0, 1, 0)
+            : this(0, 0, 0, 1)
         {
         }
 

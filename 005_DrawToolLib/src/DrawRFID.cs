@@ -59,8 +59,7 @@ namespace DrawToolLib
         public DrawRFID() : this(0, 0, 1, 1) { }
 
         /// <summary>
-        /// Shared reference; Clone copies this reference, so an original and its clone point at the
-        /// same ComRFID.
+        /// Encoding settings; Clone gives the copy its own ComRFID with the same values.
         /// </summary>
         public DrawToolLib.Componet.ComRFID RFID = new ComRFID();
 
@@ -84,7 +83,10 @@ namespace DrawToolLib
             clone.DataPosition = this.DataPosition;
             clone.DataType = this.DataType;
             clone.Retry = this.Retry;
-            clone.RFID = this.RFID;
+            clone.RFID = new ComRFID { EPCArea = RFID.EPCArea, UserArea = RFID.UserArea, TIDArea = RFID.TIDArea,
+                AccessPassword = RFID.AccessPassword, killPassword = RFID.killPassword, ProtocolControl = RFID.ProtocolControl,
+                NewPassword = RFID.NewPassword, OldPassword = RFID.OldPassword, NewkillPassword = RFID.NewkillPassword,
+                CheNewkillPassword = RFID.CheNewkillPassword, CheProtocolControl = RFID.CheProtocolControl };
             FillDrawObjectFields(clone);
             return clone;
         }

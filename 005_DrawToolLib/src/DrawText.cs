@@ -584,6 +584,14 @@ namespace DrawToolLib
             copy.timeFormat = this.timeFormat;
             copy.numberFormat = this.numberFormat;
             copy.timeData = this.timeData;
+            copy.rowSpacing = this.rowSpacing;
+            copy.wordSpacing = this.wordSpacing;
+            copy.mirrorImage = this.mirrorImage;
+            copy.antiBlack = this.antiBlack;
+            copy.autoWrap = this.autoWrap;
+            copy.BoxWidth = this.BoxWidth;
+            copy.migrationTime = this.migrationTime;
+            copy.foreColor = this.foreColor;
             // The list reference is shared between original and copy, not duplicated.
             copy.DataSourceList = DataSourceList;
             // The data source is copied field by field into the copy's own instance, so the two

@@ -41,9 +41,8 @@ namespace DrawToolLib
         /// <returns></returns>
         public override DrawObject Clone()
         {
-            // Copies each text setting by hand; a property added to DrawText but left out here is
-            // lost on clone, and unlike DrawWinText.Clone, AutoWrap and BoxWidth are not copied
-            // here.
+            // Copies each text setting by hand; FillDrawObjectFields below copies the DrawText
+            // settings again, AutoWrap and BoxWidth among them.
             DrawTimeText newDrawTimeText = new DrawTimeText();
             newDrawTimeText.Rectangle = Rectangle;
             newDrawTimeText.AngleRound = AngleRound;

@@ -210,7 +210,6 @@ namespace DrawToolLib
             newDrawWinText.vertical = vertical;
             if (image != null) newDrawWinText.image = (Bitmap)image.Clone();
             newDrawWinText.DataSource = DataSource;
-            // AutoWrap and BoxWidth are copied here; DrawTimeText.Clone does not copy them.
             newDrawWinText.AutoWrap = AutoWrap;
             newDrawWinText.BoxWidth = BoxWidth;
             FillDrawObjectFields(newDrawWinText);

@@ -23,7 +23,7 @@ namespace DrawToolLib
 
         public void ApplyProperty( object sender, PropertyEventArgs e )
         {
-            if ( SetPropertyEvent != null ) SetPropertyEvent( sender, e );
+            if ( ApplyPropertyEvent != null ) ApplyPropertyEvent( sender, e );
         }
 
         public void DocDirty( object sender, EventArgs e )

@@ -31,17 +31,17 @@ namespace DrawToolLib {
 		/// </summary>
 		public void SaveToXml(XmlElement root) {
 
-			// Appends FileInfo with one Creator child as the root's last child; Height and Width
-			// are not written.
+			// Appends FileInfo with Height, Width and one Creator child as the root's last child.
 			XmlElement _file = root.OwnerDocument.CreateElement(FileInfo.entryName);
+			XmlDocumentHelper.AddXmlElement(_file, "Height", Height);
+			XmlDocumentHelper.AddXmlElement(_file, "Width", Width);
 
 
 			XmlElement _creator = _file.OwnerDocument.CreateElement("Creator");
 
 			XmlDocumentHelper.AddAttribute(_creator, "Platform", "Windows");
-			// Writes MultiLingual.Default.VersionNumber, not this instance's VersionNumber
-			// property.
-			XmlDocumentHelper.AddAttribute(_creator, "Version", MultiLingual.Default.VersionNumber);
+			// This instance's VersionNumber, MultiLingual.Default.VersionNumber unless set.
+			XmlDocumentHelper.AddAttribute(_creator, "Version", VersionNumber);
 
 
 			_file.AppendChild(_creator);

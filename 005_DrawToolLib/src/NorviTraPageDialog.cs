@@ -24,9 +24,10 @@ namespace DrawToolLib
             // The dialog edits a clone, so closing without saving leaves the drawing area's page
             // setting unchanged.
             LabelPage = drawArea.pictureArea.PageSetting.Clone();
-            // NudRows has a Minimum of 1 and throws on a lower Value, so a stored 0 is shown as 1.
-            NudRows.Value = LabelPage.Rows > 0 ? LabelPage.Rows : 1;
-            NudColumns.Value = LabelPage.Columns > 0 ? LabelPage.Columns : 1;
+            // NudRows has a Minimum of 1 and throws on a lower Value, so a stored 0 is shown and
+            // kept as 1.
+            NudRows.Value = LabelPage.Rows = LabelPage.Rows > 0 ? LabelPage.Rows : 1;
+            NudColumns.Value = LabelPage.Columns = LabelPage.Columns > 0 ? LabelPage.Columns : 1;
             NudRowSpacing.Value = LabelPage.RowSpacing;
             NudColumnSpacing.Value = LabelPage.ColumnSpacing;
             NudLeftMargin.Value = LabelPage.LeftMargin;
@@ -369,6 +370,7 @@ namespace DrawToolLib
         private void btnDeleteImage_Click(object sender, EventArgs e)
         {
             panelSample.BackgroundImage = null;
+            image1 = null;
             setImageButton(true);
         }
 

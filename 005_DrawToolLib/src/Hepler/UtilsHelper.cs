@@ -40,7 +40,7 @@ namespace DrawToolLib.Hepler
             // Precision bounds the integer digits (at least one), scale the fractional digits, and
             // a trailing dot is accepted. E.g. precision 3 and scale 2 build
             // (^\d{1,3}\.\d{0,2}$)|(^\d{1,3}$), which matches "123.4" and "12." but not "1234".
-            if (precision == 0 && scale == 0)
+            if (precision == 0)
             {
                 return false;
             }
@@ -78,7 +78,7 @@ namespace DrawToolLib.Hepler
             {
                 pre = s1;
             }
-            if (pre.Length == 0 && sca.Length == 0)
+            if (pre.Length == 0)
             {
                 return false;
             }
