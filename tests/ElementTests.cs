@@ -260,6 +260,176 @@ namespace Tests
         }
 
         [Fact]
+        public void PdfBarcode_DrawsAPdf417Symbol_OnTheCanvasAndInPrint()
+        {
+            DrawGeneralBarcode bc = (DrawGeneralBarcode)Create("GeneralBarcode");
+            bc.Type = TYPE.PDF417;
+            bc.GenerateImage();
+            Rectangle box = bc.GetBoundingBox();
+            var attr = new DrawToolLib.Hepler.AttributeHepler.Attribute { Data = "ABC-12345", Type = TYPE.PDF417, Font = bc.Font, Zoom = 5, StartX = 30, StartY = 40, Width = box.Width, Height = box.Height };
+            foreach (bool print in new[] { false, true })
+                using (Bitmap bitmap = new Bitmap(box.Right + 40, box.Bottom + 40))
+                {
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                    {
+                        g.Clear(Color.White);
+                        if (print) bc.NorviTraGenerateImage(attr, g); else bc.Draw(g);
+                    }
+                    Result result = new BarcodeReader().Decode(bitmap);
+                    Assert.NotNull(result);
+                    Assert.Equal(BarcodeFormat.PDF_417, result.BarcodeFormat);
+                    Assert.Equal("ABC-12345", result.Text);
+                }
+        }
+
+        [Theory]
+        [InlineData(TYPE.EAN13)]
+        [InlineData(TYPE.TELEPEN)]
+        public void BarcodeElement_WhoseFirstDataItCannotEncode_ShowsTheErrorMark(TYPE type)
+        {
+            DrawGeneralBarcode bc = new DrawGeneralBarcode(30, 40);
+            bc.DataSourceList.Add(FixedValue("ABC"));
+            bc.Font = new Font("Arial", 10);
+            bc.Zoom = 5;
+            bc.Type = type;
+            bc.Height = 60;
+            bc.GenerateImage();
+            Assert.True(bc.GetBoundingBox().Width > 1);
+        }
+
+        [Theory]
+        [InlineData(7, -1, 6)]
+        [InlineData(8, 6, 2)]
+        public void BarcodeElement_DraggedByALeftHandle_StepsItsZoomWithinItsRange(int handle, int steps, int zoom)
+        {
+            DrawGeneralBarcode bc = (DrawGeneralBarcode)Create("GeneralBarcode");
+            Rectangle box = bc.GetBoundingBox();
+            bc.MoveHandleTo(new Point(box.Left + steps * (box.Width / bc.Zoom + 1), box.Bottom), handle);
+            Assert.Equal(zoom, bc.Zoom);
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(3)]
+        public void PrintedRotatedBarcode_DrawsItsCaptionInItsStrip(int position)
+        {
+            // Turned by 90 degrees, the caption strip is the left font-height column of the
+            // stored rectangle (150, 40, 60, 300).
+            Font font = new Font("Arial", 10);
+            var attr = new DrawToolLib.Hepler.AttributeHepler.Attribute { Data = "ABC-12345", Type = TYPE.CODE128, Font = font, Zoom = 5, StartX = 150, StartY = 40, Width = 60, Height = 300, AngleRound = 90, HasLabel = true, DisplaPosition = position };
+            using (Bitmap page = new Bitmap(500, 400))
+            {
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    new DrawGeneralBarcode().NorviTraGenerateImage(attr, g);
+                }
+                Assert.Contains(Enumerable.Range(40, 300), y => Enumerable.Range(150, font.Height - 2).Any(x => page.GetPixel(x, y).R < 128));
+            }
+        }
+
+        private class PlainBarcode : DrawBarcode
+        {
+            public PlainBarcode() : base(0, 0) { }
+            public override void GenerateImage() { }
+        }
+
+        [Fact]
+        public void Barcode_PrintsTheValueOfItsDataSource()
+        {
+            PlainBarcode bc = new PlainBarcode { Data = "typed" };
+            bc.DataSource.DataSourceType = (int)DataType.DataSource;
+            bc.DataSource.FirstValue = "from source";
+            Assert.Contains("^FDfrom source^FS", bc.Translate2ZPL(203));
+        }
+
+        [Theory]
+        [InlineData("GeneralBarcode")]
+        [InlineData("WinText")]
+        public void OlderCounterBarcode_WithAStepOfZero_Loads(string kind)
+        {
+            GraphicsList list = new GraphicsList();
+            list.Add(Create(kind));
+            XmlNode node = SaveLabel(list).SelectSingleNode("./ObjectList/DrawObject");
+            node.RemoveChild(node.SelectSingleNode("./DataSourceList"));
+            node.SelectSingleNode("./DataSourceType").InnerText = "2";
+            foreach (string[] element in new[] { new[] { "InitialValue", "1" }, new[] { "AddedValue", "0" }, new[] { "EndValue", "10" } })
+                node.AppendChild(node.OwnerDocument.CreateElement(element[0])).InnerText = element[1];
+
+            DrawObject loaded = (DrawObject)typeof(DrawObject).Assembly.CreateInstance("DrawToolLib.Draw" + kind);
+            loaded.LoadFromXML(node);
+            Assert.Equal("1", loaded.DataSourceList[0]["FirstValue"]);
+            Assert.Equal("0", loaded.DataSourceList[0]["Quantity"]);
+        }
+
+        // A 20x10 picture whose left half is black.
+        private static DrawImage HalfBlackPicture()
+        {
+            Bitmap picture = new Bitmap(20, 10);
+            using (Graphics g = Graphics.FromImage(picture))
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Black, 0, 0, 10, 10);
+            }
+            DrawImage image = new DrawImage(0, 0, 100, 50);
+            image.Image = picture;
+            return image;
+        }
+
+        private static Bitmap Drawn(DrawObject o)
+        {
+            Bitmap bitmap = new Bitmap(120, 120);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                o.Draw(g);
+            }
+            return bitmap;
+        }
+
+        [Theory]
+        [InlineData(MirrorType.Horizontal, 0, 90, 25, 10, 25)]
+        [InlineData(MirrorType.Vertical, 90, 25, 90, 25, 10)]
+        public void MirroredPicture_FillsItsRectangle_TurnedAndFlipped(MirrorType mirror, int angle, int blackX, int blackY, int whiteX, int whiteY)
+        {
+            DrawImage image = HalfBlackPicture();
+            image.Mirror = mirror;
+            image.AngleRound = angle;
+            image.RenderImage();
+            Bitmap drawn = Drawn(image);
+            Assert.Equal(Color.Black.ToArgb(), drawn.GetPixel(blackX, blackY).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), drawn.GetPixel(whiteX, whiteY).ToArgb());
+        }
+
+        [Fact]
+        public void ClonedPicture_RendersLikeTheOriginal()
+        {
+            DrawImage image = HalfBlackPicture();
+            image.Mirror = MirrorType.Horizontal;
+            image.Inverse = true;
+            image.AngleRound = 90;
+            image.RenderImage();
+            DrawImage clone = (DrawImage)image.Clone();
+            image.ApplyProperties();
+            clone.ApplyProperties();
+
+            Assert.Equal(image.Rectangle, clone.Rectangle);
+            Bitmap expected = Drawn(image), actual = Drawn(clone);
+            Assert.Equal(expected.GetPixel(25, 25).ToArgb(), actual.GetPixel(25, 25).ToArgb());
+            Assert.Equal(expected.GetPixel(25, 75).ToArgb(), actual.GetPixel(25, 75).ToArgb());
+        }
+
+        [Fact]
+        public void PictureWithoutAnImage_SavesLoadsAndPrints()
+        {
+            GraphicsList list = new GraphicsList();
+            list.Add(new DrawImage(30, 40, 100, 60));
+            DrawImage loaded = new DrawImage();
+            loaded.LoadFromXML(SaveLabel(list).SelectSingleNode("./ObjectList/DrawObject"));
+            Assert.Equal(new DrawRectangle(30, 40, 100, 60).Translate2ZPL(203), loaded.Translate2ZPL(203));
+        }
+
+        [Fact]
         public void CopiedSelection_RoundTripsThroughTheBinaryStream()
         {
             // Copy and paste keep the elements in a stream with keys "name + order"; a key written

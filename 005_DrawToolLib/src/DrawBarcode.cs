@@ -154,13 +154,17 @@ namespace DrawToolLib
                         tmpList.Add(entryTableName, DataSource.TableName);
                         break;
                     case (int)DataType.Format:
+                        // These designs keep the counter values in their own elements.
+                        EndValue = XmlDocumentHelper.ReadXmlElement(node, entryEndValue);
+                        InitialValue = XmlDocumentHelper.ReadXmlElement(node, entryInitialValue);
+                        AddedValue = XmlDocumentHelper.ReadXmlElement(node, entryAddedValue);
                         tmpList.Add("Type", "2");
                         tmpList.Add(entryFirstValue, InitialValue);
                         tmpList.Add(entryAddedValue, AddedValue);
                         // Quantity is the number of whole steps from the initial value to the end
-                        // value. For example, initial 1, end 10 and step 3 give 3. Non-numeric
-                        // text makes Int32.Parse throw out of this handler.
-                        tmpList.Add("Quantity", ((Int32.Parse(EndValue) - Int32.Parse(InitialValue)) / (Int32.Parse(AddedValue))).ToString()); //NumberFormat
+                        // value. For example, initial 1, end 10 and step 3 give 3; a step of 0 gives
+                        // 0. Non-numeric text makes Int32.Parse throw out of this handler.
+                        tmpList.Add("Quantity", (Int32.Parse(AddedValue) == 0 ? 0 : (Int32.Parse(EndValue) - Int32.Parse(InitialValue)) / (Int32.Parse(AddedValue))).ToString()); //NumberFormat
                         break;
                 }
                 DataSourceList.Add(tmpList);
@@ -171,9 +175,8 @@ namespace DrawToolLib
         public override string Translate2ZPL( int dpi )
         {
             StringBuilder Tmp = new StringBuilder();
-            // Encodes Data as stored, not the value GetData() would pick for the current source
-            // type.
-            Tmp.Append(PrinterManager.ZPL.ZPLPrinterHelper.ZPL_DrawBarcode(Rectangle.X, Rectangle.Y, Rectangle.Width, 2, Rectangle.Height, Data, dpi));
+            // Encodes the value GetData() picks for the current source type.
+            Tmp.Append(PrinterManager.ZPL.ZPLPrinterHelper.ZPL_DrawBarcode(Rectangle.X, Rectangle.Y, Rectangle.Width, 2, Rectangle.Height, GetData(), dpi));
             return Tmp.ToString();
         }
 

@@ -182,6 +182,10 @@ namespace DrawToolLib
 			}
 			Bitmap tempImage = null;
 			int width = 1;
+			// Without an earlier image, a blank square as tall as the barcode stands in for it, so
+			// a first generation that fails still shows the error mark below.
+			if (encodeImage == null)
+				encodeImage = new Bitmap(height, height);
 			switch (this.type)
 			{
 				case TYPE.EAN13:
@@ -236,11 +240,11 @@ namespace DrawToolLib
 						//将内容转换成Bitmap图片
 						BarcodeWriter write = new BarcodeWriter()
 						{
-							Format = BarcodeFormat.CODE_128,
+							Format = BarcodeFormat.PDF_417,
 							Options = new EncodingOptions()
 							{
 								Height = this.height,
-								Width = this.zoom * 143, // ZXing.Net has no Zoom: zoom pixels per module of a 143-module code
+								Width = this.zoom * 143, // ZXing.Net has no Zoom: the symbol is stretched 143 pixels wider for each zoom step
 								GS1Format = true,
 								PureBarcode = false
 							}
@@ -313,8 +317,7 @@ namespace DrawToolLib
 			// over the last good image, and at most 32 pixels or half the image height.
 			if (tempImage == null)
 			{
-				// This path needs an earlier image; if none was ever generated, encodeImage is
-				// null here.
+				// If none was ever generated, encodeImage is the blank stand-in set above.
 				Bitmap image = new Bitmap(encodeImage.Width, encodeImage.Height);
 				Graphics g = Graphics.FromImage(image);
 				int size2 = image.Height / 2 > 32 ? 32 : image.Height / 2;
@@ -406,11 +409,11 @@ namespace DrawToolLib
 						//将内容转换成Bitmap图片
 						BarcodeWriter write = new BarcodeWriter()
 						{
-							Format = BarcodeFormat.CODE_128,
+							Format = BarcodeFormat.PDF_417,
 							Options = new EncodingOptions()
 							{
 								Height = barCode.AngleRound % 180 == 0 ? barCode.Height : barCode.Width,
-								Width = barCode.Zoom * 143, // ZXing.Net has no Zoom: Zoom pixels per module of a 143-module code
+								Width = barCode.Zoom * 143, // ZXing.Net has no Zoom: the symbol is stretched 143 pixels wider for each Zoom step
 								GS1Format = true,
 								PureBarcode = false
 							}
@@ -484,7 +487,7 @@ namespace DrawToolLib
 						{
 							case 1:
 								{
-									_g.DrawString(barCode.Data, barCode.Font, new SolidBrush(Color.Black), barCode.StartX, encodeImage.Height - barCode.Font.Height + barCode.StartY);
+									_g.DrawString(barCode.Data, barCode.Font, new SolidBrush(Color.Black), drawX, drawHeight - barCode.Font.Height + drawY);
 									break;
 								}
 							case 2:
@@ -494,7 +497,7 @@ namespace DrawToolLib
 								}
 							case 3:
 								{
-									_g.DrawString(barCode.Data, barCode.Font, new SolidBrush(Color.Black), barCode.StartX + width - sf.Width, encodeImage.Height - barCode.Font.Height + barCode.StartY);
+									_g.DrawString(barCode.Data, barCode.Font, new SolidBrush(Color.Black), drawX + drawWidth - sf.Width, drawHeight - barCode.Font.Height + drawY);
 									break;
 								}
 						}
@@ -818,7 +821,7 @@ namespace DrawToolLib
 						case 7:
 							if (Math.Abs(left - point.X) * zoom >= originalSize)
 							{
-								tempZoom = (left - point.X) * zoom / originalSize;
+								tempZoom = (left - point.X) * zoom / originalSize + zoom;
 								if (tempZoom != zoom && tempZoom <= maxsize && tempZoom >= BarcodeMinimumSize)
 								{
 									zoom = tempZoom;
@@ -831,10 +834,9 @@ namespace DrawToolLib
 						case 8:
 							if (Math.Abs(left - point.X) * zoom >= originalSize)
 							{
-								// This handle limits zoom only at maxsize and does not check the
-								// minimum.
+								// This handle clamps zoom to maxsize and to BarcodeMinimumSize.
 								zoom = (left - point.X) * zoom / originalSize + zoom;
-								zoom = zoom <= maxsize ? zoom : maxsize;
+								zoom = zoom <= maxsize ? (zoom >= BarcodeMinimumSize ? zoom : BarcodeMinimumSize) : maxsize;
 								GenerateImage();
 								left = right - encodeImage.Width;
 							}

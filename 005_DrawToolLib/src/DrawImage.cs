@@ -78,7 +78,12 @@ namespace DrawToolLib
             clone.Rectangle = this.Rectangle;
             clone.ISParticipating = this.ISParticipating;
             clone.AngleRound = this.AngleRound;
+            clone._angleround = this._angleround;
             clone.ImageFilePath = this.ImageFilePath;
+            clone.mirror = this.mirror;
+            clone.inverse = this.inverse;
+            clone.halftone = this.halftone;
+            clone.keepProportion = this.keepProportion;
             if (image != null)
             {
                 // The rendered bitmap is deep-copied, but the original picture is shared between
@@ -163,39 +168,38 @@ namespace DrawToolLib
                 //改变画质 提高
                 //这样就可以使图片绘制更准确了。 如果图像绘制在低分辨率的显示设备上，且图像的坐标未与像素边界对齐时，则可以减少图像失真 
                 ExpandMethod.ExpandM.SetGDIHigh(grr);
-                // Rotation is applied only with no mirror; a mirrored picture ignores AngleRound.
+                // The picture is rotated first, so a mirror flips it as it shows on the label.
+                // Rotates a clone so the shared original keeps its orientation across renders.
+                bms = (Bitmap)_originalImage.Clone();
+                switch (AngleRound)
+                {
+                    case 0:
+                        break;
+                    case 90:
+                        bms.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                        break;
+                    case 180:
+                        bms.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                        break;
+                    case 270:
+                        bms.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                        break;
+                }
                 switch (mirror)
                 {
                     case MirrorType.None:
-                        // Rotates a clone so the shared original keeps its orientation across
-                        // renders.
-                        bms = (Bitmap)_originalImage.Clone();
-                        switch (AngleRound)
-                        {
-                            case 0:
-                                break;
-                            case 90:
-                                bms.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                                break;
-                            case 180:
-                                bms.RotateFlip(RotateFlipType.Rotate180FlipNone);
-                                break;
-                            case 270:
-                                bms.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                                break;
-                        }
                         // The rotated picture is stretched to fit the whole target bitmap.
                         grr.DrawImage(bms, new Rectangle(0, 0, image.Width, image.Height));
                         break;
                     case MirrorType.Horizontal:
                         // A negative width with the x at the right edge draws the picture flipped
-                        // left to right; it is drawn at source size, not scaled to the target.
-                        grr.DrawImage(_originalImage, new Rectangle(_originalImage.Width - 1, 0, -_originalImage.Width, _originalImage.Height));
+                        // left to right, stretched to fit the target.
+                        grr.DrawImage(bms, new Rectangle(image.Width, 0, -image.Width, image.Height));
                         break;
                     case MirrorType.Vertical:
                         // Same trick on the vertical axis: a negative height with y at the bottom
                         // edge flips the picture top to bottom.
-                        grr.DrawImage(_originalImage, new Rectangle(0, _originalImage.Height - 1, _originalImage.Width, -_originalImage.Height));
+                        grr.DrawImage(bms, new Rectangle(0, image.Height, image.Width, -image.Height));
                         break;
                 }
             }
@@ -343,8 +347,9 @@ namespace DrawToolLib
                 rect = new Rectangle(rect.X, rect.Y, rect.Width == 0 ? 1 : rect.Width, rect.Height == 0 ? 1 : rect.Height);
             }
 
-            Image image1 = resizeImage(_originalImage, new Size(rect.Width, rect.Height));
-            var image2 = new Bitmap(image1);
+            // Without a picture the scaled copy is written empty.
+            Image image1 = _originalImage == null ? null : resizeImage(_originalImage, new Size(rect.Width, rect.Height));
+            var image2 = image1 == null ? null : new Bitmap(image1);
             XmlDocumentHelper.AddImage2Xml(node, entryImage, image2);
             base.SaveToXML(node);
         }
@@ -389,8 +394,10 @@ namespace DrawToolLib
 
         public override void LoadFromXML(XmlNode node)
         {
-            // Source picture is required; a missing element makes this throw.
-            _originalImage = new Bitmap(XmlDocumentHelper.ReadImage2Xml(node, entryImageOriginal));
+            // The source picture element is required; a missing element makes this throw, and an
+            // empty one, saved without a picture, loads as none.
+            Image original = XmlDocumentHelper.ReadImage2Xml(node, entryImageOriginal);
+            _originalImage = original == null ? null : new Bitmap(original);
             mirror = (MirrorType)Enum.Parse(typeof(MirrorType), XmlDocumentHelper.ReadXmlElement(node, entryMirror));
             inverse = System.Convert.ToBoolean(XmlDocumentHelper.ReadXmlElement(node, entryInverse));
             halftone = (HalftoneType)Enum.Parse(typeof(HalftoneType), XmlDocumentHelper.ReadXmlElement(node, entryHalftone));
@@ -512,6 +519,9 @@ namespace DrawToolLib
         /// <returns></returns>
         public override string Translate2ZPL(int dpi)
         {
+            // Without a picture the outline is printed, as Draw shows it.
+            if (_originalImage == null)
+                return base.Translate2ZPL(dpi);
             Rectangle rect = GetNormalizedRectangle(Rectangle);
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             ImageAttributes mattr = new ImageAttributes();

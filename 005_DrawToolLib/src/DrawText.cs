@@ -878,15 +878,15 @@ namespace DrawToolLib
                     case 2:
                         // For type 2 the counter fields are read straight from the node. Quantity
                         // is (End - Initial) / Added in integer division, for example (100 - 1) /
-                        // 2 = 49. A zero step or text that is not a number throws here, and there
-                        // is no fallback inside this block.
+                        // 2 = 49; a step of 0 gives 0. Text that is not a number throws here, and
+                        // there is no fallback inside this block.
                         this.EndValue = XmlDocumentHelper.ReadXmlElement(node, entryEndValue);
                         this.InitialValue = XmlDocumentHelper.ReadXmlElement(node, entryInitialValue);
                         this.AddedValue = XmlDocumentHelper.ReadXmlElement(node, entryAddedValue);
                         element.Add("Type", "2");
                         element.Add(entryFirstValue, this.InitialValue);
                         element.Add(entryAddedValue, this.AddedValue);
-                        element.Add("Quantity", (((int.Parse(this.EndValue)) - (int.Parse(this.InitialValue))) / (int.Parse(this.AddedValue))).ToString());
+                        element.Add("Quantity", (int.Parse(this.AddedValue) == 0 ? 0 : ((int.Parse(this.EndValue)) - (int.Parse(this.InitialValue))) / (int.Parse(this.AddedValue))).ToString());
                         break;
                     default:
                         break;
