@@ -155,6 +155,62 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Closing with two unsaved labels, the second one shown: Yes for it, then Yes for the first
+        /// one (saved under a chosen name) and Cancel for the second. The file holds the first label.
+        /// </summary>
+        [Fact]
+        public void Close_answered_Yes_for_the_label_not_shown_saves_that_label()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ProgramTests");
+            Directory.CreateDirectory(dir);
+            string one = Tsk(dir, "single", new DrawRectangle(10, 10, 100, 40));
+            string two = Tsk(dir, "double", new DrawRectangle(10, 10, 100, 40), new DrawRectangle(10, 80, 60, 20));
+            string saved = Path.Combine(dir, "single_saved.tprt");
+            File.Delete(saved);
+
+            using (MainForm form = new MainForm(one))
+            {
+                form.Show();
+                typeof(MainForm).GetMethod("OpenTheFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { two });
+                Application.DoEvents();
+                LabelDoc[] docs = form.Controls.OfType<DockPanel>().Single().Documents.Cast<LabelDoc>().ToArray();
+                foreach (LabelDoc doc in docs) doc.Dirty = true;
+                Queue<string> answers = new Queue<string>(new[] { "Yes", "Yes", "Cancel" });
+                Form answered = null;
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (box == null || box == answered) return;
+                    answered = box;
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        string answer = answers.Dequeue();
+                        box.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+                    }
+                    else
+                    {
+                        box.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = saved;
+                        ((Button)box.AcceptButton).PerformClick();
+                    }
+                };
+                timer.Start();
+                form.Close();
+                timer.Dispose();
+
+                Assert.Empty(answers);
+                using (DrawArea area = new DrawArea())
+                using (FileStream stream = File.OpenRead(saved))
+                {
+                    area.LoadFromXML(stream);
+                    Assert.Equal(1, area.GraphicsList.Count);
+                }
+                foreach (LabelDoc doc in docs) doc.Dirty = false;
+                form.Close();
+            }
+        }
+
         static string Tsk(string dir, string name, params DrawObject[] elements)
         {
             string tsk = Path.Combine(dir, name + ".tsk");

@@ -143,6 +143,41 @@ namespace Tests
                 Assert.Null(Register(form, "13900139000", "secret", "secret"));
                 Assert.Equal("4321", service.LastRegisterForm["code"]);
             }
+            using (PhoneRegistrationForm form = new PhoneRegistrationForm())
+            {
+                form.Show();
+                // The code box entered and left empty shows its placeholder again.
+                Field<TextBox>(form, "VerificationCode").Focus();
+                Field<TextBox>(form, "SetPassword").Focus();
+                Assert.Null(Register(form, "13900139001", "secret", "secret"));
+                Assert.Equal("", service.LastRegisterForm["code"]);
+            }
+        }
+
+        [Fact]
+        public void Registration_sends_one_code_during_the_countdown()
+        {
+            using (PhoneRegistrationForm form = new PhoneRegistrationForm())
+            {
+                form.Show();
+                Button getCode = Field<Button>(form, "GetCode");
+                Field<TextBox>(form, "CellPhoneNumber").Text = "13600136000";
+                getCode.PerformClick();
+                Assert.Equal("13600136000", service.LastRegisterForm["phone"]);
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (DateTime.Now < end && !getCode.Text.EndsWith("秒后重试"))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Field<TextBox>(form, "CellPhoneNumber").Text = "13600136001";
+                getCode.PerformClick();
+                Assert.Equal("13600136000", service.LastRegisterForm["phone"]);
+                form.Close();
+                // The countdown ends at its next second, once the form is gone.
+                for (end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+            }
         }
 
         [Fact]
@@ -177,6 +212,8 @@ namespace Tests
                     Application.DoEvents();
                     DrawArea open = Field<DrawArea>(form, "currentDrawArea");
                     Assert.Equal(3, open.GraphicsList.Count);
+                    bool offUiThread = false;
+                    open.Invalidated += (s, e) => offUiThread |= open.InvokeRequired;
 
                     typeof(MainForm).GetMethod("btnReplaceInfo_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
 
@@ -190,6 +227,7 @@ namespace Tests
                     Assert.Equal("张三", value("Name"));
                     Assert.Equal("110101199003074578", value("Number"));
                     Assert.Equal("北京市东城区1号", value("Address"));
+                    Assert.False(offUiThread);
                     form.Close();
                 }
             }
@@ -228,6 +266,7 @@ namespace Tests
                 {
                     new OptionNavigationItem { Name = "Arrows", Tag = "11", InterfaceAddress = service.BaseAddress + "icons" },
                     new OptionNavigationItem { Name = "Transport", Tag = "12", InterfaceAddress = service.BaseAddress + "icons" },
+                    new OptionNavigationItem { Name = "Gone", Tag = "13", InterfaceAddress = service.BaseAddress + "gone" },
                 } },
                 new OptionNavigationItem { Name = "Other", Tag = "2", ChildItem = new List<OptionNavigationItem>() },
             };
@@ -272,15 +311,23 @@ namespace Tests
         }
 
         [Fact]
-        public void Cloud_icons_clicking_a_category_row_does_not_fail()
+        public void Cloud_icons_clicking_a_category_row_or_one_whose_list_fails_does_not_fail()
         {
             using (Form host = new Form())
             {
                 OptionNavigation navigation = OpenNavigation(host);
                 WaitForTiles(navigation);
                 TreeView tree = Field<TreeView>(navigation, "stv");
-                typeof(TreeView).GetMethod("OnNodeMouseClick", Private)
-                    .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[1], MouseButtons.Left, 1, 5, 5) });
+                MethodInfo click = typeof(TreeView).GetMethod("OnNodeMouseClick", Private);
+                click.Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[1], MouseButtons.Left, 1, 5, 5) });
+
+                // The service answers 404 for this one: the no-data image shows.
+                FlowLayoutPanel content = Field<FlowLayoutPanel>(navigation, "flp_content");
+                content.BackgroundImage = null;
+                click.Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[2], MouseButtons.Left, 1, 5, 5) });
+                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end && content.BackgroundImage == null; Thread.Sleep(20))
+                    Application.DoEvents();
+                Assert.NotNull(content.BackgroundImage);
             }
         }
     }

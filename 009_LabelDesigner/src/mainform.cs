@@ -1693,11 +1693,12 @@ namespace LabelDesigner
             string temp = System.AppDomain.CurrentDomain.BaseDirectory + "temp\\";
             System.IO.Directory.CreateDirectory(temp);
             ZipFilesDlg.DelectDir(temp);
-            LabelDoc labledoc = (LabelDoc)dockPanel.ActiveDocument;
+            LabelDoc labledoc = sender as LabelDoc ?? (LabelDoc)dockPanel.ActiveDocument;
             string filename = labledoc.FileName;
             string opentFilePath = labledoc.OpentFilePath;
             // This path is also reached from FormDocClose and MainForm_FormClosing when the user
-            // chooses Yes. It always saves the active document, not the sender that is passed in.
+            // chooses Yes. The document passed in is made active, as the save writes the active one.
+            labledoc.Activate();
             bool saved = docManager.SaveDocument(SaveType.SaveNew, ref filename);
             if (saved)
             {
@@ -1908,14 +1909,14 @@ namespace LabelDesigner
             {
                 // The card reader is polled without end on a background task. A failed or throwing
                 // read is swallowed so polling continues. Each successful read writes address,
-                // number and name into the current label.
+                // number and name into the current label, on the UI thread.
                 while (true)
                 {
                     try
                     {
                         if (idcard.ReadIDCard(ref tmpaddress, ref tmpnumber, ref tmpname))
                         {
-                            currentDrawArea.ReplaceInfo(tmpaddress, tmpnumber, tmpname);
+                            Invoke(new MethodInvoker(() => currentDrawArea.ReplaceInfo(tmpaddress, tmpnumber, tmpname)));
                         }
                     }
                     catch

@@ -117,7 +117,7 @@ namespace CustomControls.CloudControls
                                 var re = System.Text.Encoding.UTF8.GetString(nByte);
                                 NewRoot.Root jsonObject = JsonConvert.DeserializeObject<NewRoot.Root>(re);
                                 // Tiles are built only for code 200 with a non-empty data list.
-                                // Anything else shows the no-data image.
+                                // Anything else, or a failed request, shows the no-data image.
                                 if (jsonObject != null && jsonObject.code == 200)
                                 {
                                     if (jsonObject.data != null && jsonObject.data.Count > 0)
@@ -143,9 +143,9 @@ namespace CustomControls.CloudControls
                                     flp_content.BackgroundImage = Resources.Temporarilynodata;
                                 }
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
-                                throw ex;
+                                flp_content.BackgroundImage = Resources.Temporarilynodata;
                             }
                         }));
                 }, null, 5, -1);

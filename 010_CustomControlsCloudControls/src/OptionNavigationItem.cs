@@ -30,7 +30,9 @@ namespace CustomControls.CloudControls
                 // Null when the path is empty or the file does not exist.
                 if (string.IsNullOrEmpty(BackImagePath) || !string.IsNullOrEmpty(BackImagePath) && !File.Exists(BackImagePath))
                     return null;
-                return (Image)Image.FromFile(BackImagePath).Clone();
+                // The image read from the file is disposed once it is copied.
+                using (Image image = Image.FromFile(BackImagePath))
+                    return (Image)image.Clone();
             }
         }
 

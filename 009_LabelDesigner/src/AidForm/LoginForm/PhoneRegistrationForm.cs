@@ -231,7 +231,8 @@ namespace LabelDesigner.AidForm.LoginForm
                 return;
             }
             register.password = _Password;
-            register.code = _VerificationCode;
+            // A code box left at its placeholder posts no code.
+            register.code = _VerificationCode == _VerificationCodeDefaultValue ? "" : _VerificationCode;
             try
             {
                 string sUrl = Public.urlRegister;
@@ -298,6 +299,8 @@ namespace LabelDesigner.AidForm.LoginForm
         /// </summary>
         private void GetCode_Click(object sender, EventArgs e)
         {
+            // During the countdown no further code is sent.
+            if ("false".Equals(GetCode.Tag)) return;
             if (!Public.IsPhoneNumber(_CellPhoneNumber))
             {
                 System.Windows.Forms.MessageBox.Show("请输入正确的手机号！");
@@ -356,8 +359,8 @@ namespace LabelDesigner.AidForm.LoginForm
             try
             {
                 int i = (int)time;
-                // Tag marks the button as cooling down; nothing in this method disables it, so
-                // clicks still reach GetCode_Click.
+                // Tag marks the button as cooling down; GetCode_Click ignores clicks until it is
+                // "true" again.
                 GetCode.Tag = "false";
                 while (i>0)
                 {
