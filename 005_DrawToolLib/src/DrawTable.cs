@@ -149,21 +149,21 @@ namespace DrawToolLib
         /// </summary>
         private void GetRecList(Dictionary<Point, TableInfo> dicLittleTab)
         {
-            // With a single row or a single column one dictionary is empty, so no cells are built
-            // and Draw writes no cell text.
-            if (dicLineLocW.Count == 0 || dicLineLocH.Count == 0) return;
+            // Cells of rows or columns that no longer exist are dropped. With a single row or a
+            // single column one dictionary is empty and that axis has one cell spanning the table.
+            foreach (Point old in dicLittleTab.Keys.Where(old => old.X > dicLineLocH.Count || old.Y > dicLineLocW.Count).ToList()) dicLittleTab.Remove(old);
 
             float TableH = 0;
             //一列列向右
             for (int k = 0; k <= dicLineLocH.Count; k++)
             {
-                float height = k != dicLineLocH.Count ? dicLineLocH.ElementAt(k).Key - TableH : rectangle.Height - dicLineLocH.ElementAt(k - 1).Key;
+                float height = k != dicLineLocH.Count ? dicLineLocH.ElementAt(k).Key - TableH : rectangle.Height - (k == 0 ? 0 : dicLineLocH.ElementAt(k - 1).Key);
                 TableH = TableH + height;
                 float TableW = 0f;
 
                 for (int i = 0; i <= dicLineLocW.Count; i++)
                 {
-                    float width = i != dicLineLocW.Count ? dicLineLocW.ElementAt(i).Key - TableW : rectangle.Width - dicLineLocW.ElementAt(i - 1).Key;
+                    float width = i != dicLineLocW.Count ? dicLineLocW.ElementAt(i).Key - TableW : rectangle.Width - (i == 0 ? 0 : dicLineLocW.ElementAt(i - 1).Key);
                     TableW = TableW + width;
                     // The key is (row index, column index), so Point.X holds the row, not the
                     // horizontal position.
@@ -417,33 +417,28 @@ namespace DrawToolLib
             //--------------------------
             float[] dicKeys;
 
-            // Keys are copied to an array because the loop removes and adds entries, which would
-            // invalidate a live enumeration.
+            // Keys are copied to an array because the dictionary is emptied and refilled, which
+            // would invalidate a live enumeration.
             dicKeys = dicLineLocW.Keys.ToArray();
+            // The lines are re-added in their order to the emptied dictionary, so a scaled offset
+            // never meets an old offset that is still to be scaled.
+            dicLineLocW.Clear();
             foreach (float W in dicKeys)
             {
                 // Each line keeps its proportional position. Example: old width 100, line at 40,
                 // new width 150 gives 60.
                 Scale = Convert.ToSingle(W) / Convert.ToSingle(Width);
                 float NewW = Convert.ToSingle(rectangle.Width * Scale);
-                // If the scaled offset already exists or falls outside the new width, the line
-                // keeps its old offset, since Add would throw on a duplicate key.
-                if (!dicLineLocW.ContainsKey(NewW) && NewW < rectangle.Width)
-                {
-                    dicLineLocW.Remove(W);
-                    dicLineLocW.Add(NewW, false);
-                }
+                // If the scaled offset falls outside the new width, the line keeps its old offset.
+                dicLineLocW[NewW < rectangle.Width ? NewW : W] = false;
             }
             dicKeys = dicLineLocH.Keys.ToArray();
+            dicLineLocH.Clear();
             foreach (float H in dicKeys)
             {
                 Scale = Convert.ToSingle(H) / Convert.ToSingle(Height);
                 float NewH = Convert.ToSingle(rectangle.Height * Scale);
-                if (!dicLineLocH.ContainsKey(NewH) && NewH < rectangle.Height)
-                {
-                    dicLineLocH.Remove(H);
-                    dicLineLocH.Add(NewH, false);
-                }
+                dicLineLocH[NewH < rectangle.Height ? NewH : H] = false;
             }
             GetRecList(dicTabInfo);
         }
@@ -469,10 +464,10 @@ namespace DrawToolLib
         public override void Move(int deltaX, int deltaY)
         {
 
-            // Cell Rec values are absolute, so cell text keeps its old position until GetRecList
-            // runs again.
+            // Cell Rec values are absolute, so the cells are moved with the table.
             rectangle.X += deltaX;
             rectangle.Y += deltaY;
+            GetRecList(dicTabInfo);
         }
 
         /// <summary>
@@ -703,8 +698,9 @@ namespace DrawToolLib
                     // Rectangle.Contains excludes the right edge. It spans the full table height.
                     PointArea = new Rectangle(rectangle.X + Convert.ToInt32(dicWKeys[k]) - 2, rectangle.Y, 4, rectangle.Height);
                     // Marks the line under the pointer for MoveHandleTo and returns at the first
-                    // match. Flags are reset only for lines tested before that match.
-                    if (PointArea.Contains(p)) { dicLineLocW[dicWKeys[k]] = true; return true; }
+                    // match; the lines after it are unmarked first, as a line of an earlier drag
+                    // may still be marked.
+                    if (PointArea.Contains(p)) { for (int j = k + 1; j < dicWKeys.Length; j++) dicLineLocW[dicWKeys[j]] = false; dicLineLocW[dicWKeys[k]] = true; return true; }
                     dicLineLocW[dicWKeys[k]] = false;
 
 
@@ -717,7 +713,7 @@ namespace DrawToolLib
                 {
 
                     PointArea = new Rectangle(rectangle.X, rectangle.Y + Convert.ToInt32(dicHKeys[k]) - 2, rectangle.Width, 4);
-                    if (PointArea.Contains(p)) { dicLineLocH[dicHKeys[k]] = true; return true; }
+                    if (PointArea.Contains(p)) { for (int j = k + 1; j < dicHKeys.Length; j++) dicLineLocH[dicHKeys[j]] = false; dicLineLocH[dicHKeys[k]] = true; return true; }
                     dicLineLocH[dicHKeys[k]] = false;
 
                 }
@@ -741,6 +737,10 @@ namespace DrawToolLib
             p.rectangle = rectangle;
             p.dicLineLocW = new Dictionary<float, bool>(dicLineLocW);
             p.dicLineLocH = new Dictionary<float, bool>(dicLineLocH);
+            p.rows = rows;
+            p.columns = columns;
+            foreach (KeyValuePair<Point, TableInfo> Cell in dicTabInfo)
+                p.dicTabInfo.Add(Cell.Key, new TableInfo { Rec = Cell.Value.Rec, Font = (Font)Cell.Value.Font.Clone(), TxtColor = Cell.Value.TxtColor, Text = Cell.Value.Text, TxtLocStyle = Cell.Value.TxtLocStyle });
             FillDrawObjectFields(p);
             return p;
         }
@@ -771,9 +771,13 @@ namespace DrawToolLib
         public override void LoadFromStream(SerializationInfo info, int orderNumber)
         {
             rectangle = (Rectangle)info.GetValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), typeof(Rectangle));
-            // Like LoadFromXML: the lines come back unmarked and the cell list is not rebuilt.
+            // Like LoadFromXML: the lines come back unmarked, the counts follow from them and the
+            // cell list is rebuilt.
             foreach (float W in (float[])info.GetValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryWidth, orderNumber), typeof(float[]))) dicLineLocW.Add(W, false);
             foreach (float H in (float[])info.GetValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryHeight, orderNumber), typeof(float[]))) dicLineLocH.Add(H, false);
+            Rows = dicLineLocH.Count + 1;
+            Columns = dicLineLocW.Count + 1;
+            GetRecList(dicTabInfo);
             base.LoadFromStream(info, orderNumber);
         }
 
@@ -787,12 +791,12 @@ namespace DrawToolLib
             string HStr = "";
             foreach (KeyValuePair<float, bool> KeyPoint in dicLineLocW)
             {
-                WStr += KeyPoint.Key + ",";
+                WStr += KeyPoint.Key.ToString(CultureInfo.InvariantCulture) + ",";
             }
 
             foreach (KeyValuePair<float, bool> KeyPoint in dicLineLocH)
             {
-                HStr += KeyPoint.Key + ",";
+                HStr += KeyPoint.Key.ToString(CultureInfo.InvariantCulture) + ",";
             }
 
             // Drops the trailing comma. With no lines the element value is an empty string.
@@ -827,17 +831,20 @@ namespace DrawToolLib
                 if (string.IsNullOrEmpty(WStr[i])) continue;
                 // Entries are added to whatever the dictionaries already hold, and a duplicate
                 // offset throws.
-                dicLineLocW.Add(float.Parse(WStr[i]), false);
+                dicLineLocW.Add(float.Parse(WStr[i], CultureInfo.InvariantCulture), false);
             }
             for (int i = 0; i < HStr.Length; i++)
             {
                 if (string.IsNullOrEmpty(HStr[i])) continue;
-                dicLineLocH.Add(float.Parse(HStr[i]), false);
+                dicLineLocH.Add(float.Parse(HStr[i], CultureInfo.InvariantCulture), false);
             }
 
-            // The cell list is not rebuilt here; GetRecList has to run before cell text is
-            // positioned.
+            // The row and column counts follow from the lines, and the cell list is rebuilt
+            // for the loaded rectangle.
             rectangle = XmlDocumentHelper.ReadRectangle2Xml(node, entryRectangle);
+            Rows = dicLineLocH.Count + 1;
+            Columns = dicLineLocW.Count + 1;
+            GetRecList(dicTabInfo);
 
             base.LoadFromXML(node);
         }

@@ -110,10 +110,10 @@ namespace DrawToolLib
 
         private void GetRecList(Dictionary<Point, DrawToolLib.Hepler.TableInfo> dicLittleTab)
         {
-            // A table with only one row or only one column has no lines on one axis, so no cells
-            // are rebuilt for it at all.
-            if (dicLineLocW.Count == 0 || dicLineLocH.Count == 0)
-                return;
+            // Cells of rows or columns that no longer exist are dropped. A table with only one row
+            // or only one column has no lines on that axis and one cell spanning it.
+            foreach (Point old in dicLittleTab.Keys.Where(old => old.X > dicLineLocH.Count || old.Y > dicLineLocW.Count).ToList())
+                dicLittleTab.Remove(old);
             float height = 0;
             // The loop runs one step past the last line so that it also produces the cell between
             // the last line and the bottom edge. The cell height is the gap to the previous line.
@@ -124,7 +124,7 @@ namespace DrawToolLib
                 if (i != dicLineLocH.Count)
                     _Height = dicLineLocH.ElementAt(i).Key - height;
                 else
-                    _Height = rectangle.Height - dicLineLocH.ElementAt(i - 1).Key;
+                    _Height = rectangle.Height - (i == 0 ? 0 : dicLineLocH.ElementAt(i - 1).Key);
 
                 height += _Height;
 
@@ -135,7 +135,7 @@ namespace DrawToolLib
                     if (j != dicLineLocW.Count)
                         _Width = dicLineLocW.ElementAt(j).Key - width;
                     else
-                        _Width = rectangle.Width - dicLineLocW.ElementAt(j - 1).Key;
+                        _Width = rectangle.Width - (j == 0 ? 0 : dicLineLocW.ElementAt(j - 1).Key);
 
                     width += _Width;
 
@@ -235,15 +235,17 @@ namespace DrawToolLib
                 g.DrawLine(DrawPen, new Point(rec.X, rec.Y + vTemp), new Point(rec.Right, rec.Y + vTemp));
             }
             int i = 0;
-            // Cells are numbered by the order they sit in dicTabInfo, which is insertion order,
-            // not by row or column. Any existing cell text is replaced with that number on every
-            // paint.
+            // A cell without text is numbered by the order it sits in dicTabInfo, which is
+            // insertion order, not by row or column. Text already in a cell is kept.
             foreach (KeyValuePair<Point, DrawToolLib.Hepler.TableInfo> kv in  dicTabInfo)
             {
                 i++;
                 DrawToolLib.Hepler.TableInfo ti = kv.Value;
-                ti.Text = i.ToString();
-                ti.TxtLocStyle = DrawToolLib.Hepler.enumTxtLocation.Middle;
+                if (ti.Text == null || ti.Text.Trim() == string.Empty)
+                {
+                    ti.Text = i.ToString();
+                    ti.TxtLocStyle = DrawToolLib.Hepler.enumTxtLocation.Middle;
+                }
                 if (ti == null || ti.Text == null || ti.Text.Trim() == string.Empty)
                     continue;
 
@@ -315,40 +317,33 @@ namespace DrawToolLib
             rectangle.Height = height;
 
             float[] Keys = dicLineLocW.Keys.ToArray();
+            // The lines are re-added in their order to the emptied dictionary, so the ascending
+            // order that GetRecList and the neighbour checks in MoveHandleTo rely on is kept, and
+            // a new offset never meets an old offset that is still to be scaled.
+            dicLineLocW.Clear();
             foreach (float v in Keys)
             {
                 // Each line keeps its relative position across a resize. For example, a line at 50
                 // in an old width of 200 moves to 75 when the width becomes 300.
                 fTemp = Convert.ToSingle(v) / Convert.ToSingle(oldWidth);
                 float newKey = Convert.ToSingle(rectangle.Width * fTemp);
-                // A line is only moved if its new offset is not already taken by another key and
-                // still lies inside the rectangle. If either check fails, the line stays at its
-                // old offset.
-                if (!dicLineLocW.ContainsKey(newKey) && newKey < rectangle.Width)
-                {
-                    dicLineLocW.Remove(v);
-                    // Adding the key back puts it last in enumeration order, which GetRecList and
-                    // the neighbour checks in MoveHandleTo rely on being ascending.
-                    dicLineLocW.Add(newKey,false);
-                }
+                // A new offset outside the rectangle leaves the line at its old offset.
+                dicLineLocW[newKey < rectangle.Width ? newKey : v] = false;
             }
             Keys = dicLineLocH.Keys.ToArray();
+            dicLineLocH.Clear();
             foreach (float v in Keys)
             {
                 fTemp = Convert.ToSingle(v) / Convert.ToSingle(oldHeight);
                 float newKey = Convert.ToSingle(rectangle.Height * fTemp);
-                if (!dicLineLocH.ContainsKey(newKey) && newKey < rectangle.Height)
-                {
-                    dicLineLocH.Remove(v);
-                    dicLineLocH.Add(newKey,false);
-                }
+                dicLineLocH[newKey < rectangle.Height ? newKey : v] = false;
             }
 
             GetRecList(dicTabInfo);
         }
         
         /// <summary>
-        /// Unlike Move, this shifts only the rectangle and does not rebuild the lines or cells.
+        /// Unlike Move, this shifts only the rectangle and does not rebuild the cells.
         /// </summary>
         public void MoveRectangle(int x, int y)
         {
@@ -369,9 +364,8 @@ namespace DrawToolLib
         {
             rectangle.X += deltaX;
             rectangle.Y += deltaY;
-            // Moving the table resets every divider to even spacing, so any positions the user
-            // dragged are lost.
-            GetdicLineLoc();
+            // The dividers keep their offsets; only the cells follow the table.
+            GetRecList(dicTabInfo);
         }
 
         public override void Dump()
@@ -527,8 +521,8 @@ namespace DrawToolLib
 
         /// <summary>
         /// Besides testing the point, this has a side effect: it marks the line under the point as
-        /// true and clears the flags of the lines checked before it. Lines after the match keep
-        /// whatever flag they had.
+        /// true and clears the flags of all other lines of that direction, so a line marked in an
+        /// earlier drag is not moved along.
         /// </summary>
         private bool LineJudge(int handleNumber, Point p)
         {
@@ -548,6 +542,8 @@ namespace DrawToolLib
                     _r.Height = rectangle.Height;
                     if (_r.Contains(p))
                     {
+                        for (int j = i + 1; j < Keys.Length; j++)
+                            dicLineLocW[Keys[j]] = !_state;
                         dicLineLocW[Keys[i]] = _state;
                         return true;
                     }
@@ -566,6 +562,8 @@ namespace DrawToolLib
                     _r.Height = 4;
                     if (_r.Contains(p))
                     {
+                        for (int j = i + 1; j < Keys.Length; j++)
+                            dicLineLocH[Keys[j]] = !_state;
                         dicLineLocH[Keys[i]] = _state;
                         return true;
                     }
@@ -580,6 +578,10 @@ namespace DrawToolLib
             result.rectangle = rectangle;
             result.dicLineLocW = new Dictionary<Single, bool>(dicLineLocW);
             result.dicLineLocH = new Dictionary<Single, bool>(dicLineLocH);
+            result.rows = rows;
+            result.columns = columns;
+            foreach (KeyValuePair<Point, DrawToolLib.Hepler.TableInfo> kv in dicTabInfo)
+                result.dicTabInfo.Add(kv.Key, new DrawToolLib.Hepler.TableInfo { Rec = kv.Value.Rec, Font = (Font)kv.Value.Font.Clone(), TxtColor = kv.Value.TxtColor, Text = kv.Value.Text, TxtLocStyle = kv.Value.TxtLocStyle });
             FillDrawObjectFields(result);
 
             return result;
@@ -590,20 +592,41 @@ namespace DrawToolLib
             return rectangle;
         }
 
+        public override void SaveToStream(System.Runtime.Serialization.SerializationInfo info, int orderNumber)
+        {
+            info.AddValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), rectangle);
+            info.AddValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}", entryWidth, orderNumber), dicLineLocW.Keys.ToArray());
+            info.AddValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}", entryHeight, orderNumber), dicLineLocH.Keys.ToArray());
+            base.SaveToStream(info, orderNumber);
+        }
+
+        public override void LoadFromStream(System.Runtime.Serialization.SerializationInfo info, int orderNumber)
+        {
+            // As in LoadFromXML, the counts follow from the lines and the cells are rebuilt.
+            rectangle = (Rectangle)info.GetValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}", entryRectangle, orderNumber), typeof(Rectangle));
+            foreach (float v in (float[])info.GetValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}", entryWidth, orderNumber), typeof(float[])))
+                dicLineLocW.Add(v, false);
+            foreach (float v in (float[])info.GetValue(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}", entryHeight, orderNumber), typeof(float[])))
+                dicLineLocH.Add(v, false);
+            Rows = dicLineLocH.Count + 1;
+            Columns = dicLineLocW.Count + 1;
+            GetRecList(dicTabInfo);
+            base.LoadFromStream(info, orderNumber);
+        }
+
         public override void SaveToXML(XmlElement node)
         {
             string _tmpW = "";
             string _tmpH = "";
             foreach (KeyValuePair<Single, bool> KV in dicLineLocW)
             {
-                // The keys are written with the current culture's number format. In a culture that
-                // uses a decimal comma, fractional keys will split wrongly when the string is read
-                // back.
-                _tmpW += KV.Key + ",";
+                // The keys are written in the invariant number format, so a decimal comma of the
+                // current culture cannot split them when the string is read back.
+                _tmpW += KV.Key.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
             }
             foreach (KeyValuePair<Single, bool> KV in dicLineLocH)
             {
-                _tmpH += KV.Key + ",";
+                _tmpH += KV.Key.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
             }
             if (_tmpW.Trim() != "")
                 _tmpW = _tmpW.Remove(_tmpW.LastIndexOf(","), 1);
@@ -626,17 +649,20 @@ namespace DrawToolLib
             {
                 if (_w[i].Trim() == "")
                     continue;
-                dicLineLocW.Add(float.Parse(_w[i]),false);
+                dicLineLocW.Add(float.Parse(_w[i], System.Globalization.CultureInfo.InvariantCulture),false);
             }
             for (int i = 0; i < _h.Length; i++)
             {
                 if (_h[i].Trim() == "")
                     continue;
-                dicLineLocH.Add(float.Parse(_h[i]),false);
+                dicLineLocH.Add(float.Parse(_h[i], System.Globalization.CultureInfo.InvariantCulture),false);
             }
-            // The cells are not rebuilt here, so they stay empty until a resize, a move or a
-            // divider drag calls GetRecList.
+            // The row and column counts follow from the lines, and the cells are rebuilt for the
+            // loaded rectangle.
             rectangle = XmlDocumentHelper.ReadRectangle2Xml(node, entryRectangle);
+            Rows = dicLineLocH.Count + 1;
+            Columns = dicLineLocW.Count + 1;
+            GetRecList(dicTabInfo);
             base.LoadFromXML(node);
         }      
     }
