@@ -211,6 +211,39 @@ namespace Tests
         }
 
         [Fact]
+        public void A_barcode_turned_in_the_panel_is_turned_in_the_preview()
+        {
+            DrawGeneralBarcode barcode = new DrawGeneralBarcode(10, 10);
+            barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "12345678910" } });
+            barcode.Font = new Font("Arial", 10);
+            barcode.Zoom = 5;
+            barcode.Type = BarcodeLib.TYPE.CODE128;
+            barcode.Height = 60;
+            barcode.GenerateImage();
+            barcode.Selected = true;
+            doc.GetDrawArea().GraphicsList.Add(barcode);
+            NorviTraProperty panel = new NorviTraProperty();
+            panel.PropertyChangeEvent += doc.GetDrawArea().ApplyProperties;
+            panel.delegat("AngleRound", 90);
+            System.Drawing.Rectangle turned = ((DrawGeneralBarcode)doc.GetDrawArea().GraphicsList[0]).Rectangle;
+            Assert.True(turned.Height > turned.Width);
+
+            DocManager dm = new DocManager(null);
+            dm.SaveEvent += (s, e) => doc.GetDrawArea().Save2XML(e.SerializationStream);
+            using (PrintPreview pp = new PrintPreview(doc.GetDrawArea(), doc.FileName))
+            {
+                Assert.True(Preview.Save(dm, doc.FileName, "", doc));
+                pp.Show();
+                Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
+                // Turned bars run across: a row through them is all of one shade, a column is not.
+                int bottom = Math.Min(turned.Bottom, shown.Height) - 5;
+                Assert.Equal(1, Enumerable.Range(turned.X + 5, turned.Width - 10).Select(x => shown.GetPixel(x, 40).GetBrightness() < 0.5f).Distinct().Count());
+                Assert.Equal(2, Enumerable.Range(turned.Y + 5, bottom - turned.Y - 5).Select(y => shown.GetPixel(40, y).GetBrightness() < 0.5f).Distinct().Count());
+                pp.Close();
+            }
+        }
+
+        [Fact]
         public void A_barcode_value_typed_in_the_panel_and_a_new_qr_code_reach_the_preview_and_the_cpcl_export()
         {
             // A QR code as its tool leaves it: its value only in DataSourceList.

@@ -130,8 +130,8 @@ namespace DrawToolLib.Hepler
 
         /// <summary>
         /// Each entry of dicprt holds one element's attributes. A fresh attribute set is built per
-        /// entry and drawn as soon as the Id key matches, so only keys enumerated before Id in that
-        /// dictionary take effect. Returns false when no entry has the id.
+        /// entry and drawn once all its keys are read, if its Id matches. Returns false when no
+        /// entry has the id.
         /// </summary>
         public static bool DrawBarCode(Dictionary<int, Dictionary<string, object>> dicprt, DrawGeneralBarcode Barcode, Graphics g, string data, string id, Point point)
         {
@@ -145,11 +145,6 @@ namespace DrawToolLib.Hepler
                     {
                         case "Id":
                             attr.Id = item.Value.ToString();
-                            if (attr.Id == id)
-                            {
-                                Barcode.NorviTraGenerateImage(attr, g);
-                                return true;
-                            }
                             break;
                         case "Data":
                             // A non-null data overrides the stored value; null keeps the stored
@@ -189,6 +184,11 @@ namespace DrawToolLib.Hepler
                             attr.DisplaPosition = int.Parse(item.Value.ToString());
                             break;
                     }
+                }
+                if (attr.Id == id)
+                {
+                    Barcode.NorviTraGenerateImage(attr, g);
+                    return true;
                 }
             }
             return false;
@@ -262,11 +262,7 @@ namespace DrawToolLib.Hepler
                     {
                         case "Id":
                             tempid = (item.Value.ToString());
-                            if (tempid == id)
-                            {
-                                WinText.NorviTraDraw(attr, g);
-                                return true;
-                            }
+                            attr.Id = tempid;
                             break;
                         case "Data":
                             attr.Data = data == null ? item.Value.ToString() : data;
@@ -315,6 +311,11 @@ namespace DrawToolLib.Hepler
                             break;
                     }
                 }
+                if (attr.Id == id)
+                {
+                    WinText.NorviTraDraw(attr, g);
+                    return true;
+                }
             }
             return false;
         }
@@ -335,12 +336,7 @@ namespace DrawToolLib.Hepler
                     {
                         case "Id":
                             tempid = (item.Value.ToString());
-                            if (tempid == id)
-                            {
-                                DrawTimeText pTimeText = new DrawTimeText();
-                                pTimeText.NorviTraDraw(attr, g);
-                                return true;
-                            }
+                            attr.Id = tempid;
                             break;
                         case "Data":
                             attr.Data = data == null ? item.Value.ToString() : data;
@@ -374,6 +370,12 @@ namespace DrawToolLib.Hepler
                             attr.TimeFormat = item.Value.ToString();
                             break;
                     }
+                }
+                if (attr.Id == id)
+                {
+                    DrawTimeText pTimeText = new DrawTimeText();
+                    pTimeText.NorviTraDraw(attr, g);
+                    return true;
                 }
             }
             return false;
