@@ -50,8 +50,19 @@ namespace Tests
             for (int i = 0; i < rows.Length; i++)
             {
                 IRow row = sheet.CreateRow(i);
-                for (int j = 0; j < rows[i].Length; j++) row.CreateCell(j).SetCellValue(rows[i][j]);
+                for (int j = 0; j < rows[i].Length; j++)
+                    if (rows[i][j] != null) row.CreateCell(j).SetCellValue(rows[i][j]);
             }
+        }
+
+        // A second workbook beside the first; null leaves a cell undefined.
+        private string Workbook(string name, params string[][] rows)
+        {
+            XSSFWorkbook book = new XSSFWorkbook();
+            Sheet(book, name, rows);
+            string file = xlsx.Replace(".xlsx", "-" + name + ".xlsx");
+            using (FileStream fs = File.Create(file)) book.Write(fs);
+            return file;
         }
 
         private DataSourceConnItem ExcelItem()
@@ -178,6 +189,90 @@ namespace Tests
                 timer.Stop();
             }
             Assert.Empty(ConnectionHistory.GetInstance().ConnList);
+        }
+
+        [Fact]
+        public void HeaderWithAnUndefinedCellKeepsValuesInTheirColumns()
+        {
+            // The header starts in the second column and its third cell is undefined.
+            string file = Workbook("Gaps", new[] { null, "Code", null, "Qty" }, new[] { null, "C1", "x", "10" });
+            try
+            {
+                NPoiExcelDataConnection conn = new NPoiExcelDataConnection();
+                Assert.True(conn.Connection(new DataSourceConnItem { Type = ConnectionHistory.ExcelFile, Excel = file, TableName = "Gaps" }));
+                Assert.Equal(new[] { "10" }, conn.GetDataTablesFrom(file, "Qty").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                DataTable sheet = conn.GetSheetDataFrom(file, "Gaps");
+                Assert.Equal(new[] { "Code", "col_2", "Qty" }, sheet.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                Assert.Equal(new object[] { "C1", "x", "10" }, sheet.Rows[0].ItemArray);
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void TwoWorkbooksEachListTheirOwnSheets()
+        {
+            string file = Workbook("Other", new[] { "Id" }, new[] { "1" });
+            try
+            {
+                BaseDataConnection first = ConnectionHistory.GetInstance().GetConnection(ConnectionHistory.ExcelFile);
+                BaseDataConnection other = ConnectionHistory.GetInstance().GetConnection(ConnectionHistory.ExcelFile);
+                Assert.True(first.Connection(ExcelItem()));
+                Assert.True(other.Connection(file));
+                Assert.Equal(new[] { "Goods", "Second" }, first.GetTables().Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                Assert.Equal(new[] { "Code", "Name", "Qty" }, first.GetColumns("Goods").Select(c => c.Name));
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void EditsOfTheNewestEntryOnAnEmptyHistoryReturnFalse()
+        {
+            Assert.False(ConnectionHistory.GetInstance().UpdateTableName("Goods"));
+            Assert.False(ConnectionHistory.GetInstance().UpdateCondition("", ""));
+        }
+
+        [Fact]
+        public void PickingSourcesInTheDialogQueriesEachOnceAndListsTheirSheets()
+        {
+            MultiLingual.Default._DefaultLanguage = "en";
+            // The first source, selected at start, is a workbook whose only sheet has no rows.
+            string empty = Workbook("Empty");
+            try
+            {
+                ConnectionHistory.GetInstance().AddItem(ExcelItem());
+                ConnectionHistory.GetInstance().AddItem(new DataSourceConnItem { Type = ConnectionHistory.ExcelFile, Excel = empty, IsSelected = true });
+                ConnectionHistory.GetInstance().SaveConnHistory();
+                using (FrmSelect select = new FrmSelect())
+                {
+                    select.Show();
+                    ComboBox tables = Find<ComboBox>(select, "cboTable");
+                    DataGridView grid = Find<DataGridView>(select, "DgvTableContain");
+                    Pump(() => !tables.Enabled);
+                    Assert.False(tables.Enabled);
+
+                    // Each pass that queries the workbook sets the grid's source once.
+                    grid.DataSource = new DataTable();
+                    int queries = 0;
+                    grid.DataSourceChanged += (s, e) => queries++;
+                    TreeView tree = Find<TreeView>(select, "tvConnectionItem");
+                    tree.SelectedNode = tree.Nodes[1];
+                    Pump(() => grid.Rows.Count > 0);
+                    Pump(() => false, 1500);
+                    Assert.Equal(3, grid.Rows.Count);
+                    Assert.Equal(1, queries);
+                    Assert.True(tables.Enabled);
+                    Assert.Equal(new object[] { "Goods", "Second" }, tables.Items.Cast<object>());
+                    select.Close();
+                }
+            }
+            finally { File.Delete(empty); }
+        }
+
+        private static void Pump(Func<bool> done, int ms = 10000)
+        {
+            Stopwatch wait = Stopwatch.StartNew();
+            while (!done() && wait.ElapsedMilliseconds < ms)
+                Application.DoEvents();
         }
 
         private static T Find<T>(Control parent, string name) where T : Control

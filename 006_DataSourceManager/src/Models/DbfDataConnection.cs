@@ -105,6 +105,7 @@ namespace DataSourceManager.Models
         {
             if (!this.IsConnected()) { return null; }
             DataTable dt = new DataTable();
+            dt.Columns.Add("TableName");
             DataRow row = dt.NewRow();
             row.ItemArray = new object[] { this.ConnectionItem.DatabaseName };
             dt.Rows.Add(row);

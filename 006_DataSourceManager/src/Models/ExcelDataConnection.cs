@@ -161,7 +161,7 @@ namespace DataSourceManager.Models
             for (int i = 0; i < schemaDataTable.Rows.Count; i++)
             {
                 DataRow row = returnTable.NewRow();
-                row[0] = schemaDataTable.Rows[i][2];
+                row[0] = schemaDataTable.Rows[i][2].ToString().TrimEnd('$');
                 if (i == 0 && ConnectionItem.TableName.Length == 0)
                 {
                     ConnectionItem.TableName = row[0].ToString();

@@ -22,10 +22,10 @@ namespace DataSourceManager.Models
         string excstr;
 
         /// <summary>
-        /// Static, so every instance shares one schema; it maps sheet name to a comma-joined header
+        /// The schema of this instance's workbook; it maps sheet name to a comma-joined header
         /// list and is replaced on each GetExcelSchema call.
         /// </summary>
-        public  static Dictionary<string, string> _sheetSchema;
+        public  Dictionary<string, string> _sheetSchema;
 
         List<DataTable> exceldata;
 
@@ -189,8 +189,8 @@ namespace DataSourceManager.Models
             {
                 if (File.Exists(ConnectionItem.Excel))
                 {
-                    // The schema is only reloaded when empty, so a cached schema from another file
-                    // is kept as is.
+                    // The schema is only reloaded when empty; Connection loads it for this
+                    // instance's file.
                     if (_sheetSchema == null || _sheetSchema.Count == 0)
                     {
                         //excel连接后，过去不包含tables 和columns
@@ -358,7 +358,7 @@ namespace DataSourceManager.Models
             {
                 for (int j = headerRow.FirstCellNum; j < cellCount; j++)
                 {
-                    string cellValue = headerRow.GetCell(j).ToString();
+                    string cellValue = headerRow.GetCell(j)?.ToString();
                     if (cellValue == colName)
                     {
                         colIndex = j;
@@ -419,13 +419,13 @@ namespace DataSourceManager.Models
             {
                 try
                 {
-                    // Blank or duplicate header texts make the column add fail and be skipped,
-                    // which leaves column positions out of step with cell indexes.
+                    // An undefined or duplicate header cell makes the column add fail; a "col_"
+                    // placeholder keeps one column for each header cell.
                     DataColumn column = new DataColumn(headerRow.GetCell(j).ToString());
                     dt.Columns.Add(column);
                 }
                 catch
-                { }
+                { dt.Columns.Add(EmptyColName + j); }
             }
             //读取数据
             int rowCount = sheet.LastRowNum;
@@ -442,15 +442,13 @@ namespace DataSourceManager.Models
                 for (int j = row.FirstCellNum; j < cellCount; j++)
                 {
                     //避免出现表格存在列往左扩展的情况
-                    if (j < 0)
+                    if (j < headerRow.FirstCellNum)
                         continue;
                     try
                     {
                         if (row.GetCell(j) == null) continue;
-                        // Cells are written by sheet index, so a sheet whose header starts past
-                        // column 0 puts values in the wrong or a missing column, and the failure
-                        // is swallowed.
-                        dataRow[j] = row.GetCell(j).ToString();
+                        // Column positions count from the header's first cell.
+                        dataRow[j - headerRow.FirstCellNum] = row.GetCell(j).ToString();
                     }
                     catch
                     {

@@ -230,7 +230,7 @@ namespace DataSourceManager.Models
         /// <returns></returns>
         public override DataTable GetDataBases()
         {
-            string sql = "select [name] from master.dbo.sysdatabases where DBId>6 Order By [Name]";
+            string sql = "select [name] from master.dbo.sysdatabases where DBId>4 Order By [Name]";
             return this.GetDataSQL(sql);
         }
 

@@ -289,7 +289,9 @@ namespace DataSourceManager.UI
             lblStatus.Text = PublicLanguage._ConnectDataSources;
             SetConnection();
             //启用线程开始连接数据库
-            threadConnect = new Thread(new ThreadStart(Connect));
+            BaseDataConnection _conn = conn;
+            DataSourceConnItem _item = lastConnItem;
+            threadConnect = new Thread(() => Connect(_conn, _item));
             threadConnect.Name = PublicLanguage._ConnectionThread;
             threadConnect.Start();
         }
@@ -306,14 +308,14 @@ namespace DataSourceManager.UI
         /// 连接并读取数据。
         /// 使用线程是为了不卡屏幕
         /// </summary>
-        private void Connect()
+        private void Connect(BaseDataConnection _conn, DataSourceConnItem _item)
         {
-            // The item's name is captured when the thread starts, so ConnectResult can drop a
-            // result whose item is no longer the selected one.
-            ThreadData _dt = new ThreadData(false, lastConnItem.GetName());
+            // The connection and item are handed over before the thread starts, so ConnectResult
+            // can drop a result whose item is no longer the selected one.
+            ThreadData _dt = new ThreadData(false, _item.GetName());
             try
             {
-                _dt.Status = conn.Connection(lastConnItem);
+                _dt.Status = _conn.Connection(_item);
             }
             catch (Exception)
             {
@@ -390,9 +392,10 @@ namespace DataSourceManager.UI
             if (_dt != null && _dt.Rows.Count > 0)
             {
                 // An empty saved table name means none has been chosen yet: the first table is
-                // picked, stored on the node and a fresh connect started, and this pass still goes
-                // on to query the connection's own table name.
+                // picked, stored on the node and a fresh connect started, which queries it; this
+                // pass ends there, as the fresh connect replaces conn.
                 Sheet = conn.ConnectionItem.TableName;
+                cboTable.Enabled = true;
                 cboTable.Items.Clear();
                 for (int i = 0; i < _dt.Rows.Count; i++)
                 {
@@ -411,6 +414,7 @@ namespace DataSourceManager.UI
                     lblStatus.Text = PublicLanguage._ReselectTheTable;
                     ResetConnectionItem(item, false);
                     Sheet = cboTable.Text;
+                    return true;
                 }
                 else
                     cboTable.Text = Sheet;

@@ -101,12 +101,12 @@ namespace DataSourceManager.XML
         /// <returns></returns>
         public bool UpdateTableName(String _tablename)
         {
-            if (ConnList == null)
+            if (ConnList.Count == 0)
                 return false;
 
             // An empty name leaves the stored name unchanged, yet the list is still marked
-            // changed. This and UpdateCondition always edit index 0, the newest entry, and throw
-            // on an empty list.
+            // changed. This and UpdateCondition always edit index 0, the newest entry, and return
+            // false on an empty list.
             if (_tablename.Length > 0)
                 ConnList[0].TableName = _tablename;
 
@@ -123,7 +123,7 @@ namespace DataSourceManager.XML
         /// <returns></returns>
         public bool UpdateCondition(String _condition, String _orderby)
         {
-            if (ConnList == null)
+            if (ConnList.Count == 0)
                 return false;
 
             ConnList[0].Condition = _condition;
