@@ -393,7 +393,7 @@ namespace DataSourceManager.UI
             {
                 // An empty saved table name means none has been chosen yet: the first table is
                 // picked, stored on the node and a fresh connect started, which queries it; this
-                // pass ends there, as the fresh connect replaces conn.
+                // pass ends there without touching conn, which the fresh connect replaces.
                 Sheet = conn.ConnectionItem.TableName;
                 cboTable.Enabled = true;
                 cboTable.Items.Clear();
@@ -414,7 +414,7 @@ namespace DataSourceManager.UI
                     lblStatus.Text = PublicLanguage._ReselectTheTable;
                     ResetConnectionItem(item, false);
                     Sheet = cboTable.Text;
-                    return true;
+                    return false;
                 }
                 else
                     cboTable.Text = Sheet;
