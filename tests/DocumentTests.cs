@@ -210,8 +210,8 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void A_barcode_turned_in_the_panel_is_turned_in_the_preview()
+        // A selected CODE128 barcode as the barcode tool makes it, on the label.
+        private DrawGeneralBarcode AddBarcode()
         {
             DrawGeneralBarcode barcode = new DrawGeneralBarcode(10, 10);
             barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "12345678910" } });
@@ -222,25 +222,39 @@ namespace Tests
             barcode.GenerateImage();
             barcode.Selected = true;
             doc.GetDrawArea().GraphicsList.Add(barcode);
-            NorviTraProperty panel = new NorviTraProperty();
-            panel.PropertyChangeEvent += doc.GetDrawArea().ApplyProperties;
-            panel.delegat("AngleRound", 90);
-            System.Drawing.Rectangle turned = ((DrawGeneralBarcode)doc.GetDrawArea().GraphicsList[0]).Rectangle;
-            Assert.True(turned.Height > turned.Width);
+            return barcode;
+        }
 
+        // The label saved as Preview saves it, and the first page the preview window shows.
+        private Bitmap Previewed()
+        {
             DocManager dm = new DocManager(null);
             dm.SaveEvent += (s, e) => doc.GetDrawArea().Save2XML(e.SerializationStream);
             using (PrintPreview pp = new PrintPreview(doc.GetDrawArea(), doc.FileName))
             {
                 Assert.True(Preview.Save(dm, doc.FileName, "", doc));
                 pp.Show();
-                Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
-                // Turned bars run across: a row through them is all of one shade, a column is not.
-                int bottom = Math.Min(turned.Bottom, shown.Height) - 5;
-                Assert.Equal(1, Enumerable.Range(turned.X + 5, turned.Width - 10).Select(x => shown.GetPixel(x, 40).GetBrightness() < 0.5f).Distinct().Count());
-                Assert.Equal(2, Enumerable.Range(turned.Y + 5, bottom - turned.Y - 5).Select(y => shown.GetPixel(40, y).GetBrightness() < 0.5f).Distinct().Count());
+                Bitmap shown = new Bitmap(AllControls(pp).OfType<PictureBox>().Single().Image);
                 pp.Close();
+                return shown;
             }
+        }
+
+        [Fact]
+        public void A_barcode_turned_in_the_panel_is_turned_in_the_preview()
+        {
+            AddBarcode();
+            NorviTraProperty panel = new NorviTraProperty();
+            panel.PropertyChangeEvent += doc.GetDrawArea().ApplyProperties;
+            panel.delegat("AngleRound", 90);
+            System.Drawing.Rectangle turned = ((DrawGeneralBarcode)doc.GetDrawArea().GraphicsList[0]).Rectangle;
+            Assert.True(turned.Height > turned.Width);
+
+            Bitmap shown = Previewed();
+            // Turned bars run across: a row through them is all of one shade, a column is not.
+            int bottom = Math.Min(turned.Bottom, shown.Height) - 5;
+            Assert.Equal(1, Enumerable.Range(turned.X + 5, turned.Width - 10).Select(x => shown.GetPixel(x, 40).GetBrightness() < 0.5f).Distinct().Count());
+            Assert.Equal(2, Enumerable.Range(turned.Y + 5, bottom - turned.Y - 5).Select(y => shown.GetPixel(40, y).GetBrightness() < 0.5f).Distinct().Count());
         }
 
         [Fact]
@@ -251,32 +265,16 @@ namespace Tests
             qr.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "1234567890" } });
             qr.GenerateImage();
             doc.GetDrawArea().GraphicsList.Add(qr);
-            DrawGeneralBarcode barcode = new DrawGeneralBarcode(10, 10);
-            barcode.DataSourceList.Add(new Dictionary<string, string> { { "Type", "0" }, { "FirstValue", "12345678910" } });
-            barcode.Font = new Font("Arial", 10);
-            barcode.Zoom = 5;
-            barcode.Type = BarcodeLib.TYPE.CODE128;
-            barcode.Height = 60;
-            barcode.GenerateImage();
-            barcode.Selected = true;
-            doc.GetDrawArea().GraphicsList.Add(barcode);
+            DrawGeneralBarcode barcode = AddBarcode();
             // The barcode panel's value box, its edits going to the canvas as PropertyWindow passes them on.
             NorviTraProperty panel = new NorviTraProperty();
             panel.PropertyChangeEvent += doc.GetDrawArea().ApplyProperties;
             List<Dictionary<string, string>> list = barcode.DataSourceList;
             panel.SetOrdinary("ABC12", 0, ref list);
 
-            DocManager dm = new DocManager(null);
-            dm.SaveEvent += (s, e) => doc.GetDrawArea().Save2XML(e.SerializationStream);
-            using (PrintPreview pp = new PrintPreview(doc.GetDrawArea(), doc.FileName))
-            {
-                Assert.True(Preview.Save(dm, doc.FileName, "", doc));
-                pp.Show();
-                Bitmap shown = (Bitmap)AllControls(pp).OfType<PictureBox>().Single().Image;
-                Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 10, 60, 40)));
-                Assert.True(HasInk(shown, new System.Drawing.Rectangle(150, 10, 40, 40)));
-                pp.Close();
-            }
+            Bitmap shown = Previewed();
+            Assert.True(HasInk(shown, new System.Drawing.Rectangle(10, 10, 60, 40)));
+            Assert.True(HasInk(shown, new System.Drawing.Rectangle(150, 10, 40, 40)));
             string txt = Path.Combine(dir, "label.txt");
             Assert.True(docManager.SaveDocumen(SaveType.Save, ref txt, "", "NorviTra_CPCL"));
             NorviTra.Hepler.ConvertTOCPCL.TOTxt(txt);

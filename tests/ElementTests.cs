@@ -131,7 +131,7 @@ namespace Tests
             return list;
         }
 
-        private static XmlElement SaveLabel(GraphicsList list)
+        internal static XmlElement SaveLabel(GraphicsList list)
         {
             XmlDocument doc = new XmlDocument();
             XmlElement root = doc.CreateElement("PrtLable");

@@ -122,15 +122,10 @@ namespace Tests
         // exports read it, and returns that file's name.
         private static string SaveToTemp(DrawObject element, string name)
         {
-            XmlDocument doc = new XmlDocument();
-            XmlElement root = doc.CreateElement("PrtLable");
-            doc.AppendChild(root);
-            new PictureArea(new Size(400, 240)).SaveToXML(root);
             GraphicsList list = new GraphicsList();
             list.Add(element);
-            list.SaveToXML(root, new Size(400, 240));
             Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp"));
-            doc.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp", name));
+            ElementTests.SaveLabel(list).OwnerDocument.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp", name));
             return name;
         }
 

@@ -83,10 +83,7 @@ namespace DrawToolLib
             clone.DataPosition = this.DataPosition;
             clone.DataType = this.DataType;
             clone.Retry = this.Retry;
-            clone.RFID = new ComRFID { EPCArea = RFID.EPCArea, UserArea = RFID.UserArea, TIDArea = RFID.TIDArea,
-                AccessPassword = RFID.AccessPassword, killPassword = RFID.killPassword, ProtocolControl = RFID.ProtocolControl,
-                NewPassword = RFID.NewPassword, OldPassword = RFID.OldPassword, NewkillPassword = RFID.NewkillPassword,
-                CheNewkillPassword = RFID.CheNewkillPassword, CheProtocolControl = RFID.CheProtocolControl };
+            clone.RFID = RFID.Clone();
             FillDrawObjectFields(clone);
             return clone;
         }

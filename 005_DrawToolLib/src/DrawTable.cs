@@ -740,7 +740,7 @@ namespace DrawToolLib
             p.rows = rows;
             p.columns = columns;
             foreach (KeyValuePair<Point, TableInfo> Cell in dicTabInfo)
-                p.dicTabInfo.Add(Cell.Key, new TableInfo { Rec = Cell.Value.Rec, Font = (Font)Cell.Value.Font.Clone(), TxtColor = Cell.Value.TxtColor, Text = Cell.Value.Text, TxtLocStyle = Cell.Value.TxtLocStyle });
+                p.dicTabInfo.Add(Cell.Key, Cell.Value.Clone());
             FillDrawObjectFields(p);
             return p;
         }

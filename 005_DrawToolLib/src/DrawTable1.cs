@@ -581,7 +581,7 @@ namespace DrawToolLib
             result.rows = rows;
             result.columns = columns;
             foreach (KeyValuePair<Point, DrawToolLib.Hepler.TableInfo> kv in dicTabInfo)
-                result.dicTabInfo.Add(kv.Key, new DrawToolLib.Hepler.TableInfo { Rec = kv.Value.Rec, Font = (Font)kv.Value.Font.Clone(), TxtColor = kv.Value.TxtColor, Text = kv.Value.Text, TxtLocStyle = kv.Value.TxtLocStyle });
+                result.dicTabInfo.Add(kv.Key, kv.Value.Clone());
             FillDrawObjectFields(result);
 
             return result;

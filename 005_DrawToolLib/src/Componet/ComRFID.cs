@@ -33,6 +33,11 @@ namespace DrawToolLib.Componet
         public bool CheNewkillPassword { get; set; }
         public bool CheProtocolControl { get; set; }
 
+        public ComRFID Clone()
+        {
+            return (ComRFID)MemberwiseClone();
+        }
+
         public void SaveToXML(XmlElement node)
         {
             XmlDocumentHelper.AddXmlElement(node, entryEPCArea, EPCArea);

@@ -36,6 +36,16 @@ namespace DrawToolLib.Hepler
             get { return txtLocStyle; }
             set { txtLocStyle = value; }
         }
+
+        /// <summary>
+        /// A copy with its own font.
+        /// </summary>
+        public TableInfo Clone()
+        {
+            TableInfo copy = (TableInfo)MemberwiseClone();
+            copy.font = (Font)font.Clone();
+            return copy;
+        }
         
         /// <summary>
         /// Works from the rectangle passed in, not the Rec property. Positions keep a 1-pixel inset
