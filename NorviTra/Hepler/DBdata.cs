@@ -40,9 +40,9 @@ namespace NorviTra.Hepler
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.Load(path);//载入文件
             XmlElement xmlRoot = xmldoc.DocumentElement;
-            XmlNodeList xml = xmlRoot.SelectNodes("/DBdata/DataRow");
+            XmlNodeList dataRows = xmlRoot.SelectNodes("/DBdata/DataRow");
             int i = 0;
-            foreach (XmlNode item in xml)
+            foreach (XmlNode item in dataRows)
             {
                 i++;
                 listxml = new Dictionary<string, string>();
@@ -66,12 +66,12 @@ namespace NorviTra.Hepler
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.Load(path);//载入文件
             XmlElement xmlRoot = xmldoc.DocumentElement;
-            XmlNodeList xml = xmlRoot.SelectNodes("/PrtLable/ObjectList/DrawObject");
+            XmlNodeList drawObjects = xmlRoot.SelectNodes("/PrtLable/ObjectList/DrawObject");
             int i = 0;
 
-            foreach (XmlNode item in xml)
+            foreach (XmlNode item in drawObjects)
             {
-                bool _b = false;
+                bool isDataElement = false;
                 listprt = new Dictionary<string, object>();
                 for (int k = 0; k < item.ChildNodes.Count; k++)
                 {
@@ -100,10 +100,10 @@ namespace NorviTra.Hepler
                     }
                     if (item.ChildNodes[k].Name == "Type" && (item.ChildNodes[k].InnerText == "QRCode" || item.ChildNodes[k].InnerText == "GeneralBarcode" || item.ChildNodes[k].InnerText == "WinText" || item.ChildNodes[k].InnerText == "TimeText"))
                     {
-                        _b = true;
+                        isDataElement = true;
                     }
                 }
-                if (_b)
+                if (isDataElement)
                 {
                     i++;
                     dicprt.Add(i, listprt);
