@@ -35,7 +35,7 @@ namespace NorviTra.Hepler
         static string PenWidth;
         static string ECLevelBits;
         static Font Font;
-        static byte[] imagetobyte;
+        static byte[] imageBytes;
         static Rectangle rect;
         /// <summary>
         /// 将HMK文件转换为CPCL指令格式的文本
@@ -58,13 +58,12 @@ namespace NorviTra.Hepler
                 // With no resolver, loading does not fetch external DTDs or entities.
                 xmlDoc.XmlResolver = null;
                 xmlDoc.Load(xmlStream);//加载xml文件
-                XmlElement root = null;
-                root = xmlDoc.DocumentElement;
+                XmlElement root = xmlDoc.DocumentElement;
 
-                XmlNode sliptSize = root.SelectSingleNode(string.Format("./{0}", "PictureArea"));
-                if (sliptSize != null)
+                XmlNode pictureArea = root.SelectSingleNode(string.Format("./{0}", "PictureArea"));
+                if (pictureArea != null)
                 {
-                    Size size = XmlDocumentHelper.ReadSize4Xml(sliptSize, "AreaSize");
+                    Size size = XmlDocumentHelper.ReadSize4Xml(pictureArea, "AreaSize");
                     // CPCL label header: offset 0, 203 by 203 dpi, label height in dots from
                     // AreaSize, quantity 1. It is written only when PictureArea exists, and every
                     // later command depends on it.
@@ -73,9 +72,8 @@ namespace NorviTra.Hepler
                 }
 
                 XmlNode listNode = root.SelectSingleNode(string.Format("./{0}", "ObjectList"));
-                XmlNodeList nodeList = null;
                 // A missing ObjectList node makes listNode null and throws here.
-                nodeList = listNode.SelectNodes(string.Format("./{0}", "DrawObject"));
+                XmlNodeList nodeList = listNode.SelectNodes(string.Format("./{0}", "DrawObject"));
                 
                 // An exception from any element propagates out of this method, so no PRINT line is
                 // written.
@@ -83,8 +81,8 @@ namespace NorviTra.Hepler
                 {
                     try
                     {
-                        XmlNode Type = node.SelectSingleNode(string.Format("./{0}", "Type"));
-                        string type = Type.InnerText;
+                        XmlNode typeNode = node.SelectSingleNode(string.Format("./{0}", "Type"));
+                        string type = typeNode.InnerText;
                         WriteTxt(type, node,sw);//生成相应的指令格式文本
                     }
                     catch (Exception)
@@ -127,8 +125,8 @@ namespace NorviTra.Hepler
                         Data = XmlDocumentHelper.ReadXmlElement(node, "Data");
                         rect = Rectangle.Empty;
                         Bitmap bmp = Merveilleux.NorviTraHelper.CPCL.TextToBitmap(Data, Font, rect, Color.Black, Color.White);
-                        imagetobyte = Merveilleux.NorviTraHelper.CPCL.imagetobytes(bmp);
-                        Data = BitConverter.ToString(imagetobyte, 0).Replace("-", string.Empty).ToLower();
+                        imageBytes = Merveilleux.NorviTraHelper.CPCL.imagetobytes(bmp);
+                        Data = BitConverter.ToString(imageBytes, 0).Replace("-", string.Empty).ToLower();
                         // The EG width is in bytes, ceil(pixels/8). A bitmap 100 pixels wide and
                         // 24 high gives "EG 13 24 x y <hex>", with the image data as lowercase
                         // hex.
@@ -238,33 +236,33 @@ namespace NorviTra.Hepler
         /// </summary>
         private static string GetBarcodeType(string Barcode)
         {
-            string temp = "";
+            string printerType = "";
             switch (Barcode)
             {
                 case "CODE128":
-                    temp = "128";
+                    printerType = "128";
                     break;
                 case "CODE93":
-                    temp = "93";
+                    printerType = "93";
                     break;
                 case "CODE39":
-                    temp = "39";
+                    printerType = "39";
                     break;
                 case "EAN13":
-                    temp = "EAN13";
+                    printerType = "EAN13";
                     break;
                 case "EAN8":
-                    temp = "EAN8";
+                    printerType = "EAN8";
                     break;
                 case "UPCA":
-                    temp = "UPCA";
+                    printerType = "UPCA";
                     break;
                 case "UPCE":
-                    temp = "UPCE";
+                    printerType = "UPCE";
                     break;
 
             }
-            return temp;
+            return printerType;
         }
     }
 }
