@@ -45,8 +45,8 @@ namespace NorviTra.Hepler
                 // The layout is read from the file whose ".fmt" is replaced by the language
                 // suffix, and the commands go to the ".fmt" name itself; both live under the temp
                 // folder beside the executable.
-                string soure = System.Windows.Forms.Application.StartupPath.ToString() + "\\temp\\" + Path.GetFileName(path.Replace(".fmt", MultiLingual.Default.Suffix));
-                path = System.Windows.Forms.Application.StartupPath.ToString() + "\\temp\\" + Path.GetFileName(path);
+                string soure = System.Windows.Forms.Application.StartupPath + "\\temp\\" + Path.GetFileName(path.Replace(".fmt", MultiLingual.Default.Suffix));
+                path = System.Windows.Forms.Application.StartupPath + "\\temp\\" + Path.GetFileName(path);
                 using (Stream sr = new FileStream(soure, FileMode.Open, FileAccess.Read))
                 {
                     // Deleting first gives a fresh file; FileMode.Create would also truncate it.
@@ -54,12 +54,11 @@ namespace NorviTra.Hepler
                     {
                         File.Delete(path);
                     }
-                    FileStream info = new FileStream(path, FileMode.Create, FileAccess.Write);
-                    StreamWriter sw = new StreamWriter(info, Encoding.GetEncoding("UTF-8"));
+                    FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
+                    StreamWriter sw = new StreamWriter(fs, Encoding.GetEncoding("UTF-8"));
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.Load(sr);
-                    XmlElement xmlRoot = null;
-                    xmlRoot = xmldoc.DocumentElement;
+                    XmlElement xmlRoot = xmldoc.DocumentElement;
                     XmlNode nPictureArea = xmlRoot.SelectSingleNode(string.Format("./{0}", "PictureArea"));
                     if (nPictureArea != null)
                     {
@@ -80,8 +79,7 @@ namespace NorviTra.Hepler
                     // With no ObjectList node, nObject is null, the next line throws, and the
                     // outer catch returns false.
                     XmlNode nObject = xmlRoot.SelectSingleNode(string.Format("./{0}", "ObjectList"));
-                    XmlNodeList nTypeList = null;
-                    nTypeList = nObject.SelectNodes(string.Format("./{0}", "DrawObject"));
+                    XmlNodeList nTypeList = nObject.SelectNodes(string.Format("./{0}", "DrawObject"));
                     foreach (XmlNode nItem in nTypeList)
                     {
                         try
@@ -93,7 +91,7 @@ namespace NorviTra.Hepler
                             if (!WriteTxt(DrawType, nItem, sw))
                             {
                                 sw.Close();
-                                info.Close();
+                                fs.Close();
                                 return false;
                             }
 
@@ -107,7 +105,7 @@ namespace NorviTra.Hepler
 
                     }
                     sw.Close();
-                    info.Close();
+                    fs.Close();
                 }
             }
             catch (Exception)
@@ -210,39 +208,39 @@ namespace NorviTra.Hepler
                                 //文本 //默认一行与换行
                                 string[] text = Data.Split(new string[] { "\n" }, StringSplitOptions.None);
 
-                                int SpacingOld = 0;
+                                int lineOffset = 0;
                                 //行间距
                                 int SPaging = int.Parse(XmlDocumentHelper.ReadXmlElement(node, "RowSpacing1"));
                                 for (int f = 0; f < text.Length; f++)
                                 {
                                     // Spacing codes 0 to 4 scale the font height by 0.904, 0.98,
-                                    // 1, 1.5 and 2; any other code leaves SpacingOld unchanged at
+                                    // 1, 1.5 and 2; any other code leaves lineOffset unchanged at
                                     // 0, which stacks every line at the start point. Example:
                                     // height 20 with code 3 puts line 2 at 2 * 30 = 60 below the
                                     // start.
                                     switch (SPaging)
                                     {
                                         case 0:
-                                            SpacingOld = f * (int)(Value_Font.Height * 0.904f);
+                                            lineOffset = f * (int)(Value_Font.Height * 0.904f);
                                             break;
                                         case 1:
-                                            SpacingOld = f * (int)(Value_Font.Height * 0.98f);
+                                            lineOffset = f * (int)(Value_Font.Height * 0.98f);
                                             break;
                                         case 2:
-                                            SpacingOld = f * (int)(Value_Font.Height);
+                                            lineOffset = f * Value_Font.Height;
                                             break;
                                         case 3:
-                                            SpacingOld = f * (int)(Value_Font.Height * 1.5f);
+                                            lineOffset = f * (int)(Value_Font.Height * 1.5f);
                                             break;
                                         case 4:
-                                            SpacingOld = f * (int)(Value_Font.Height * 2.0f);
+                                            lineOffset = f * (int)(Value_Font.Height * 2.0f);
                                             break;
                                     }
 
 
                                     // Each line offset is added before rotation, so rotated labels
                                     // keep the same line order.
-                                    p1 = TransformCoordinates(StartX, StartY + SpacingOld, Rotate);
+                                    p1 = TransformCoordinates(StartX, StartY + lineOffset, Rotate);
 
                                     ISBold(sw, Value_Font.Bold);
                                     sw.WriteLine("TEXT {0},{1},\"{2}\",{3},{4},{5},\"{6}\"",
@@ -280,10 +278,10 @@ namespace NorviTra.Hepler
                             #region 整个打印机内核层面一维码对象的打印
                             // Zoom is divided by 3 with integer division, so zoom 1 or 2 gives a
                             // bar width of 0.
-                            int z = System.Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(node, "Zoom")) / 3;
+                            int barWidth = System.Convert.ToInt16(XmlDocumentHelper.ReadXmlElement(node, "Zoom")) / 3;
                             string bartype = GetBarcodeType(XmlDocumentHelper.ReadXmlElement(node, "BarcodeType"));
                             int fondsize = (int)(Value_Font.Size / 72 * 96);
-                            int k = 0;
+                            int barHeight = 0;
                             // For 90, 180 and 270 the anchor moves to the corner the printer
                             // rotates around, using the object's width and height. Angles other
                             // than these four write nothing.
@@ -294,15 +292,15 @@ namespace NorviTra.Hepler
                                         // With a readable line under the bars, the bar height is
                                         // reduced by the font height so the whole object keeps its
                                         // layout height: 80 - 16 = 64.
-                                        k = Value_Height - Value_Font.Height;
+                                        barHeight = Value_Height - Value_Font.Height;
                                         if (HasLabel != 0)
                                         {
                                             ISBold(sw, Value_Font.Bold);
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y, bartype, k, 2, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y, bartype, barHeight, 2, angle, barWidth, barWidth, Data);
                                         }
                                         else
 
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y, bartype, Value_Height, 0, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y, bartype, Value_Height, 0, angle, barWidth, barWidth, Data);
 
 
 
@@ -310,45 +308,45 @@ namespace NorviTra.Hepler
                                     }
                                 case 90:
                                     {
-                                        k = Value_Width - Value_Font.Height;
+                                        barHeight = Value_Width - Value_Font.Height;
                                         if (HasLabel != 0)
                                         {
                                             // Unlike angle 0, the rotated cases do not call
                                             // ISBold, so text under them uses the bold state left
                                             // by earlier objects.
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y, bartype, k, 2, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y, bartype, barHeight, 2, angle, barWidth, barWidth, Data);
                                         }
                                         else
 
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y, bartype, Value_Width, 0, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y, bartype, Value_Width, 0, angle, barWidth, barWidth, Data);
 
                                         break;
                                     }
 
                                 case 180:
                                     {
-                                        k = Value_Height - Value_Font.Height;
+                                        barHeight = Value_Height - Value_Font.Height;
                                         if (HasLabel != 0)
                                         {
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y + Value_Height, bartype, k, 2, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y + Value_Height, bartype, barHeight, 2, angle, barWidth, barWidth, Data);
                                         }
                                         else
 
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y + Value_Height, bartype, Value_Height, 0, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X + Value_Width, p1.Y + Value_Height, bartype, Value_Height, 0, angle, barWidth, barWidth, Data);
 
                                         break;
                                     }
 
                                 case 270:
                                     {
-                                        k = Value_Width - Value_Font.Height;
+                                        barHeight = Value_Width - Value_Font.Height;
                                         if (HasLabel != 0)
                                         {
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y + Value_Height, bartype, k, 2, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y + Value_Height, bartype, barHeight, 2, angle, barWidth, barWidth, Data);
                                         }
                                         else
 
-                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y + Value_Height, bartype, Value_Width, 0, angle, z, z, Data);
+                                            sw.WriteLine("BARCODE {0},{1},\"{2}\",{3},{4},{5},{6},{7},\"{8}\"", p1.X, p1.Y + Value_Height, bartype, Value_Width, 0, angle, barWidth, barWidth, Data);
 
 
                                         break;
@@ -439,15 +437,15 @@ namespace NorviTra.Hepler
                         {
                             Value_Width = int.Parse(XmlDocumentHelper.ReadXmlElement(node, "Width"));
                             Value_Height = int.Parse(XmlDocumentHelper.ReadXmlElement(node, "Height"));
-                            int ObjectWidth = StartX + Value_Width;
-                            int ObjectHeight = StartY + Value_Height;
-                            string height2 = XmlDocumentHelper.ReadXmlElement(node, "PenWidth");
+                            int EndX = StartX + Value_Width;
+                            int EndY = StartY + Value_Height;
+                            string penWidth = XmlDocumentHelper.ReadXmlElement(node, "PenWidth");
                             // The opposite corner is rotated like the start point, so the box
                             // keeps its size; the pen width becomes the line thickness.
-                            Point p2 = TransformCoordinates(ObjectWidth, ObjectHeight, Rotate);
+                            Point p2 = TransformCoordinates(EndX, EndY, Rotate);
 
 
-                            sw.WriteLine("BOX {0},{1},{2},{3},{4},0", p1.X, p1.Y, p2.X, p2.Y, height2);
+                            sw.WriteLine("BOX {0},{1},{2},{3},{4},0", p1.X, p1.Y, p2.X, p2.Y, penWidth);
 
 
                         }
@@ -751,8 +749,7 @@ namespace NorviTra.Hepler
         {
             UTF8Encoding utf8 = new UTF8Encoding();
             byte[] encodedBytes = utf8.GetBytes(unicodeString);
-            string decodedString = utf8.GetString(encodedBytes);
-            return decodedString;
+            return utf8.GetString(encodedBytes);
         }
     }
 }
