@@ -35,11 +35,11 @@ namespace NorviTra.Hepler
             {
                 //转成zpl标准，W(2)的字节长度+数据，发送给打印机。
                 //格式：WORD = 2byte + 数据
-                byte[] w = new byte[2];
-                w[1] = (byte)((buff.Length >> 8) & 0xFF);//高8位
-                w[0] = (byte)((buff.Length) & 0xFF);//低8位
+                byte[] lengthPrefix = new byte[2];
+                lengthPrefix[1] = (byte)((buff.Length >> 8) & 0xFF);//高8位
+                lengthPrefix[0] = (byte)((buff.Length) & 0xFF);//低8位
                 byte[] data = new byte[buff.Length + 2];
-                w.CopyTo(data, 0);
+                lengthPrefix.CopyTo(data, 0);
                 buff.CopyTo(data, 2);
 
                 int nLen = WindowsAPI.WriteDataToPrinter(PrinterName, data, data.Length);
@@ -112,28 +112,28 @@ namespace NorviTra.Hepler
         /// <returns></returns>
         public byte[] ZPLCommand3(Bitmap bitmap)
         {
-            int l1 = 0;
-            int l2 = 0;
+            int totalBytes = 0;
+            int bytesPerRow = 0;
             // Draws onto a white canvas, but the hex data and sizes below come from the original
             // bitmap, not from this canvas.
             Bitmap bmp = new Bitmap(886, 532);
             bmp.SetResolution(300, 300);
-            Graphics g2 = Graphics.FromImage(bmp);
-            g2.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-            g2.Clear(Color.White);
-            g2.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
-            byte[] buff = ZebraUnity.BitmapToHex(bitmap,out l1,out l2);
+            Graphics g = Graphics.FromImage(bmp);
+            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
+            g.Clear(Color.White);
+            g.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
+            byte[] buff = ZebraUnity.BitmapToHex(bitmap,out totalBytes,out bytesPerRow);
             string commandZPL = "^XA\r\n" +
 "^FO0,0\r\n" +
 "~GFB,{0},{1},{2},";
-            // Byte count and field count are both l1; l2 is the bytes per row as returned by
+            // Byte count and field count are both totalBytes; bytesPerRow is as returned by
             // BitmapToHex.
-            commandZPL = string.Format(commandZPL, l1, l1, l2);
-            byte[] buff2 = Encoding.ASCII.GetBytes(commandZPL);
-            byte[] buff3 = new byte[buff2.Length + buff.Length];
-            buff2.CopyTo(buff3, 0);
-            buff.CopyTo(buff3, buff2.Length);
-            return buff3;
+            commandZPL = string.Format(commandZPL, totalBytes, totalBytes, bytesPerRow);
+            byte[] header = Encoding.ASCII.GetBytes(commandZPL);
+            byte[] command = new byte[header.Length + buff.Length];
+            header.CopyTo(command, 0);
+            buff.CopyTo(command, header.Length);
+            return command;
         }
         /// <summary>
         /// ZPL指令 CQImBin
