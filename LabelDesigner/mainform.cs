@@ -553,16 +553,16 @@ namespace LabelDesigner
 
             System.Drawing.Size labelSize = new Size(currentDrawArea.PictureArea.Width, currentDrawArea.PictureArea.Height);
 
-            using (NorviTraPageDialog hmpf = new NorviTraPageDialog(labelSize, doc.FileName))
+            using (NorviTraPageDialog pageDialog = new NorviTraPageDialog(labelSize, doc.FileName))
             {
-                if (hmpf.ShowDialog() == DialogResult.OK)
+                if (pageDialog.ShowDialog() == DialogResult.OK)
                 {
                     currentDrawArea.CurrentPrinter = CurrentPrinter;
-                    currentDrawArea.SetLabelPage(hmpf.LabelPage);
+                    currentDrawArea.SetLabelPage(pageDialog.LabelPage);
 
                     // Initialize runs a second time with the name entered in the dialog. This
                     // replaces the automatic "labelN" name given by CreateNewDocument.
-                    doc.Initialize(hmpf._LabelName, eventManager, true, new FormClosingEventHandler(this.FormDocClose));
+                    doc.Initialize(pageDialog._LabelName, eventManager, true, new FormClosingEventHandler(this.FormDocClose));
                 }
                 else
                 {
@@ -693,14 +693,14 @@ namespace LabelDesigner
                 if (parsedStrings[0] != typeof(LabelDoc).ToString())
                     return null;
 
-                LabelDoc fd = new LabelDoc();
+                LabelDoc doc = new LabelDoc();
                 // Empty fields leave the document's default file name or text unchanged.
                 if (parsedStrings[1] != string.Empty)
-                    fd.FileName = parsedStrings[1];
+                    doc.FileName = parsedStrings[1];
                 if (parsedStrings[2] != string.Empty)
-                    fd.Text = parsedStrings[2];
+                    doc.Text = parsedStrings[2];
 
-                return fd;
+                return doc;
             }
         }
         #endregion
@@ -947,8 +947,8 @@ namespace LabelDesigner
             CustomControls.StatusStripZoomInOut sZoom = (CustomControls.StatusStripZoomInOut)sender;
             // The zoom control stores a percent in its Tag, so 140 becomes a factor of 1.4. The
             // Tag must hold a number in a format the current culture can parse.
-            float f = float.Parse(sZoom.Tag.ToString());
-            AdjustZoom(f / 100);
+            float percent = float.Parse(sZoom.Tag.ToString());
+            AdjustZoom(percent / 100);
         }
 
         #region 网格和辅助线
@@ -1449,8 +1449,8 @@ namespace LabelDesigner
         private void but_BarButtonDataBase_Click(object sender, EventArgs e)
         {
             // The data source selection is modal and returns nothing to this form.
-            FrmSelect DataBase = new FrmSelect();
-            DataBase.ShowDialog();
+            FrmSelect dialog = new FrmSelect();
+            dialog.ShowDialog();
 
         }
         /// <summary>
@@ -1488,9 +1488,9 @@ namespace LabelDesigner
                 try
                 {
 
-                    using (PrintPreview pp = new PrintPreview(currentDrawArea, ((LabelDoc)dockPanel.ActiveDocument).FileName))
+                    using (PrintPreview preview = new PrintPreview(currentDrawArea, ((LabelDoc)dockPanel.ActiveDocument).FileName))
                     {
-                        pp.StartPosition = FormStartPosition.CenterParent;
+                        preview.StartPosition = FormStartPosition.CenterParent;
 
                         LabelDoc labledoc = (LabelDoc)dockPanel.ActiveDocument;
                         // The document is saved before the preview dialog opens. If that save
@@ -1502,7 +1502,7 @@ namespace LabelDesigner
                             return;
                         }
 
-                        pp.ShowDialog();
+                        preview.ShowDialog();
                     }
                 }
                 catch (Exception ex)
@@ -1549,18 +1549,18 @@ namespace LabelDesigner
 
         private void menuItemLanguage_Click(object sender, EventArgs e)
         {
-            using (PublicTool.LanguageDialog LD = new PublicTool.LanguageDialog())
+            using (PublicTool.LanguageDialog dialog = new PublicTool.LanguageDialog())
             {
-                LD.StartPosition = FormStartPosition.CenterParent;
-                LD.currentlang = this.CurrentLanguage;
-                if (LD.ShowDialog() == DialogResult.OK)
+                dialog.StartPosition = FormStartPosition.CenterParent;
+                dialog.currentlang = this.CurrentLanguage;
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    if (!this.CurrentLanguage.Equals(LD.currentlang))
+                    if (!this.CurrentLanguage.Equals(dialog.currentlang))
                     {
                         string lang = "";
                         // The dialog's culture names are stored as two-letter codes. Any culture
                         // other than these three is saved as "zh".
-                        switch (LD.currentlang)
+                        switch (dialog.currentlang)
                         {
                             case "zh-CN":
                                 lang = "zh";
