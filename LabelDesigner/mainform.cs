@@ -1018,9 +1018,8 @@ namespace LabelDesigner
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
             if (currentDrawArea == null || BoxHasFocus()) return;
-            Keys i = e.Modifiers;
             // Only Ctrl alone matches. Ctrl+Shift combinations fall to the else branch.
-            if (i == Keys.Control)
+            if (e.Modifiers == Keys.Control)
             {
                 switch (e.KeyCode)
                 {
@@ -1149,11 +1148,11 @@ namespace LabelDesigner
         {
             // Keys 48–57 are D0–D9, so the leading "D" is dropped: "D5" gives "5". Keys 96–105 are
             // NumPad0–9: "NumPad5" gives "Num5".
-            if ((int)KeyCode >= 48 && (int)KeyCode <= 57)
+            if (KeyCode >= Keys.D0 && KeyCode <= Keys.D9)
             {//0-9
                 return KeyCode.ToString().Remove(0, 1);
             }
-            else if ((int)KeyCode >= 96 && (int)KeyCode <= 105)
+            else if (KeyCode >= Keys.NumPad0 && KeyCode <= Keys.NumPad9)
             {//0-9(小键盘)
                 return KeyCode.ToString().Replace("Pad", "");
             }
@@ -1833,22 +1832,22 @@ namespace LabelDesigner
                     tooltip.SetToolTip(but_BarButtonVerticalCentering, MultiLingual.PublicLanguage._VerticalCentering);
                     break;
                 case "WinText":
-                    tooltip.SetToolTip((Button)this.WinText, MultiLingual.PublicLanguage._WinText);
+                    tooltip.SetToolTip(this.WinText, MultiLingual.PublicLanguage._WinText);
                     break;
                 case "GeneralBarcode":
-                    tooltip.SetToolTip((Button)this.GeneralBarcode, MultiLingual.PublicLanguage._Barcode);
+                    tooltip.SetToolTip(this.GeneralBarcode, MultiLingual.PublicLanguage._Barcode);
                     break;
                 case "QRCode":
-                    tooltip.SetToolTip((Button)this.QRCode, MultiLingual.PublicLanguage._QRCode);
+                    tooltip.SetToolTip(this.QRCode, MultiLingual.PublicLanguage._QRCode);
                     break;
                 case "Image":
-                    tooltip.SetToolTip((Button)this.Image, MultiLingual.PublicLanguage._Image);
+                    tooltip.SetToolTip(this.Image, MultiLingual.PublicLanguage._Image);
                     break;
                 case "Line":
-                    tooltip.SetToolTip((Button)this.Line, MultiLingual.PublicLanguage._Line);
+                    tooltip.SetToolTip(this.Line, MultiLingual.PublicLanguage._Line);
                     break;
                 case "Rectangle":
-                    tooltip.SetToolTip((Button)this.Rectangle, MultiLingual.PublicLanguage._Rectangle);
+                    tooltip.SetToolTip(this.Rectangle, MultiLingual.PublicLanguage._Rectangle);
                     break;
             }
         }
@@ -2162,10 +2161,8 @@ namespace LabelDesigner
                     else if (vPoint.Y >= ClientSize.Height - 5)
                         m.Result = (IntPtr)MainForm.HTBOTTOM;
                     break;
-                // A wParam of 2 is the HTCAPTION hit code, the same value as the HTCAPTION
-                // constant above.
                 case WM_NCLBUTTONDOWN:
-                    if (m.WParam.ToInt32() == 2) //HTCAPTION
+                    if (m.WParam.ToInt32() == HTCAPTION)
                         return;
                     else
                         break;
