@@ -370,7 +370,7 @@ namespace LabelDesigner.AidForm.LoginForm
                     {
                         // Called from a worker thread, so the label update is marshalled onto the
                         // UI thread.
-                        Action<string> actionDelegate = (x) => { this.GetCode.Text = x.ToString() + "秒后重试"; };
+                        Action<string> actionDelegate = (seconds) => { this.GetCode.Text = seconds + "秒后重试"; };
                         this.GetCode.Invoke(actionDelegate, i.ToString());
                     }
                     else
