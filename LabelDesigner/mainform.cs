@@ -848,9 +848,9 @@ namespace LabelDesigner
         {
             try
             {
-                DrawDataSerialization s = new DrawDataSerialization();
-                s.Area = currentDrawArea.PictureArea;
-                s.List = currentDrawArea.GraphicsList;
+                DrawDataSerialization serialization = new DrawDataSerialization();
+                serialization.Area = currentDrawArea.PictureArea;
+                serialization.List = currentDrawArea.GraphicsList;
 
                 // Only Save2XML writes to the stream. The DrawDataSerialization object filled
                 // above is not written.
@@ -2003,16 +2003,16 @@ namespace LabelDesigner
             try
             {
                 FileStream fs = File.OpenRead(TargetFile.Trim());
-                ICSharpCode.SharpZipLib.Zip.ZipInputStream s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fs);
+                ICSharpCode.SharpZipLib.Zip.ZipInputStream zipStream = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fs);
                 ICSharpCode.SharpZipLib.Zip.ZipEntry theEntry;
                 string rootDir = fileDir;
                 String rootFile = " ";
 
                 // With no password given, the stream's Password is left unset.
                 if (!string.IsNullOrEmpty(password))
-                    s.Password = password;
+                    zipStream.Password = password;
 
-                while ((theEntry = s.GetNextEntry()) != null)
+                while ((theEntry = zipStream.GetNextEntry()) != null)
                 {
                     // Entries whose name resolves outside the target folder, such as "..\x.prt",
                     // are skipped and never written.
@@ -2076,7 +2076,7 @@ namespace LabelDesigner
                         byte[] data = new byte[2048];
                         while (true)
                         {
-                            size = s.Read(data, 0, data.Length);
+                            size = zipStream.Read(data, 0, data.Length);
                             if (size > 0)
                             {
                                 streamWriter.Write(data, 0, size);
@@ -2094,9 +2094,9 @@ namespace LabelDesigner
                 {
                     theEntry = null;
                 }
-                if (s != null)
+                if (zipStream != null)
                 {
-                    s.Close();
+                    zipStream.Close();
                 }
             }
             catch (Exception ex)
