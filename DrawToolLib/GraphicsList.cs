@@ -312,20 +312,20 @@ namespace DrawToolLib
                 switch (obj.KeyName)
                 {
                     case "BarCode":
-                        string data1 = Getdata(allDatas, Id, PreviewPageNumber);
-                        if (!Hepler.TallenixHelper.DrawBarCode(dicprt, Barcode, g, data1, obj.ID.ToString(), point)) obj.Draw(g);
+                        string barcodeData = Getdata(allDatas, Id, PreviewPageNumber);
+                        if (!Hepler.TallenixHelper.DrawBarCode(dicprt, Barcode, g, barcodeData, obj.ID.ToString(), point)) obj.Draw(g);
                         break;
                     case "QRCode":
-                        string data2 = Getdata(allDatas, Id, PreviewPageNumber);
-                        if (!Hepler.TallenixHelper.DrawQRCode(dicprt, QRCode, g, data2, obj.ID.ToString(), point)) obj.Draw(g);
+                        string qrCodeData = Getdata(allDatas, Id, PreviewPageNumber);
+                        if (!Hepler.TallenixHelper.DrawQRCode(dicprt, QRCode, g, qrCodeData, obj.ID.ToString(), point)) obj.Draw(g);
                         break;
                     case "WinText":
-                        string data3 = Getdata(allDatas, Id, PreviewPageNumber);
-                        if (!Hepler.TallenixHelper.DrawWinTexte(dicprt, WinText, g, data3, obj.ID.ToString(), point)) obj.Draw(g);
+                        string textData = Getdata(allDatas, Id, PreviewPageNumber);
+                        if (!Hepler.TallenixHelper.DrawWinTexte(dicprt, WinText, g, textData, obj.ID.ToString(), point)) obj.Draw(g);
                         break;
                     case "TimeText":
-                        string data4 = Getdata(allDatas, Id, PreviewPageNumber);
-                        if (!Hepler.TallenixHelper.DrawTimeTexte(dicprt, g, data4, obj.ID.ToString(), point)) obj.Draw(g);
+                        string timeData = Getdata(allDatas, Id, PreviewPageNumber);
+                        if (!Hepler.TallenixHelper.DrawTimeTexte(dicprt, g, timeData, obj.ID.ToString(), point)) obj.Draw(g);
                         break;
                     case "Image":
                         obj.NorviTraDraw(g, point);
@@ -400,16 +400,16 @@ namespace DrawToolLib
                 switch (obj.KeyName)
                 {
                     case "BarCode":
-                        string data2 = Getdata(allDatas, Id, PreviewPageNumber);
-                        if (!Hepler.TallenixHelper.DrawBarCode(dicprt, Barcode, g, data2, obj.ID.ToString(), point)) { obj.Draw(g); }
+                        string barcodeData = Getdata(allDatas, Id, PreviewPageNumber);
+                        if (!Hepler.TallenixHelper.DrawBarCode(dicprt, Barcode, g, barcodeData, obj.ID.ToString(), point)) { obj.Draw(g); }
                         break;
                     case "QRCode":
-                        string data1 = Getdata(allDatas, Id, PreviewPageNumber);
-                        if (!Hepler.TallenixHelper.DrawQRCode(dicprt, QRCode, g, data1, obj.ID.ToString(), point)) { obj.Draw(g); }
+                        string qrCodeData = Getdata(allDatas, Id, PreviewPageNumber);
+                        if (!Hepler.TallenixHelper.DrawQRCode(dicprt, QRCode, g, qrCodeData, obj.ID.ToString(), point)) { obj.Draw(g); }
                         break;
                     case "WinText":
-                        string data3 = Getdata(allDatas, Id, PreviewPageNumber);
-                        if (!Hepler.TallenixHelper.DrawWinTexte(dicprt, WinText, g, data3, obj.ID.ToString(), point)) { obj.Draw(g); }
+                        string textData = Getdata(allDatas, Id, PreviewPageNumber);
+                        if (!Hepler.TallenixHelper.DrawWinTexte(dicprt, WinText, g, textData, obj.ID.ToString(), point)) { obj.Draw(g); }
                         break;
                     default:
                         break;
@@ -583,19 +583,19 @@ namespace DrawToolLib
         /// <returns>See summary.</returns>
         public DrawObject GetFirstSelected()
         {
-            DrawObject t = null;
+            DrawObject first = null;
             // Also returns null when objects are selected but none carries the first-selected
             // mark.
-            if (SelectionCount == 0) return t;
+            if (SelectionCount == 0) return first;
             foreach (var o in Selection)
             {
                 if (o.FirstSelected == true)
                 {
-                    t = o;
+                    first = o;
                     break;
                 }
             }
-            return t;
+            return first;
         }
 
         /// <summary>
@@ -664,9 +664,9 @@ namespace DrawToolLib
             if (obj.KeyName == "RFID")
             {
                 int num = 1;
-                foreach (var kv in graphicsList)
+                foreach (var other in graphicsList)
                 {
-                    if (kv.KeyName == "RFID") num++;
+                    if (other.KeyName == "RFID") num++;
                 }
                 obj.Move(obj.GetBoundingBox().X , 28 * num);
             }
@@ -713,7 +713,7 @@ namespace DrawToolLib
         /// </summary>
         private Int32 CountObject(String _keyname)
         {
-            Int32 _sum = 0;
+            Int32 highest = 0;
             foreach (DrawObject obj in graphicsList)
             {
                 if (obj.KeyName.Equals(_keyname))
@@ -722,10 +722,10 @@ namespace DrawToolLib
                     // anything else makes Int32.Parse throw, which stops Add. Replace removes
                     // every occurrence of the key name.
                     Int32 n = Int32.Parse(obj.Name.Replace(obj.KeyName, ""));
-                    if (n > _sum) _sum = n;
+                    if (n > highest) highest = n;
                 }
             }
-            return _sum;
+            return highest;
         }
 
         /// <summary>
@@ -906,8 +906,8 @@ namespace DrawToolLib
                     if (kv.Key == i)
                     {
                         DrawRFID obj = (DrawRFID)kv.Value;
-                        int temp = (int)(40f / zoom);
-                        obj.Rectangle = new Rectangle(x * temp, -temp, temp, temp);
+                        int side = (int)(40f / zoom);
+                        obj.Rectangle = new Rectangle(x * side, -side, side, side);
                         x++;
                         break;
                     }
@@ -1059,7 +1059,7 @@ namespace DrawToolLib
         public bool MoveObject(int index, int newposition)
         {
             if (index == newposition) return false;
-            DrawObject t = graphicsList[index];
+            DrawObject moved = graphicsList[index];
             // index must be a valid position. newposition may equal Count to move the shape to the
             // end.
             if (index < newposition)
@@ -1067,21 +1067,21 @@ namespace DrawToolLib
                 if (newposition == graphicsList.Count)
                 {
                     this.graphicsList.RemoveAt(index);
-                    this.graphicsList.Add(t);
+                    this.graphicsList.Add(moved);
                 }
                 else
                 {
                     // Inserting before removing means the shape lands just before the one
                     // originally at newposition, e.g. moving index 0 to 2 in a,b,c,d gives
                     // b,a,c,d. A move toward the front lands exactly at newposition.
-                    this.graphicsList.Insert((newposition), t);
+                    this.graphicsList.Insert((newposition), moved);
                     this.graphicsList.RemoveAt(index);
                 }
             }
             else
             {
                 this.graphicsList.RemoveAt(index);
-                this.graphicsList.Insert((newposition), t);
+                this.graphicsList.Insert((newposition), moved);
             }
             return true;
         }
