@@ -68,14 +68,14 @@ namespace DrawToolLib
             {
                 // Seeds one data source entry, Type "0" with a sample value, so the new barcode
                 // has content to render.
-                Dictionary<string, string> temp = new Dictionary<string, string>();
-                temp.Add("Type", "0");
-                temp.Add("FirstValue", "12345678910");
-                bc.DataSourceList.Add(temp);
+                Dictionary<string, string> entry = new Dictionary<string, string>();
+                entry.Add("Type", "0");
+                entry.Add("FirstValue", "12345678910");
+                bc.DataSourceList.Add(entry);
 
                 bc.Font = new Font("Arial", 10);
                 bc.Zoom = 5;
-                bc.Type = (TYPE)18;
+                bc.Type = TYPE.CODE128;
                 bc.AngleRound = 0;
                 bc.Chkgenerate = true;
                 bc.DisplaPosition = 2;

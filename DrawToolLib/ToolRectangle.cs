@@ -21,7 +21,7 @@ namespace DrawToolLib {
             if (e.Button == MouseButtons.Left) {
                 // While the left button is held, handle 5 of the new object at index 0 follows the
                 // mouse.
-                drawArea.GraphicsList[0].MoveHandleTo(point, 5);
+                drawArea.GraphicsList[0].MoveHandleTo(point, HandleDirection.LowerRight);
                 drawArea.Refresh();
                 drawArea.GraphicsList.Dirty = true;
             }
