@@ -42,10 +42,10 @@ namespace DrawToolLib
                 qr.Zoom = 3;
                 qr.ECLevel = ecLevel;
                 qr.Data = "PRT";
-                Dictionary<string, string> temp = new Dictionary<string, string>();
-                temp.Add("Type", "0");
-                temp.Add("FirstValue", qr.Data);
-                qr.DataSourceList.Add(temp);
+                Dictionary<string, string> entry = new Dictionary<string, string>();
+                entry.Add("Type", "0");
+                entry.Add("FirstValue", qr.Data);
+                qr.DataSourceList.Add(entry);
                 qr.QRCodeType = "PDF_417";
                 qr.DataSource = new ComDataSource();
                 qr.DataSource.DataSourceType = 0;

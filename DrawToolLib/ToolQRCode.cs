@@ -43,10 +43,10 @@ namespace DrawToolLib
                 qr.Zoom = 3;
                 qr.ECLevel = ecLevel;
 
-                Dictionary<string, string> temp = new Dictionary<string, string>();
-                temp.Add("Type", "0");
-                temp.Add("FirstValue", "1234567890");
-                qr.DataSourceList.Add(temp);
+                Dictionary<string, string> entry = new Dictionary<string, string>();
+                entry.Add("Type", "0");
+                entry.Add("FirstValue", "1234567890");
+                qr.DataSourceList.Add(entry);
 
                 qr.QRCodeType = "QR_CODE";
                 qr.DataSource = new ComDataSource();

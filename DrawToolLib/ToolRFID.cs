@@ -29,15 +29,15 @@ namespace DrawToolLib
         public override void OnMouseDown(DrawArea drawArea, MouseEventArgs e)
         {
             Size size = drawArea.PictureArea.AreaSize;
-            List<DrawObject> g = drawArea.GraphicsList.ToList();
+            List<DrawObject> objects = drawArea.GraphicsList.ToList();
             // Marker size is 40 divided by the zoom, truncated: Zoom 2 gives 20, Zoom 3 gives 13.
             int sizeOne = (int) (40 / drawArea.Zoom);
             // The click point is ignored; markers line up at y = -sizeOne, shifted right one size
             // for each existing object whose KeyName is "RFID".
             int startX = 0, startY = -sizeOne;
-            for (int i = 0; i < g.Count; i++)
+            for (int i = 0; i < objects.Count; i++)
             {
-                if (g[i].KeyName == "RFID")
+                if (objects[i].KeyName == "RFID")
                 {
                     startX += sizeOne;
                 }
@@ -55,20 +55,20 @@ namespace DrawToolLib
             }
             else
             {
-                Bitmap _b = new Bitmap(DrawResource.RFID_n);
-                Graphics g = Graphics.FromImage(_b);
+                Bitmap normalImage = new Bitmap(DrawResource.RFID_n);
+                Graphics g = Graphics.FromImage(normalImage);
                 // The name with "RFID" removed is drawn in white at offset 18,1, e.g. a name RFID3
                 // shows 3.
                 g.DrawString(d.Name.Replace("RFID", ""), new Font("宋体", 8), Brushes.White, 18, 1, StringFormat.GenericTypographic);
-                d.Imagen = _b;
+                d.Imagen = normalImage;
             }
 
             // Images always gets the built-in image with the label, even when Imagen was loaded
             // from a file.
-            Bitmap _b1 = new Bitmap(DrawResource.RFID_s);
-            Graphics g1 = Graphics.FromImage(_b1);
-            g1.DrawString(d.Name.Replace("RFID", ""), new Font("宋体", 8), Brushes.White, 18, 1, StringFormat.GenericTypographic);
-            d.Images = _b1;
+            Bitmap selectedImage = new Bitmap(DrawResource.RFID_s);
+            Graphics selectedGraphics = Graphics.FromImage(selectedImage);
+            selectedGraphics.DrawString(d.Name.Replace("RFID", ""), new Font("宋体", 8), Brushes.White, 18, 1, StringFormat.GenericTypographic);
+            d.Images = selectedImage;
 
             d.Lock = false;
             d.ISParticipating = true;

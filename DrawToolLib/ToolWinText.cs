@@ -31,10 +31,10 @@ namespace DrawToolLib
             if (text != null)
             {
                 // The text shows the first value of its data source list.
-                Dictionary<string, string> temp = new Dictionary<string, string>();
-                temp.Add("Type", "0");
-                temp.Add("FirstValue", text.Data);
-                text.DataSourceList.Add(temp);
+                Dictionary<string, string> entry = new Dictionary<string, string>();
+                entry.Add("Type", "0");
+                entry.Add("FirstValue", text.Data);
+                text.DataSourceList.Add(entry);
                 text.Pack();
             }
             base.OnMouseUp(drawArea, e);
