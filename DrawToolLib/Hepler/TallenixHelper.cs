@@ -92,13 +92,12 @@ namespace DrawToolLib.Hepler
             // FontStyle may list several flags, e.g. "Bold, Italic".
             XmlDocument xml = new XmlDocument();
             xml.LoadXml(strfont);
-            XmlNode xn = xml.SelectSingleNode(string.Format("./{0}", "Font"));
-            string FontFamily = xn.Attributes["FontFamily"].Value;
-            float FontSize = float.Parse(xn.Attributes["FontSize"].Value);
-            string FontStylestr = xn.Attributes["FontStyle"].Value;
-            System.Drawing.FontStyle FontStyle = (System.Drawing.FontStyle)Enum.Parse(typeof(System.Drawing.FontStyle), FontStylestr);
-            Font font = new Font(new FontFamily(FontFamily), FontSize, FontStyle);
-            return font;
+            XmlNode fontNode = xml.SelectSingleNode(string.Format("./{0}", "Font"));
+            string familyName = fontNode.Attributes["FontFamily"].Value;
+            float size = float.Parse(fontNode.Attributes["FontSize"].Value);
+            string styleText = fontNode.Attributes["FontStyle"].Value;
+            FontStyle style = (FontStyle)Enum.Parse(typeof(FontStyle), styleText);
+            return new Font(new FontFamily(familyName), size, style);
         }
 
         /// <summary>
@@ -113,13 +112,13 @@ namespace DrawToolLib.Hepler
                 {
                     if (item.Key == PreviewPageNumber)
                     {
-                        foreach (var item2 in item.Value)
+                        foreach (var column in item.Value)
                         {
                             // Every bracket is stripped, not just the outer pair: "[Name]" looks
                             // up "Name", and "a[b]c" looks up "abc".
-                            if (item2.Key == data.Replace("[", "").Replace("]", ""))
+                            if (column.Key == data.Replace("[", "").Replace("]", ""))
                             {
-                                return item2.Value;
+                                return column.Value;
                             }
                         }
                     }
@@ -135,9 +134,9 @@ namespace DrawToolLib.Hepler
         /// </summary>
         public static bool DrawBarCode(Dictionary<int, Dictionary<string, object>> dicprt, DrawGeneralBarcode Barcode, Graphics g, string data, string id, Point point)
         {
-            foreach (KeyValuePair<int, Dictionary<string, object>> item1 in dicprt)
+            foreach (KeyValuePair<int, Dictionary<string, object>> entry in dicprt)
             {
-                Dictionary<string, object> dic = item1.Value;
+                Dictionary<string, object> dic = entry.Value;
                 AttributeHepler.Attribute attr = new AttributeHepler.Attribute();
                 foreach (KeyValuePair<string, object> item in dic)
                 {
@@ -201,9 +200,9 @@ namespace DrawToolLib.Hepler
         /// </summary>
         public static bool DrawQRCode(Dictionary<int, Dictionary<string, object>> dicprt, DrawQRCode QRCode, Graphics g, string data, string id, Point point)
         {
-            foreach (KeyValuePair<int, Dictionary<string, object>> item1 in dicprt)
+            foreach (KeyValuePair<int, Dictionary<string, object>> entry in dicprt)
             {
-                Dictionary<string, object> dic = item1.Value;
+                Dictionary<string, object> dic = entry.Value;
                 foreach (KeyValuePair<string, object> item in dic)
                 {
                     switch (item.Key)
@@ -252,9 +251,9 @@ namespace DrawToolLib.Hepler
         /// </summary>
         public static bool DrawWinTexte(Dictionary<int, Dictionary<string, object>> dicprt, DrawWinText WinText, Graphics g, string data, string id, Point point)
         {
-            foreach (KeyValuePair<int, Dictionary<string, object>> item1 in dicprt)
+            foreach (KeyValuePair<int, Dictionary<string, object>> entry in dicprt)
             {
-                Dictionary<string, object> dic = item1.Value;
+                Dictionary<string, object> dic = entry.Value;
                 AttributeHepler.Attribute attr = new AttributeHepler.Attribute();
                 foreach (KeyValuePair<string, object> item in dic)
                 {
@@ -326,9 +325,9 @@ namespace DrawToolLib.Hepler
         /// </summary>
         public static bool DrawTimeTexte(Dictionary<int, Dictionary<string, object>> dicprt, Graphics g, string data, string id, Point point)
         {
-            foreach (KeyValuePair<int, Dictionary<string, object>> item1 in dicprt)
+            foreach (KeyValuePair<int, Dictionary<string, object>> entry in dicprt)
             {
-                Dictionary<string, object> dic = item1.Value;
+                Dictionary<string, object> dic = entry.Value;
                 AttributeHepler.Attribute attr = new AttributeHepler.Attribute();
                 foreach (KeyValuePair<string, object> item in dic)
                 {
@@ -373,8 +372,7 @@ namespace DrawToolLib.Hepler
                 }
                 if (attr.Id == id)
                 {
-                    DrawTimeText pTimeText = new DrawTimeText();
-                    pTimeText.NorviTraDraw(attr, g);
+                    new DrawTimeText().NorviTraDraw(attr, g);
                     return true;
                 }
             }
