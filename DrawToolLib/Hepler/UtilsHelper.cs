@@ -19,8 +19,8 @@ namespace DrawToolLib.Hepler
             // throws.
             for (int i = 0; i < temp.Length; i++)
             {
-                int tempbyte = temp[i];
-                if (tempbyte < 48 || tempbyte > 57)
+                int code = temp[i];
+                if (code < 48 || code > 57)
                 {
                     return false;
                 }
@@ -44,13 +44,13 @@ namespace DrawToolLib.Hepler
             {
                 return false;
             }
-            string temp = @"(^\d{1,"+precision+"}";
+            string pattern = @"(^\d{1,"+precision+"}";
             if (scale > 0)
             {
-                temp += @"\.\d{0," + scale + @"}$)|" + temp;
+                pattern += @"\.\d{0," + scale + @"}$)|" + pattern;
             }
-            temp += "$)";
-            return Regex.IsMatch(s, temp);
+            pattern += "$)";
+            return Regex.IsMatch(s, pattern);
         }
 
         /// <summary>
@@ -70,8 +70,8 @@ namespace DrawToolLib.Hepler
             if (s1.Contains("."))
             {
                  str = s1.Split('.');
-                 pre = str[0].ToString(); 
-                 sca = str[1].ToString();
+                 pre = str[0]; 
+                 sca = str[1];
                
             }
             else
@@ -82,13 +82,13 @@ namespace DrawToolLib.Hepler
             {
                 return false;
             }
-            string temp = @"(^\d{1," + pre.Length + "}";
+            string pattern = @"(^\d{1," + pre.Length + "}";
             if (sca.Length > 0)
             {
-                temp += @"\.\d{0," + sca.Length + @"}$)|" + temp;
+                pattern += @"\.\d{0," + sca.Length + @"}$)|" + pattern;
             }
-            temp += "$)";
-            return Regex.IsMatch(s1, temp);
+            pattern += "$)";
+            return Regex.IsMatch(s1, pattern);
         }
 
         /// <summary>
@@ -148,38 +148,38 @@ namespace DrawToolLib.Hepler
         /// </summary>
         public static string Variable(List<Dictionary<string, string>> DataSourceList)
         {
-            string Variable = "";
+            string values = "";
             for (int a = 0; a < DataSourceList.Count; a++)
             {
-                Variable += DataSourceList[a]["FirstValue"];
+                values += DataSourceList[a]["FirstValue"];
             }
-            return Variable;
+            return values;
         }
 
         public static string GetText(List<Dictionary<string, string>> DataSourceList)
         {
             // Builds one placeholder per entry from its Type: 0, 2 and 3 give fixed tokens, and 1
             // uses the entry's ColumnName. Any other Type adds nothing.
-            string FirstValue = "";
+            string placeholders = "";
             for (int b = 0; b < DataSourceList.Count; b++)
             {
                 switch (DataSourceList[b]["Type"])
                 {
                     case "0":
-                        FirstValue += "@[value]";
+                        placeholders += "@[value]";
                         break;
                     case "1":
-                        FirstValue += string.Format("@[{0}]", DataSourceList[b]["ColumnName"]);
+                        placeholders += string.Format("@[{0}]", DataSourceList[b]["ColumnName"]);
                         break;
                     case "2":
-                        FirstValue += "@[Time]";
+                        placeholders += "@[Time]";
                         break;
                     case "3":
-                        FirstValue += "@[Text]";
+                        placeholders += "@[Text]";
                         break;
                 }
             }
-            return FirstValue;
+            return placeholders;
         }
 
         /// <summary>
