@@ -52,54 +52,52 @@ namespace DrawToolLib.Hepler
         /// from the edges. Centering uses integer division, e.g. width 100 and text width 40 gives
         /// X + 30. Text larger than the rectangle yields a position left of or above it.
         /// </summary>
-        public Point GetTxtLocation(Graphics g, Rectangle rec)
+        public Point GetTxtLocation(Graphics g, Rectangle cell)
         {
-            // An integer Rectangle is passed here, so rounding leaves its values unchanged.
-            Rectangle Rectangle = Rectangle.Round( rec);
-            Point LocationT = Rectangle.Location;
+            Point location = cell.Location;
             // Measured with the current Font and Text, so set both before calling.
-            Size sizeT = g.MeasureString(Text, Font).ToSize();
+            Size textSize = g.MeasureString(Text, Font).ToSize();
             switch (txtLocStyle)
             {
                 case enumTxtLocation.LeftUp:
-                    LocationT = new Point(Rectangle.X + 1, Rectangle.Y + 1);
-                    return LocationT;
+                    location = new Point(cell.X + 1, cell.Y + 1);
+                    return location;
 
                 case enumTxtLocation.MiddleUp:
-                    LocationT = new Point(Rectangle.X + (Rectangle.Width - sizeT.Width) / 2, Rectangle.Y + 1);
-                    return LocationT;
+                    location = new Point(cell.X + (cell.Width - textSize.Width) / 2, cell.Y + 1);
+                    return location;
 
                 case enumTxtLocation.RightUp:
-                    LocationT = new Point(Rectangle.X + Rectangle.Width - sizeT.Width - 1, Rectangle.Y + 1);
-                    return LocationT;
+                    location = new Point(cell.X + cell.Width - textSize.Width - 1, cell.Y + 1);
+                    return location;
 
                 case enumTxtLocation.LeftMiddle:
-                    LocationT = new Point(Rectangle.X + 1, Rectangle.Y + (Rectangle.Height - sizeT.Height) / 2);
-                    return LocationT;
+                    location = new Point(cell.X + 1, cell.Y + (cell.Height - textSize.Height) / 2);
+                    return location;
 
                 case enumTxtLocation.Middle:
-                    LocationT = new Point(Rectangle.X + (Rectangle.Width - sizeT.Width) / 2, Rectangle.Y + (Rectangle.Height - sizeT.Height) / 2);
-                    return LocationT;
+                    location = new Point(cell.X + (cell.Width - textSize.Width) / 2, cell.Y + (cell.Height - textSize.Height) / 2);
+                    return location;
 
                 case enumTxtLocation.RightMiddle:
-                    LocationT = new Point(Rectangle.X + Rectangle.Width - sizeT.Width - 1, Rectangle.Y + (Rectangle.Height - sizeT.Height) / 2);
-                    return LocationT;
+                    location = new Point(cell.X + cell.Width - textSize.Width - 1, cell.Y + (cell.Height - textSize.Height) / 2);
+                    return location;
 
                 case enumTxtLocation.LeftDown:
-                    LocationT = new Point(Rectangle.X + 1, Rectangle.Y + Rectangle.Height - sizeT.Height - 1);
-                    return LocationT;
+                    location = new Point(cell.X + 1, cell.Y + cell.Height - textSize.Height - 1);
+                    return location;
 
                 case enumTxtLocation.MiddleDown:
-                    LocationT = new Point(Rectangle.X + (Rectangle.Width - sizeT.Width) / 2, Rectangle.Y + Rectangle.Height - sizeT.Height - 1);
-                    return LocationT;
+                    location = new Point(cell.X + (cell.Width - textSize.Width) / 2, cell.Y + cell.Height - textSize.Height - 1);
+                    return location;
 
                 case enumTxtLocation.RightDown:  
-                    LocationT = new Point(Rectangle.X + Rectangle.Width - sizeT.Width - 1, Rectangle.Y + Rectangle.Height - sizeT.Height - 1);
-                    return LocationT;
+                    location = new Point(cell.X + cell.Width - textSize.Width - 1, cell.Y + cell.Height - textSize.Height - 1);
+                    return location;
 
             }
             // Reached only for values outside the enum, and returns the corner without the inset.
-            return LocationT;
+            return location;
         }
     }
 }
