@@ -56,13 +56,13 @@ using System.Drawing;
         public static double DotToUnit(double dots, MeasureUnit u, double dpi) {
             switch (u) {
                 case MeasureUnit.Mm:
-                    return (double)(dots * 8d / dpi);
+                    return dots * 8d / dpi;
 
                 case MeasureUnit.Cm:
-                    return (double)(dots * 0.8 / dpi);
+                    return dots * 0.8 / dpi;
 
                 case MeasureUnit.Inch:
-                    return (double)(dots * 8d / dpi / 25.4);
+                    return dots * 8d / dpi / 25.4;
 
                 case MeasureUnit.Dot:
                     return dots;
@@ -80,10 +80,10 @@ using System.Drawing;
                 case MeasureUnit.Mm:
                     // zoom scales every unit, Dot included. Example: 8 mm at dpi 203 and zoom 1
                     // gives 203.
-                    return (double)(zoom * dpi * units / 8d);
+                    return zoom * dpi * units / 8d;
 
                 case MeasureUnit.Cm:
-                    return (double)(zoom * dpi * units / 0.8);
+                    return zoom * dpi * units / 0.8;
 
                 case MeasureUnit.Inch:
                     return zoom * dpi * units / 8d * 25.4;
@@ -99,23 +99,20 @@ using System.Drawing;
         /// </summary>
         public static int Pixel2Dot(int pixel, int dpi) {
             // Truncates toward zero: 96 pixels at dpi 96 give 25.
-            int result = (int)((double)pixel / dpi * 25.4);
-            return result;
+            return (int)((double)pixel / dpi * 25.4);
         }
 		/// <summary>
 		/// 像素点转化为点
 		/// </summary>
 		public static int Pixel2Dot(float pixel, int dpi) {
-			int result = (int)(pixel / dpi * 25.4);
-			return result;
+			return (int)(pixel / dpi * 25.4);
 		}
 		/// <summary>
 		/// 点转化为像素点
 		/// </summary>
 		public static int Dot2Pixel(int dot, int dpi) {
             // dot * dpi is multiplied as int before dividing; 254 dots at dpi 96 give 960.
-            int result = (int)(dot*dpi/25.4);
-            return result;
+            return (int)(dot*dpi/25.4);
         }
 		/// <summary>
 		/// 横坐标像素点转换为打印机的点
