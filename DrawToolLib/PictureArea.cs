@@ -189,11 +189,11 @@ namespace DrawToolLib
                         XmlElement root = doc.DocumentElement;
                         // A missing folder, missing node or non-numeric value throws into the
                         // empty catch, leaving size and rotion as they were at that point.
-                        int cutTape = int.Parse(root.SelectSingleNode("//PrintPosition/Rotation").InnerXml);                      
-                        if(cutTape==90 || cutTape == 270){
+                        int rotation = int.Parse(root.SelectSingleNode("//PrintPosition/Rotation").InnerXml);                      
+                        if(rotation==90 || rotation == 270){
                             AreaSize = new Size(AreaSize.Height, AreaSize.Width);
                         }
-                        rotion = cutTape;
+                        rotion = rotation;
                         
                     }
                 }
