@@ -149,19 +149,19 @@ namespace DrawToolLib
                     break;
             }
             // Draws an offset copy without moving the cached vertices.
-            Point[] vertices1 = new Point[ 4 ];
-            for ( int i = 0; i < vertices1.Length; i++ )
+            Point[] shifted = new Point[ 4 ];
+            for ( int i = 0; i < shifted.Length; i++ )
             {
-                vertices1[ i ] = new Point( vertices[ i ].X + point.X, vertices[ i ].Y + point.Y );
+                shifted[ i ] = new Point( vertices[ i ].X + point.X, vertices[ i ].Y + point.Y );
             }
 
             if ( Filled )
             {
-                g.FillPolygon( DrawBrush, vertices1 );
+                g.FillPolygon( DrawBrush, shifted );
             }
             else
             {
-                g.DrawPolygon( DrawPen, vertices1 );
+                g.DrawPolygon( DrawPen, shifted );
             }
         }
 
@@ -213,9 +213,7 @@ namespace DrawToolLib
             }
 
             // A rendered bitmap of the shape is also stored, under "Data".
-            Bitmap Image = DrawImage();
-
-            XmlDocumentHelper.AddImage2Xml( node, "Data", Image );
+            XmlDocumentHelper.AddImage2Xml( node, "Data", DrawImage() );
 
             base.SaveToXML( node );
         }
@@ -236,13 +234,13 @@ namespace DrawToolLib
 
         public override string Translate2ZPL( int dpi )
         {
-            Bitmap Image = DrawImage();
+            Bitmap image = DrawImage();
             // The diamond is sent to the printer as a bitmap placed at the bounding box corner, so
             // fill and dash style print as drawn.
             Rectangle rectangle = GetBoundingBox();
-            StringBuilder Tmp = new StringBuilder();
-            Tmp.Append( PrinterManager.ZPL.ZPLPrinterHelper.ZPL_DrawImage( rectangle.X, rectangle.Y, 1, 1, Image, Name, Image.Width, Image.Height, dpi ) );
-            return Tmp.ToString();
+            StringBuilder sbZPLData = new StringBuilder();
+            sbZPLData.Append( PrinterManager.ZPL.ZPLPrinterHelper.ZPL_DrawImage( rectangle.X, rectangle.Y, 1, 1, image, Name, image.Width, image.Height, dpi ) );
+            return sbZPLData.ToString();
         }
 
         #region Private method

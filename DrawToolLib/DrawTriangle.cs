@@ -128,18 +128,18 @@ namespace DrawToolLib
                     break;
             }
             // NorviTraDraw draws a copy shifted by point and leaves the cached vertices unchanged.
-            Point[] vertices1 = new Point[3];
-            for (int i = 0; i < vertices1.Length; i++)
+            Point[] shifted = new Point[3];
+            for (int i = 0; i < shifted.Length; i++)
             {
-                vertices1[i] = new Point(vertices[i].X + point.X, vertices[i].Y + point.Y);
+                shifted[i] = new Point(vertices[i].X + point.X, vertices[i].Y + point.Y);
             }
             if (Filled)
             {
-                g.FillPolygon(DrawBrush, vertices1);
+                g.FillPolygon(DrawBrush, shifted);
             }
             else
             {
-                g.DrawPolygon(DrawPen, vertices1);
+                g.DrawPolygon(DrawPen, shifted);
             }
 
         }
@@ -194,8 +194,7 @@ namespace DrawToolLib
                 XmlDocumentHelper.AddPoint2Xml(node, entryVertice, vertices[i], i);
             }
             // A rendered bitmap of the shape is also saved under "Data".
-            Bitmap _bitmap = DrawImage();
-            XmlDocumentHelper.AddImage2Xml(node, "Data", _bitmap);
+            XmlDocumentHelper.AddImage2Xml(node, "Data", DrawImage());
             base.SaveToXML(node);
         }
 
@@ -227,25 +226,25 @@ namespace DrawToolLib
         }
         private Bitmap DrawImage()
         {
-            Rectangle rr = GetBoundingBox();
+            Rectangle box = GetBoundingBox();
             // A bounding box of zero width or height makes the Bitmap constructor throw.
-            Bitmap image = new Bitmap(rr.Width,rr.Height);
+            Bitmap image = new Bitmap(box.Width,box.Height);
             Graphics g = Graphics.FromImage(image);
             g.Clear(Color.White);
-            Point[] vertices1 = new Point[3];
+            Point[] points = new Point[3];
             for (int i = 0; i < vertices.Length; i++)
             {
                 // Vertices are shifted by the box origin so the shape is drawn relative to the
                 // bitmap's top-left corner.
-                vertices1[i] = new Point(vertices[i].X - rr.X, vertices[i].Y - rr.Y);
+                points[i] = new Point(vertices[i].X - box.X, vertices[i].Y - box.Y);
             }
             if (Filled)
             {
-                g.FillPolygon(DrawBrush, vertices1);
+                g.FillPolygon(DrawBrush, points);
             }
             else
             {
-                g.DrawPolygon(DrawPen, vertices1);
+                g.DrawPolygon(DrawPen, points);
             }
 
             g.Dispose();
