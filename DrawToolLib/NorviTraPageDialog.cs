@@ -10,7 +10,7 @@ namespace DrawToolLib
     public partial class NorviTraPageDialog : FormBase.FormBase
     {
 
-        public NorviTraPageDialog(DrawArea drawArea, string tmpFileName)
+        public NorviTraPageDialog(DrawArea drawArea, string fileName)
         {
             // Set before InitializeComponent so the resources the designer loads come out in the
             // configured language.
@@ -20,7 +20,7 @@ namespace DrawToolLib
             // Stores the designer's text as the placeholder before it is replaced, so Enter and
             // Leave can tell the placeholder apart from a typed name.
             _LabelNameDefaultValue = LabelName.Text;
-            FileName = System.IO.Path.GetFileNameWithoutExtension(tmpFileName);
+            FileName = System.IO.Path.GetFileNameWithoutExtension(fileName);
             // The dialog edits a clone, so closing without saving leaves the drawing area's page
             // setting unchanged.
             LabelPage = drawArea.pictureArea.PageSetting.Clone();
@@ -36,11 +36,11 @@ namespace DrawToolLib
             NudLowerMargin.Value = LabelPage.LowerMargin;
         }
 
-        public NorviTraPageDialog(Size tmpCanvasSize, string tmpFileName)
+        public NorviTraPageDialog(Size canvasSize, string fileName)
         {
             InitializeComponent();
             _LabelNameDefaultValue = LabelName.Text;
-            FileName = tmpFileName;
+            FileName = fileName;
             // With English as the default language a new page starts in inches; otherwise the
             // LabelPage default is used.
             if (MultiLingual.Default._DefaultLanguage == "en")
@@ -57,7 +57,7 @@ namespace DrawToolLib
         private PictureArea CurrentPictureArea;
         public string FileName;
         public PrinterManager.Model.LabelPage LabelPage;
-        public Image image1;
+        public Image pageImage;
         public string _LabelName = string.Empty;
         private string _LabelNameDefaultValue = string.Empty;
 
@@ -228,11 +228,11 @@ namespace DrawToolLib
                 // redrawn; the panel's background layout scales it.
                 if (panel3.Width - 50 < PSWidth || panel3.Height - 50 < PSHeight)
                 {
-                    double _xSize = (panel3.Width - 50) * 1.0 / PSWidth;
-                    double _ySize = (panel3.Height - 50) * 1.0 / PSHeight;
-                    double _size = _xSize > _ySize ? _ySize : _xSize;
-                    PSWidth = (int)(PSWidth * _size);
-                    PSHeight = (int)(PSHeight * _size);
+                    double xScale = (panel3.Width - 50) * 1.0 / PSWidth;
+                    double yScale = (panel3.Height - 50) * 1.0 / PSHeight;
+                    double scale = xScale > yScale ? yScale : xScale;
+                    PSWidth = (int)(PSWidth * scale);
+                    PSHeight = (int)(PSHeight * scale);
                 }
                 panelSample.Size = new Size(PSWidth, PSHeight);
                 // Centres the preview in panel3.
@@ -308,11 +308,11 @@ namespace DrawToolLib
             {
                 try
                 {
-                    // The image is shown in both panels and kept in image1 for the caller. A file
+                    // The image is shown in both panels and kept in pageImage for the caller. A file
                     // that cannot be read as an image is ignored.
                     Image tmpImage = Image.FromFile(openDialog.FileName);
                     panelSample.BackgroundImage = panelImageSample.BackgroundImage = tmpImage;
-                    image1 = tmpImage;
+                    pageImage = tmpImage;
                     setImageButton(false);
                 }
                 catch (Exception)
@@ -339,7 +339,7 @@ namespace DrawToolLib
                         {
                             Image tmpImage = Image.FromFile(frm.ReturnFilePath);
                             panelSample.BackgroundImage = panelImageSample.BackgroundImage = tmpImage;
-                            image1 = tmpImage;
+                            pageImage = tmpImage;
                             setImageButton(false);
                         }
                         catch (Exception)
@@ -358,19 +358,19 @@ namespace DrawToolLib
         /// Passing true shows the add buttons, and false shows the image preview with its delete
         /// button. The two groups are never visible together.
         /// </summary>
-        private void setImageButton(bool flag)
+        private void setImageButton(bool showAddButtons)
         {
-            btnAddCloudImage.Visible = flag;
-            btnAddLocalPictures.Visible = flag;
+            btnAddCloudImage.Visible = showAddButtons;
+            btnAddLocalPictures.Visible = showAddButtons;
 
-            panelImageSample.Visible = !flag;
-            btnDeleteImage.Visible = !flag;
+            panelImageSample.Visible = !showAddButtons;
+            btnDeleteImage.Visible = !showAddButtons;
         }
 
         private void btnDeleteImage_Click(object sender, EventArgs e)
         {
             panelSample.BackgroundImage = null;
-            image1 = null;
+            pageImage = null;
             setImageButton(true);
         }
 

@@ -352,9 +352,9 @@ namespace Tests
             {
                 Assert.Equal(new[] { 1, 1 }, new[] { dialog.LabelPage.Rows, dialog.LabelPage.Columns });
                 // A picture added, as the add buttons keep it, then the delete button.
-                dialog.image1 = new Bitmap(4, 4);
+                dialog.pageImage = new Bitmap(4, 4);
                 typeof(NorviTraPageDialog).GetMethod("btnDeleteImage_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                Assert.Null(dialog.image1);
+                Assert.Null(dialog.pageImage);
             }
             System.Threading.Thread.CurrentThread.CurrentUICulture = ui;
         }
