@@ -87,7 +87,6 @@ namespace DrawToolLib
                 try
                 {
                   
-                    DataSourceConnItem connitem = new DataSourceConnItem();
                     // Any failure from here on, including a failed lookup or a throwing connect or
                     // query, is logged and returns the list as it stood, possibly empty.
                     BaseDataConnection conn = ConnectionHistory.GetInstance().GetConnection(this.ConnectType);

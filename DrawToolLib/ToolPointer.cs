@@ -98,8 +98,7 @@ namespace DrawToolLib {
                     if (!o.Selected) {
                         // An object selected into an empty selection gets SetFirstSelected; later
                         // ones get SetSelected.
-                        int selectedcount = drawArea.GraphicsList.SelectionCount;
-                        if (selectedcount > 0)
+                        if (drawArea.GraphicsList.SelectionCount > 0)
                             o.SetSelected(false);
                         else
                             o.SetFirstSelected(false);
