@@ -118,8 +118,8 @@ namespace DrawToolLib
 
             // Throws if the bounding box has zero width or height, since a Bitmap needs positive
             // sizes.
-            Bitmap bitMp = new Bitmap(objRect.Width, objRect.Height);
-            Graphics g = Graphics.FromImage(bitMp);
+            Bitmap bitmap = new Bitmap(objRect.Width, objRect.Height);
+            Graphics g = Graphics.FromImage(bitmap);
             g.Clear(Color.White);
             Pen drawingPen = new Pen(Color, PenWidth);
             // Drawn at the origin so the ellipse fills the bitmap instead of sitting at its canvas
@@ -128,7 +128,7 @@ namespace DrawToolLib
             g.DrawEllipse(drawingPen, GetNormalizedRectangle(objRectChange));
             drawingPen.Dispose();
             g.Dispose();
-            return bitMp;
+            return bitmap;
         }
     }
 }

@@ -62,16 +62,16 @@ namespace DrawToolLib.Hepler
         {
             string pre = "";
             string sca = "";
-            string[] str;
+            string[] parts;
             // Commas are dropped first, then the limits come from the input's own lengths, so this
             // only checks for digits with at most one dot. E.g. "1,234.5" becomes "1234.5" with
             // limits 4 and 1 and matches; "1.2.3" fails on the second dot, and "5." fails too.
             string s1 = s.Replace(",", "");
             if (s1.Contains("."))
             {
-                 str = s1.Split('.');
-                 pre = str[0]; 
-                 sca = str[1];
+                 parts = s1.Split('.');
+                 pre = parts[0]; 
+                 sca = parts[1];
                
             }
             else
