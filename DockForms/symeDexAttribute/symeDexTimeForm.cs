@@ -277,52 +277,52 @@ namespace DockForms.symeDexAttribute
 
 		private string FormatNumber(string formatdata)
 		{
-			string text = "";
-			string text2 = "";
-			string text3 = this.txtText.Text.Replace(",", "").Replace(",", "");
-			if (text3.Contains("."))
+			string integerPart = "";
+			string fractionPart = "";
+			string number = this.txtText.Text.Replace(",", "").Replace(",", "");
+			if (number.Contains("."))
 			{
-				string[] array = text3.Split(new char[]
+				string[] parts = number.Split(new char[]
 				{
 					'.'
 				});
-				text = array[0].ToString();
-				text2 = array[1].ToString();
+				integerPart = parts[0];
+				fractionPart = parts[1];
 			}
 			else
 			{
-				text = text3;
+				integerPart = number;
 			}
-			if (UtilsHelper.IsNumber(text3, text.Length, text2.Length))
+			if (UtilsHelper.IsNumber(number, integerPart.Length, fractionPart.Length))
 			{
 				if (!formatdata.Contains(","))
 				{
-					return text3.Replace(",", "");
+					return number.Replace(",", "");
 				}
-				char[] array2 = text.ToCharArray();
-				Array.Reverse(array2);
-				// Grouping runs on the reversed integer digits so commas count from the right:
+				char[] reversedDigits = integerPart.ToCharArray();
+				Array.Reverse(reversedDigits);
+				// Grouping runs on the reversed integer number so commas count from the right:
 				// 1234567 reverses to 7654321, becomes 765,432,1 and reverses to 1,234,567. Trim
 				// drops the trailing comma when the digit count is a multiple of three.
-				string text4 = Regex.Replace(new string(array2), "(\\w{3})", "$1,").Trim(new char[]
+				string groupedReversed = Regex.Replace(new string(reversedDigits), "(\\w{3})", "$1,").Trim(new char[]
 				{
 					','
 				});
-				char[] array3 = text4.ToCharArray();
-				Array.Reverse(array3);
-				text = new string(array3);
-				if (text2.Length < 1)
+				char[] groupedChars = groupedReversed.ToCharArray();
+				Array.Reverse(groupedChars);
+				integerPart = new string(groupedChars);
+				if (fractionPart.Length < 1)
 				{
-					return text;
+					return integerPart;
 				}
 				// The fraction is grouped from the left without reversing, so 12345 becomes
 				// 123,45.
-				return text + "." + Regex.Replace(text2, "(\\w{3})", "$1,").Trim(new char[]
+				return integerPart + "." + Regex.Replace(fractionPart, "(\\w{3})", "$1,").Trim(new char[]
 				{
 					','
 				});
 			}
-			return text3;
+			return number;
 		}
 
 		private void updnAutoWrap_ValueChanged(object sender, EventArgs e)
