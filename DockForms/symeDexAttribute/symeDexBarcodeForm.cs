@@ -308,52 +308,52 @@ namespace DockForms.symeDexAttribute
                 {
                     case TYPE.Codabar:
                         // Each key is tested alone, so the anchored patterns match one digit or
-                        // one letter. reg4 adds '-', '+' and '"'.
-                        e.Handled = !(reg.IsMatch(e.KeyChar.ToString()) || reg1.IsMatch(e.KeyChar.ToString()) || reg4.IsMatch(e.KeyChar.ToString()));
+                        // one letter. dashPlusOrQuote adds '-', '+' and '"'.
+                        e.Handled = !(digitsOnly.IsMatch(e.KeyChar.ToString()) || lettersOnly.IsMatch(e.KeyChar.ToString()) || dashPlusOrQuote.IsMatch(e.KeyChar.ToString()));
                         break;
                     case TYPE.CODE11:
-                        // Digits plus '-' and '"' (reg3).
-                        e.Handled = !(reg.IsMatch(e.KeyChar.ToString()) || reg3.IsMatch(e.KeyChar.ToString()));
+                        // Digits plus '-' and '"' (dashOrQuote).
+                        e.Handled = !(digitsOnly.IsMatch(e.KeyChar.ToString()) || dashOrQuote.IsMatch(e.KeyChar.ToString()));
                         break;
                     case TYPE.CODE39:
-                        e.Handled = !(reg.IsMatch(e.KeyChar.ToString()) || reg4.IsMatch(e.KeyChar.ToString()));
+                        e.Handled = !(digitsOnly.IsMatch(e.KeyChar.ToString()) || dashPlusOrQuote.IsMatch(e.KeyChar.ToString()));
                         break;
                     case TYPE.CODE39Extended:
-                        // reg6 is tested on one character. For these types only CJK ideographs
+                        // cjkOnly is tested on one character. For these types only CJK ideographs
                         // U+4E00 to U+9FA5 are refused, and every other key is let through.
-                        e.Handled = reg6.IsMatch(e.KeyChar.ToString());
+                        e.Handled = cjkOnly.IsMatch(e.KeyChar.ToString());
                         break;
                     case TYPE.CODE39_Mod43:
-                        e.Handled = !(reg.IsMatch(e.KeyChar.ToString()) || reg4.IsMatch(e.KeyChar.ToString()));
+                        e.Handled = !(digitsOnly.IsMatch(e.KeyChar.ToString()) || dashPlusOrQuote.IsMatch(e.KeyChar.ToString()));
                         break;
                     case TYPE.CODE93:
-                        e.Handled = reg6.IsMatch(e.KeyChar.ToString());
+                        e.Handled = cjkOnly.IsMatch(e.KeyChar.ToString());
                         break;
                     case TYPE.LOGMARS:
-                        e.Handled = !(reg.IsMatch(e.KeyChar.ToString()) || reg4.IsMatch(e.KeyChar.ToString()));
+                        e.Handled = !(digitsOnly.IsMatch(e.KeyChar.ToString()) || dashPlusOrQuote.IsMatch(e.KeyChar.ToString()));
                         break;
                     case TYPE.CODE128:
-                        e.Handled = reg6.IsMatch(e.KeyChar.ToString());
+                        e.Handled = cjkOnly.IsMatch(e.KeyChar.ToString());
                         break;
                     case TYPE.CODE128A:
                         // Refuses CJK ideographs and ASCII letters; digits, punctuation and other
                         // characters pass.
-                        e.Handled = (reg6.IsMatch(e.KeyChar.ToString()) || reg1.IsMatch(e.KeyChar.ToString()));
+                        e.Handled = (cjkOnly.IsMatch(e.KeyChar.ToString()) || lettersOnly.IsMatch(e.KeyChar.ToString()));
                         break;
                     case TYPE.CODE128B:
-                        e.Handled = reg6.IsMatch(e.KeyChar.ToString());
+                        e.Handled = cjkOnly.IsMatch(e.KeyChar.ToString());
                         break;
                     case TYPE.TELEPEN:
-                        e.Handled = reg6.IsMatch(e.KeyChar.ToString());
+                        e.Handled = cjkOnly.IsMatch(e.KeyChar.ToString());
                         break;
                     case TYPE.FIM:
                         // Letters only.
-                        e.Handled = !(reg1.IsMatch(e.KeyChar.ToString()));
+                        e.Handled = !(lettersOnly.IsMatch(e.KeyChar.ToString()));
                         break;
                     default:
                         // The remaining types, including UPC, EAN, ITF14 and the 2of5 codes, take
                         // digits only.
-                        e.Handled = !(reg.IsMatch(e.KeyChar.ToString()));
+                        e.Handled = !(digitsOnly.IsMatch(e.KeyChar.ToString()));
                         break;
                 }
             }
@@ -859,14 +859,15 @@ namespace DockForms.symeDexAttribute
         /// </summary>
         private int Index = -1;
         /// <summary>
-        /// reg matches an all-digit string and reg1 letters only. reg3 matches any '-' or '"', reg4
-        /// any '-', '+' or '"', and reg6 only CJK ideographs U+4E00 to U+9FA5.
+        /// digitsOnly matches an all-digit string and lettersOnly letters only. dashOrQuote matches
+        /// any '-' or '"', dashPlusOrQuote any '-', '+' or '"', and cjkOnly only CJK ideographs
+        /// U+4E00 to U+9FA5.
         /// </summary>
-        Regex reg = new Regex("^[0-9]*$");
-        Regex reg1 = new Regex(@"^[A-Za-z]+$");
-        Regex reg3 = new Regex("[-\"]+");
-        Regex reg4 = new Regex("[-+\"]+");
-        Regex reg6 = new Regex(@"^[\u4e00-\u9fa5]{0,}$");
+        Regex digitsOnly = new Regex("^[0-9]*$");
+        Regex lettersOnly = new Regex(@"^[A-Za-z]+$");
+        Regex dashOrQuote = new Regex("[-\"]+");
+        Regex dashPlusOrQuote = new Regex("[-+\"]+");
+        Regex cjkOnly = new Regex(@"^[\u4e00-\u9fa5]{0,}$");
         bool IsSetSerialization = true;
         #region Property
         private Font font;
