@@ -529,7 +529,7 @@ namespace DockForms.symeDexAttribute
                 UseVisualStyleBackColor = true
             };
             button.Click += BtnChecked_Click;
-            Button button2 = new Button
+            Button addButton = new Button
             {
                 BackgroundImageLayout = ImageLayout.Center,
                 FlatAppearance = { BorderSize = 0 },
@@ -542,10 +542,10 @@ namespace DockForms.symeDexAttribute
                 Text = "",
                 UseVisualStyleBackColor = true
             };
-            button2.Click += BtnAddData_Click;
+            addButton.Click += BtnAddData_Click;
             // The action buttons are children of the row button, at x 90, 120, 150 and 180.
-            button.Controls.Add(button2);
-            Button button3 = new Button
+            button.Controls.Add(addButton);
+            Button deleteButton = new Button
             {
                 BackgroundImageLayout = ImageLayout.Center,
                 FlatAppearance = { BorderSize = 0 },
@@ -559,9 +559,9 @@ namespace DockForms.symeDexAttribute
                 Tag = index,
                 UseVisualStyleBackColor = true
             };
-            button3.Click += BtnDelete_Click;
-            button.Controls.Add(button3);
-            Button button4 = new Button
+            deleteButton.Click += BtnDelete_Click;
+            button.Controls.Add(deleteButton);
+            Button moveUpButton = new Button
             {
                 BackgroundImageLayout = ImageLayout.Center,
                 FlatAppearance = { BorderSize = 0 },
@@ -575,9 +575,9 @@ namespace DockForms.symeDexAttribute
                 Tag = index,
                 UseVisualStyleBackColor = true
             };
-            button4.Click += BtnMoveUp_Click;
-            button.Controls.Add(button4);
-            Button button5 = new Button
+            moveUpButton.Click += BtnMoveUp_Click;
+            button.Controls.Add(moveUpButton);
+            Button moveDownButton = new Button
             {
                 BackgroundImageLayout = ImageLayout.Center,
                 FlatAppearance = { BorderSize = 0 },
@@ -591,8 +591,8 @@ namespace DockForms.symeDexAttribute
                 Tag = index,
                 UseVisualStyleBackColor = true
             };
-            button5.Click += BtnMoveDown_Click;
-            button.Controls.Add(button5);
+            moveDownButton.Click += BtnMoveDown_Click;
+            button.Controls.Add(moveDownButton);
             flowLayoutPanel2.Controls.Add(button);
         }
         private void BtnAddData_Click(object sender, EventArgs e)
