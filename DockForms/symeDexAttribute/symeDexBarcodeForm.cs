@@ -597,12 +597,12 @@ namespace DockForms.symeDexAttribute
         }
         private void BtnAddData_Click(object sender, EventArgs e)
         {
-            Dictionary<string, string> TmpDataSourceList = new Dictionary<string, string>();
+            Dictionary<string, string> entry = new Dictionary<string, string>();
             // A new entry is plain text (Type 0), with FirstValue set to the count before adding.
             // With 2 entries, the new one gets "2".
-            TmpDataSourceList.Add("Type", "0");
-            TmpDataSourceList.Add("FirstValue", DataSourceList.Count.ToString());
-            DataSourceList.Add(TmpDataSourceList);
+            entry.Add("Type", "0");
+            entry.Add("FirstValue", DataSourceList.Count.ToString());
+            DataSourceList.Add(entry);
             // The new entry becomes the selected one.
             Index = DataSourceList.Count - 1;
             DataSourceListRefresh();
@@ -632,9 +632,9 @@ namespace DockForms.symeDexAttribute
             int index = (int)((Button)sender).Tag;
             if (index > 0)
             {
-                Dictionary<string, string> TmpDataSourceList = DataSourceList[index - 1];
+                Dictionary<string, string> previous = DataSourceList[index - 1];
                 DataSourceList[index - 1] = DataSourceList[index];
-                DataSourceList[index] = TmpDataSourceList;
+                DataSourceList[index] = previous;
                 // Index moves without checking that it equals index. This relies on
                 // BackGroundRefresh showing the move buttons only on the selected row, so the
                 // clicked row is the selected one.
@@ -647,9 +647,9 @@ namespace DockForms.symeDexAttribute
             int index = (int)((Button)sender).Tag;
             if (index < DataSourceList.Count - 1)
             {
-                Dictionary<string, string> TmpDataSourceList = DataSourceList[index + 1];
+                Dictionary<string, string> next = DataSourceList[index + 1];
                 DataSourceList[index + 1] = DataSourceList[index];
-                DataSourceList[index] = TmpDataSourceList;
+                DataSourceList[index] = next;
                 // Same rule as MoveUp: the clicked row is the selected row, so the selection
                 // follows the moved entry down.
                 Index++;
