@@ -33,9 +33,9 @@ namespace DockForms.Hepler
         /// </summary>
         public bool Loading;
 
-        public Color btnBacks = Color.White;
-        public Color btnBackn = Color.FromArgb(0, 120, 215);
-        public Color btnFontBacks = Color.FromArgb(83, 93, 108);
+        public Color btnBackColor = Color.White;
+        public Color btnSelectedForeColor = Color.FromArgb(0, 120, 215);
+        public Color btnForeColor = Color.FromArgb(83, 93, 108);
 
         public void delegat(string key, object value)
         {

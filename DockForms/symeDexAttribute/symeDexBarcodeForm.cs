@@ -63,14 +63,14 @@ namespace DockForms.symeDexAttribute
                     // others.
                     if (i == displaposition - 1)
                     {
-                        listbut[i].BackColor = NorviTraProperty.btnBacks;  //选中颜色
-                        listbut[i].ForeColor = NorviTraProperty.btnBackn;  //字体颜色
+                        listbut[i].BackColor = NorviTraProperty.btnBackColor;  //选中颜色
+                        listbut[i].ForeColor = NorviTraProperty.btnSelectedForeColor;  //字体颜色
                         listbut[i].FlatAppearance.BorderSize = 1;       //边框
                     }
                     else
                     {
-                        listbut[i].BackColor = NorviTraProperty.btnBacks;      //选中颜色
-                        listbut[i].ForeColor = NorviTraProperty.btnFontBacks;  //字体颜色
+                        listbut[i].BackColor = NorviTraProperty.btnBackColor;      //选中颜色
+                        listbut[i].ForeColor = NorviTraProperty.btnForeColor;  //字体颜色
                         listbut[i].FlatAppearance.BorderSize = 1;           //边框
                     }
                 }
