@@ -74,20 +74,20 @@ namespace DockForms.symeDexAttribute
         /// <summary>
         /// 给拆件赋属性值
         /// </summary>
-        /// <param name="dgb"></param>
-        public void SetProperty(DrawToolLib.DrawRFID dgb, Size drawAreaSize)
+        /// <param name="drawRFID"></param>
+        public void SetProperty(DrawToolLib.DrawRFID drawRFID, Size drawAreaSize)
         {
-            Text.Text = dgb.Name;
+            Text.Text = drawRFID.Name;
             // Indexes must be in range or ArgumentOutOfRangeException is thrown. CmbDataSources
             // and CmbType have one item each, CmbDataPosition has 0..2, CmbDataType has 0..1, and
             // Retry must be 0..10.
-            this.CmbDataSources.SelectedIndex = dgb.DataSourceType;
-            this.TxtText.Text = dgb.Data;
+            this.CmbDataSources.SelectedIndex = drawRFID.DataSourceType;
+            this.TxtText.Text = drawRFID.Data;
             this.CmbType.SelectedIndex = 0;
-            this.CmbDataPosition.SelectedIndex = dgb.DataPosition;
-            this.CmbDataType.SelectedIndex = dgb.DataType;
-            this.UpdnRetry.Value = dgb.Retry;
-            RFID = dgb.RFID;
+            this.CmbDataPosition.SelectedIndex = drawRFID.DataPosition;
+            this.CmbDataType.SelectedIndex = drawRFID.DataType;
+            this.UpdnRetry.Value = drawRFID.Retry;
+            RFID = drawRFID.RFID;
             DrawAreaSize = drawAreaSize;
         }
 

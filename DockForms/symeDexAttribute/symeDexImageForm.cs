@@ -70,9 +70,9 @@ namespace DockForms.symeDexAttribute
 		/// <summary>
         /// 选中时刷新
 		/// </summary>
-		public void SetProperty(DrawImage dgb,Size drawAreaSize)
+		public void SetProperty(DrawImage drawImage,Size drawAreaSize)
 		{
-			Text.Text = dgb.Name;
+			Text.Text = drawImage.Name;
 			this.DrawAreaSize = drawAreaSize;
 			// Handlers are detached while the boxes are filled from the selected picture, so
 			// loading values does not send a rectangle back. Detaching first also keeps repeated
@@ -82,22 +82,22 @@ namespace DockForms.symeDexAttribute
 			txtLong.TextChanged -= new System.EventHandler(Image_TextChanged);
 			txtWide.TextChanged -= new System.EventHandler(Image_TextChanged);
 						
-			txtX.Text = dgb.Rectangle.X.ToString();
-			txtY.Text = dgb.Rectangle.Y.ToString();
-			txtLong.Text = dgb.Rectangle.Height.ToString();
-			txtWide.Text = dgb.Rectangle.Width.ToString();
+			txtX.Text = drawImage.Rectangle.X.ToString();
+			txtY.Text = drawImage.Rectangle.Y.ToString();
+			txtLong.Text = drawImage.Rectangle.Height.ToString();
+			txtWide.Text = drawImage.Rectangle.Width.ToString();
 			txtX.TextChanged += new System.EventHandler(Image_TextChanged);
 			txtY.TextChanged += new System.EventHandler(Image_TextChanged);
             //图片锁定时，不允许更改宽和高
-            if (dgb.Lock == false)
+            if (drawImage.Lock == false)
             {
                 txtLong.TextChanged += new System.EventHandler(Image_TextChanged);
                 txtWide.TextChanged += new System.EventHandler(Image_TextChanged);
             }
-            cmbPicturePath.Text = dgb.ImageFilePath;
+            cmbPicturePath.Text = drawImage.ImageFilePath;
             // Each index step is 90 degrees, for example 270 gives index 3 of the four entries.
-            cmbRotationAngle.SelectedIndex = dgb.AngleRound / 90;
-            cheKeepProportion.Checked = dgb.KeepProportion;
+            cmbRotationAngle.SelectedIndex = drawImage.AngleRound / 90;
+            cheKeepProportion.Checked = drawImage.KeepProportion;
         }
 
         private void Image_TextChanged(object sender, EventArgs e)
