@@ -124,14 +124,14 @@ namespace DockForms.symeDexAttribute
             // sent.
             if (CmbSnder.Name == "CmbDataType" && CmbSnder.SelectedIndex == 0)
             {
-                string str = "";
-                string tmp = TxtText.Text;
-                for (int i = 0; i < tmp.Length; i++)
+                string hexText = "";
+                string text = TxtText.Text;
+                for (int i = 0; i < text.Length; i++)
                 {
-                    if ((tmp[i] >= '0' && tmp[i] <= '9') || (tmp[i] >= 'a' && tmp[i] <= 'f') || (tmp[i] >= 'A' && tmp[i] <= 'F'))
-                        str += tmp[i];
+                    if ((text[i] >= '0' && text[i] <= '9') || (text[i] >= 'a' && text[i] <= 'f') || (text[i] >= 'A' && text[i] <= 'F'))
+                        hexText += text[i];
                 }
-                TxtText.Text = str;
+                TxtText.Text = hexText;
             }
 
             NorviTraProperty.delegat(PropertyName, PropertyValue);
