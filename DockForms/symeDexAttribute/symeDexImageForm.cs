@@ -112,9 +112,7 @@ namespace DockForms.symeDexAttribute
 
             // All four boxes are tagged "Rectangle", so the whole rectangle is always sent, never
             // a single field.
-            string name = ((TextBox)sender).Tag.ToString();
-            object value = rec;
-            NorviTraProperty.delegat(name, value);
+            NorviTraProperty.delegat(((TextBox)sender).Tag.ToString(), rec);
         }
 
         private void cmb_KeyPress(object sender, KeyPressEventArgs e)
@@ -183,9 +181,7 @@ namespace DockForms.symeDexAttribute
             // Fills the canvas from its top-left corner.
             Rectangle rec = new Rectangle(0, 0, DrawAreaSize.Width, DrawAreaSize.Height);
 
-            string name = ((Button)sender).Tag.ToString();
-            object value = rec;
-            NorviTraProperty.delegat(name, value);
+            NorviTraProperty.delegat(((Button)sender).Tag.ToString(), rec);
         }
         #endregion
 
@@ -194,9 +190,7 @@ namespace DockForms.symeDexAttribute
         /// </summary>
         private void cheKeepProportion_CheckedChanged(object sender, EventArgs e)
         {
-            string name = cheKeepProportion.Tag.ToString();
-            object value = cheKeepProportion.Checked;
-            NorviTraProperty.delegat(name, value);
+            NorviTraProperty.delegat(cheKeepProportion.Tag.ToString(), cheKeepProportion.Checked);
             // With proportion kept, width and height cannot be typed.
             txtWide.Enabled = txtLong.Enabled = !cheKeepProportion.Checked;
         }

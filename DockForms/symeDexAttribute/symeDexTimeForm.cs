@@ -163,9 +163,7 @@ namespace DockForms.symeDexAttribute
 			// Running the time type handler here makes panel height, _TimeType and the preview
 			// text follow a data type change.
 			this.cmbTimeType_SelectedIndexChanged(sender, e);
-			string name = this.cmbDataType.Tag.ToString();
-			object obj = this.cmbDataType.SelectedIndex;
-			this.NorviTraProperty.delegat(name, obj);
+			this.NorviTraProperty.delegat(this.cmbDataType.Tag.ToString(), this.cmbDataType.SelectedIndex);
 		}
 
 		private void cmbRotationAngle_TextChanged(object sender, EventArgs e)
@@ -195,16 +193,14 @@ namespace DockForms.symeDexAttribute
 		private void cmbTimeFormat_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ComboBox comboBox = (ComboBox)sender;
-			string name = comboBox.Tag.ToString();
-			object obj = comboBox.Text;
-			this.NorviTraProperty.delegat(name, obj);
+			this.NorviTraProperty.delegat(comboBox.Tag.ToString(), comboBox.Text);
 			this.RefreshText();
 		}
 
 		private void cmbTimeType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			string name = this.cmbTimeType.Tag.ToString();
-			object obj = this.cmbTimeType.SelectedIndex;
+			object value = this.cmbTimeType.SelectedIndex;
 			if (this.cmbTimeType.SelectedIndex == 0)
 			{
 				this.txtAppointHour.Visible = false;
@@ -217,7 +213,7 @@ namespace DockForms.symeDexAttribute
 				this.AppointHour.Visible = true;
 				this.panelDatabaseData.Size = new Size(234, 183);
 			}
-			this.NorviTraProperty.delegat(name, obj);
+			this.NorviTraProperty.delegat(name, value);
 			this.RefreshText();
 		}
 
@@ -327,17 +323,13 @@ namespace DockForms.symeDexAttribute
 
 		private void updnAutoWrap_ValueChanged(object sender, EventArgs e)
 		{
-			string name = ((NumericUpDown)sender).Tag.ToString();
-			object obj = (int)this.updnAutoWrap.Value;
-			this.NorviTraProperty.delegat(name, obj);
+			this.NorviTraProperty.delegat(((NumericUpDown)sender).Tag.ToString(), (int)this.updnAutoWrap.Value);
 		}
 
 		private void cheAutoWrap_CheckedChanged(object sender, EventArgs e)
 		{
 			this.updnAutoWrap.Visible = this.cheAutoWrap.Checked;
-			string name = this.cheAutoWrap.Tag.ToString();
-			object value = this.cheAutoWrap.Checked;
-			this.NorviTraProperty.delegat(name, value);
+			this.NorviTraProperty.delegat(this.cheAutoWrap.Tag.ToString(), this.cheAutoWrap.Checked);
 		}
 
 		protected override void Dispose(bool disposing)
