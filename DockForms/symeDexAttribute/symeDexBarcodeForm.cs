@@ -91,7 +91,7 @@ namespace DockForms.symeDexAttribute
             Displaposition = dgb.DisplaPosition;
             // Text here is the heading label, not the form caption.
             Text.Text = dgb.Name;
-            textFont.Text = dgb.Font.Name.ToString() + ", " + dgb.Font.Size.ToString() + "pt, " + dgb.Font.Style.ToString();
+            textFont.Text = dgb.Font.Name + ", " + dgb.Font.Size.ToString() + "pt, " + dgb.Font.Style.ToString();
             font = dgb.Font;
             // Rectangle_TextChanged is detached while X and Y are written, so assigning them does
             // not push a rectangle built from the old Y, width and height.
@@ -115,7 +115,7 @@ namespace DockForms.symeDexAttribute
             cmbRotationAngle.SelectedIndex = dgb.AngleRound / 90;
             // updnZoom accepts only 2 to 50, so a stored Zoom outside that range throws. Setting
             // Value also raises NumericUpDown_Changed.
-            updnZoom.Value = (decimal)(dgb.Zoom);
+            updnZoom.Value = dgb.Zoom;
             DataSourceList = dgb.DataSourceList;
             DataSourceListRefresh();
             this.txtText.Focus();
@@ -127,7 +127,7 @@ namespace DockForms.symeDexAttribute
         public void SetProperty(DrawGeneralBarcode dgb)
         {
             Displaposition = dgb.DisplaPosition;
-            textFont.Text = dgb.Font.Name.ToString() + ", " + dgb.Font.Size.ToString() + "pt, " + dgb.Font.Style.ToString();
+            textFont.Text = dgb.Font.Name + ", " + dgb.Font.Size.ToString() + "pt, " + dgb.Font.Style.ToString();
             font = dgb.Font;
             txtX.TextChanged -= Rectangle_TextChanged;
             txtX.Text = dgb.Rectangle.X.ToString();
@@ -138,7 +138,7 @@ namespace DockForms.symeDexAttribute
             cmbBarcodeType.Text = dgb.Type.ToString();
             cmbDataLocation.SelectedIndex = Convert.ToInt32(dgb.Chkgenerate);
             cmbRotationAngle.SelectedIndex = dgb.AngleRound / 90;
-            updnZoom.Value = (decimal)(dgb.Zoom);
+            updnZoom.Value = dgb.Zoom;
         }
         private void BarcodeFont_TextChanged(object sender, EventArgs e)
         {
@@ -524,7 +524,7 @@ namespace DockForms.symeDexAttribute
                 Size = new Size(flowLayoutPanel2.Size.Width, 29),
                 TabIndex = 2,
                 Tag = index,
-                Text = FirstValue.Length > 8 ? FirstValue.Substring(0, 5).ToString() + "..." : FirstValue,
+                Text = FirstValue.Length > 8 ? FirstValue.Substring(0, 5) + "..." : FirstValue,
                 TextAlign = ContentAlignment.MiddleLeft,
                 UseVisualStyleBackColor = true
             };
@@ -794,7 +794,7 @@ namespace DockForms.symeDexAttribute
             {
                 // Same caption rule as ADataSource: text over 8 characters shows the first 5 plus
                 // "...".
-                flowLayoutPanel2.Controls[Index == -1 ? 0 : Index].Text = txtText.Text.Length > 8 ? txtText.Text.Substring(0, 5).ToString() + "..." : txtText.Text;
+                flowLayoutPanel2.Controls[Index == -1 ? 0 : Index].Text = txtText.Text.Length > 8 ? txtText.Text.Substring(0, 5) + "..." : txtText.Text;
             }
         }
         /// <summary>
@@ -832,7 +832,7 @@ namespace DockForms.symeDexAttribute
                     if (flowLayoutPanel2.Controls.Count > 0)
                     {
                         string s = DataSourceList[Index == -1 ? 0 : Index]["FirstValue"];
-                        flowLayoutPanel2.Controls[Index == -1 ? 0 : Index].Text = s.Length > 8 ? s.Substring(0, 5).ToString() + "..." : s;
+                        flowLayoutPanel2.Controls[Index == -1 ? 0 : Index].Text = s.Length > 8 ? s.Substring(0, 5) + "..." : s;
                     }
                 }
 

@@ -84,7 +84,7 @@ namespace DockForms.symeDexAttribute
 			this.cmbDataType.SelectedIndex = dtt._DataType;
 			this.cmbRotationAngle.Text = dtt.AngleRound.ToString();
 			this.font = dtt.Font;
-			this.textFont.Text = this.font.Name.ToString() + ", " + this.font.Size.ToString() + "pt, " + this.font.Style.ToString();
+			this.textFont.Text = this.font.Name + ", " + this.font.Size.ToString() + "pt, " + this.font.Style.ToString();
 			// X and Y are written with their TextChanged handlers detached, so these assignments do
 			// not call SetRectangle with the old width and height.
 			this.txtX.TextChanged -= new EventHandler(this.Rectangle_TextChanged);
@@ -98,7 +98,7 @@ namespace DockForms.symeDexAttribute
 			this.cheAutoWrap.Checked = dtt.AutoWrap;
 			// updnAutoWrap.Minimum is 1 and NumericUpDown throws when Value is set below it, so a
 			// BoxWidth of 0 or less shows as 1.
-			this.updnAutoWrap.Value = (decimal)((dtt.BoxWidth <= 1) ? 1 : dtt.BoxWidth);
+			this.updnAutoWrap.Value = (dtt.BoxWidth <= 1) ? 1 : dtt.BoxWidth;
 			this.DataSourceList = dtt.DataSourceList;
 			// This must follow the DataSourceList assignment, because the write fires
 			// txtText_TextChanged, which stores the text back into index 0. It also replaces
