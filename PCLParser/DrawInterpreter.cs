@@ -21,8 +21,7 @@ namespace PCLParser
         {
             // The helper output carries the placeholder tag name "OUTSTR01", which is swapped here
             // for the caller's tag so several texts can be downloaded under distinct names.
-            string str = GetFontHex(ChineseText, FontName, Orient, RectHeight, RectWidth);
-            return str.ToString().Replace("OUTSTR01", TagName);
+            return GetFontHex(ChineseText, FontName, Orient, RectHeight, RectWidth).Replace("OUTSTR01", TagName);
         }
 
 
