@@ -34,7 +34,7 @@ namespace MultiLingual
         public static int Type = 0;
 
         public static string UpdatePath = "dalnerix.com.norvitra.pc";
-        private static string LanguageDefine = System.Windows.Forms.Application.StartupPath.ToString() + "\\Default.dll";
+        private static string LanguageDefine = System.Windows.Forms.Application.StartupPath + "\\Default.dll";
 
         /// <summary>
         /// 读取设置默认语言
@@ -113,10 +113,10 @@ namespace MultiLingual
             document.Load(reader);
 
             XmlNode rootNode = document.DocumentElement;
-            XmlNodeList list2 = rootNode.SelectNodes("/Default/List/Area[Language='" + lang + "']/List/Item");
-            foreach (XmlNode node2 in list2)
+            XmlNodeList items = rootNode.SelectNodes("/Default/List/Area[Language='" + lang + "']/List/Item");
+            foreach (XmlNode item in items)
             {
-                list.Add(node2.InnerText);
+                list.Add(item.InnerText);
             }
             reader.Close();
             return list;

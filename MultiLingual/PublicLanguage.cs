@@ -172,7 +172,6 @@ namespace MultiLingual
             {
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                Assembly assembly = Assembly.GetExecutingAssembly();
                 string _path = AppDomain.CurrentDomain.BaseDirectory + "Languge.xml";
 
                 doc.Load(_path);
