@@ -251,17 +251,17 @@ namespace DockForms.symeDexAttribute
         private Bitmap FileToBitmap(string fileName)
         {
             FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            byte[] array = new byte[stream.Length];
-            stream.Read(array, 0, array.Length);
+            byte[] bytes = new byte[stream.Length];
+            stream.Read(bytes, 0, bytes.Length);
             stream.Close();
-            System.IO.Stream stream2 = new MemoryStream(array);
-            stream2.Read(array, 0, array.Length);
-            stream2.Seek(0, System.IO.SeekOrigin.Begin);
-            MemoryStream stream3 = null;
+            System.IO.Stream imageStream = new MemoryStream(bytes);
+            imageStream.Read(bytes, 0, bytes.Length);
+            imageStream.Seek(0, System.IO.SeekOrigin.Begin);
+            MemoryStream unusedStream = null;
             try
             {
-                stream3 = new System.IO.MemoryStream(array);
-                Image originalImg = new Bitmap(stream2);
+                unusedStream = new System.IO.MemoryStream(bytes);
+                Image originalImg = new Bitmap(imageStream);
                 // A Bitmap built from a stream needs that stream alive. The copy stays valid after
                 // the streams are disposed in finally.
                 return new Bitmap(originalImg);
@@ -276,16 +276,16 @@ namespace DockForms.symeDexAttribute
             }
             finally
             {
-                if (stream2 != null)
+                if (imageStream != null)
                 {
-                    stream2.Dispose();
-                    stream2.Close();
+                    imageStream.Dispose();
+                    imageStream.Close();
                 }
 
-                if (stream3 != null)
+                if (unusedStream != null)
                 {
-                    stream3.Dispose();
-                    stream3.Close();
+                    unusedStream.Dispose();
+                    unusedStream.Close();
                 }
 
                 if (stream != null)
