@@ -111,8 +111,8 @@ namespace DockForms.symeDexAttribute
 			Button button = (Button)sender;
 			// A null Tag converts to false, so the first click opens a section. After that the Tag
 			// alternates between "True" and "False".
-			bool flag = !Convert.ToBoolean(button.Tag);
-			button.Tag = flag.ToString();
+			bool open = !Convert.ToBoolean(button.Tag);
+			button.Tag = open.ToString();
 			string name = button.Name;
 			if (name != null)
 			{
@@ -122,26 +122,26 @@ namespace DockForms.symeDexAttribute
 					{
 						if (name == "btnPosition")
 						{
-							this.panelPosition.Visible = flag;
+							this.panelPosition.Visible = open;
 						}
 					}
 					else
 					{
-						this.panelStyle.Visible = flag;
+						this.panelStyle.Visible = open;
 					}
 				}
 				else
 				{
-					this.panelDataSources.Visible = flag;
-					if (flag)
+					this.panelDataSources.Visible = open;
+					if (open)
 					{
 						// Reopening the content section defers to the data type handler, so only
 						// the matching sub-panel reappears.
 						this.cmbDataType_SelectedIndexChanged(sender, e);
 						return;
 					}
-					this.panelSelfIncreasingData.Visible = flag;
-					this.panelDatabaseData.Visible = flag;
+					this.panelSelfIncreasingData.Visible = open;
+					this.panelDatabaseData.Visible = open;
 				}
 			}
 		}
