@@ -60,14 +60,14 @@ namespace DockForms.symeDexAttribute
         /// <summary>
         /// 构造函数
         /// </summary>
-        public iDPRTRFIDForm(DockForms.Hepler.NorviTraProperty tmpNorviTraProperty)
+        public iDPRTRFIDForm(DockForms.Hepler.NorviTraProperty norviTraProperty)
         {
             // The UI culture is set before InitializeComponent so that ApplyResources loads
             // strings for the chosen language. It applies to the whole calling thread.
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(MultiLingual.Default._DefaultLanguage);
             InitializeComponent();
-            NorviTraProperty = tmpNorviTraProperty;
-            // This is attached after InitializeComponent, so tmpNorviTraProperty must not be null.
+            NorviTraProperty = norviTraProperty;
+            // This is attached after InitializeComponent, so norviTraProperty must not be null.
             TxtText.TextChanged += new EventHandler(NorviTraProperty.WindowsFont_TextChanged);
         }
 

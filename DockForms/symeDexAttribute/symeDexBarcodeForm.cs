@@ -15,14 +15,14 @@ namespace DockForms.symeDexAttribute
         /// <summary>
         /// 构造函数
         /// </summary>
-        /// <param name="tmpNorviTraProperty"></param>
-        public symeDexBarcodeForm(NorviTraProperty tmpNorviTraProperty)
+        /// <param name="norviTraProperty"></param>
+        public symeDexBarcodeForm(NorviTraProperty norviTraProperty)
         {
             //设置语言匹配当前语言
             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(MultiLingual.Default._DefaultLanguage);
             
             InitializeComponent();
-            NorviTraProperty = tmpNorviTraProperty;
+            NorviTraProperty = norviTraProperty;
             // Order must match Displaposition: index 0 is position 1 (left).
             listbut = new List<Button> { btnLeft, btnMiddle, btnRight };
 

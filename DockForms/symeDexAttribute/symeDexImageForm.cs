@@ -55,7 +55,7 @@ namespace DockForms.symeDexAttribute
 		private System.Windows.Forms.Label label8;
 		private System.ComponentModel.IContainer components = null;
 
-		public symeDexImageForm(DockForms.Hepler.NorviTraProperty tmpNorviTraProperty)
+		public symeDexImageForm(DockForms.Hepler.NorviTraProperty norviTraProperty)
 		{
 			// Must run before InitializeComponent, because ApplyResources picks localized strings
 			// by the current UI culture.
@@ -64,7 +64,7 @@ namespace DockForms.symeDexAttribute
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			this.NorviTraProperty = tmpNorviTraProperty;
+			this.NorviTraProperty = norviTraProperty;
 		}
 
 		/// <summary>

@@ -66,10 +66,10 @@ namespace DockForms.symeDexAttribute
 		/// Wiring this after InitializeComponent means text applied from resources doesn't reach
 		/// txtText_TextChanged, which uses NorviTraProperty.
 		/// </summary>
-		public symeDexTimeForm(NorviTraProperty tmpNorviTraProperty)
+		public symeDexTimeForm(NorviTraProperty norviTraProperty)
 		{
 			this.InitializeComponent();
-			this.NorviTraProperty = tmpNorviTraProperty;
+			this.NorviTraProperty = norviTraProperty;
 			this.txtText.TextChanged += new EventHandler(this.txtText_TextChanged);
 		}
 
