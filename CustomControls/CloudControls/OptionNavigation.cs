@@ -18,9 +18,9 @@ namespace CustomControls.CloudControls
     {
         public List<OptionNavigationItem> items { get; set; }
 
-        private Color btnUnSelectFont = Color.Gainsboro;
+        private Color btnUnSelectBackColor = Color.Gainsboro;
 
-        private Color btnSelectFont = Color.FromArgb(181, 215, 243);
+        private Color btnSelectBackColor = Color.FromArgb(181, 215, 243);
 
         readonly string path = AppDomain.CurrentDomain.BaseDirectory;
 
@@ -57,15 +57,15 @@ namespace CustomControls.CloudControls
             ClickFirstTreeNode();
         }
 
-        private void SetTitle(Control crl, string text)
+        private void SetTitle(Control control, string text)
         {
-            crl.Text = text;
-            Control parent = crl.Parent;
+            control.Text = text;
+            Control parent = control.Parent;
             if (parent == null) return;
             // Centring uses integer division: a 55x15 label in a 362x34 panel lands at (153,9).
-            crl.Location = new System.Drawing.Point(
-                (parent.Width - crl.Width) / 2,
-                (parent.Height - crl.Height) / 2
+            control.Location = new System.Drawing.Point(
+                (parent.Width - control.Width) / 2,
+                (parent.Height - control.Height) / 2
             );
         }
 
@@ -100,8 +100,8 @@ namespace CustomControls.CloudControls
             //重新设置Title
             SetTitle(lbl_Title, treeNode.Text);//直接切换TreeView导致的标题大小不一想对应按钮被挤到别的位置上
             if (treeNode.Tag == null) return;
-            OptionNavigationItem items = treeNode.Tag as OptionNavigationItem;
-            if (items == null) return;
+            OptionNavigationItem item = treeNode.Tag as OptionNavigationItem;
+            if (item == null) return;
             // This is a one-shot timer: it fires once after 5 ms because period -1 means no
             // repeat. The body is then Invoked, so the POST runs on the UI thread.
             System.Threading.Timer timer = new System.Threading.Timer(t =>
@@ -111,9 +111,9 @@ namespace CustomControls.CloudControls
                             try
                             {
                                 WebClient client = new WebClient();
-                                client.Headers.Add("language", items.Currentlang);
-                                NameValueCollection formData = new NameValueCollection { { "id", items.Tag } };
-                                var nByte = client.UploadValues(items.InterfaceAddress, "POST", formData);
+                                client.Headers.Add("language", item.Currentlang);
+                                NameValueCollection formData = new NameValueCollection { { "id", item.Tag } };
+                                var nByte = client.UploadValues(item.InterfaceAddress, "POST", formData);
                                 var re = System.Text.Encoding.UTF8.GetString(nByte);
                                 NewRoot.Root jsonObject = JsonConvert.DeserializeObject<NewRoot.Root>(re);
                                 // Tiles are built only for code 200 with a non-empty data list.
@@ -130,7 +130,7 @@ namespace CustomControls.CloudControls
                                         // the Tag. flp_content comes back as AsyncState in
                                         // ReturnCustonCtl.
                                         IAsyncResult result = custonCtl.BeginInvoke(new object[] { jsonObject.data,
-                                        pl_content_right_bottom.Size, pl_content_right_bottom.PointToScreen(new Point(0,-60)), items.Tag},
+                                        pl_content_right_bottom.Size, pl_content_right_bottom.PointToScreen(new Point(0,-60)), item.Tag},
                                                                  ReturnCustonCtl, flp_content);
                                     }
                                     else
@@ -171,10 +171,10 @@ namespace CustomControls.CloudControls
             if (objs.Length == 0) return null;
             isloading = true;
             LoadingHelper.ShowLoadingScreen((Size)objs[1], (Point)objs[2]);
-            int parentGuid;
-            // A non-numeric Tag leaves parentGuid at 0, so thumbnails are then cached under folder
+            int parentId;
+            // A non-numeric Tag leaves parentId at 0, so thumbnails are then cached under folder
             // "0".
-            int.TryParse(objs[3].ToString(), out parentGuid);
+            int.TryParse(objs[3].ToString(), out parentId);
             List<NewRoot.DataItem> list = (List<NewRoot.DataItem>)objs[0];
             List<Control> ctls = new List<Control>();
             List<Task> tasks = new List<Task>();
@@ -195,7 +195,7 @@ namespace CustomControls.CloudControls
                 // forever.
                 tasks.Add(Task.Factory.StartNew(() =>
                 {
-                    DownloadThumbnails(item.url, item.name, parentGuid, pic);
+                    DownloadThumbnails(item.url, item.name, parentId, pic);
                 }));
                 pic.MouseDown += Button_MouseDown;
                 pic.MouseEnter += Button_MouseEnter;
@@ -211,10 +211,10 @@ namespace CustomControls.CloudControls
         {
             FlowLayoutPanel flp = (FlowLayoutPanel)ar.AsyncState;
             AsyncResult asyncObj = (AsyncResult)ar;
-            CustonCtldlg currencyDelegate =
+            CustonCtldlg caller =
                  (CustonCtldlg)asyncObj.AsyncDelegate;
             // EndInvoke rethrows any exception raised inside CustonCtl.
-            Control[] ctls = currencyDelegate.EndInvoke(ar);
+            Control[] ctls = caller.EndInvoke(ar);
             this.Invoke(new MethodInvoker(() =>
                 {
                     if (curSelectNode != null)
@@ -226,16 +226,16 @@ namespace CustomControls.CloudControls
                 AddFlowlayoutpanel(flp,ctls);
         }
 
-        private void DownloadThumbnails(string url, string name, int parentGuid, Button btn)
+        private void DownloadThumbnails(string url, string name, int parentId, Button btn)
         {
             try
             {
                 Action<string> action = x =>
                 {
                     // This gives the cache file
-                    // <base>PrinterSetting\Thumbnails\CloudIcon\<parentGuid>\<id>\<name>.png, for
+                    // <base>PrinterSetting\Thumbnails\CloudIcon\<parentId>\<id>\<name>.png, for
                     // example ...\CloudIcon\12\5\a.png.
-                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", path, parentGuid, btn.Tag);
+                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", path, parentId, btn.Tag);
                     if (!Directory.Exists(thumbnailsPath))
                     {
                         Directory.CreateDirectory(thumbnailsPath);
@@ -288,13 +288,13 @@ namespace CustomControls.CloudControls
             }
         }
 
-        private void DownloadThumbnails(string url, string name, int parentGuid, PictureBox pic)
+        private void DownloadThumbnails(string url, string name, int parentId, PictureBox pic)
         {
             try
             {
                 Action<string> action = x =>
                 {
-                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", path, parentGuid, pic.Tag);
+                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", path, parentId, pic.Tag);
                     if (!Directory.Exists(thumbnailsPath))
                     {
                         Directory.CreateDirectory(thumbnailsPath);
@@ -462,7 +462,7 @@ namespace CustomControls.CloudControls
                 PictureBox pic = sender as PictureBox;
                 // The pressed colour matches the hover colour, and MouseLeave restores the other
                 // one.
-                pic.BackColor = btnSelectFont;
+                pic.BackColor = btnSelectBackColor;
 
                 if (SelectItemClick != null)
                 {
@@ -474,13 +474,13 @@ namespace CustomControls.CloudControls
         private void Button_MouseEnter(object sender, EventArgs e)
         {
             PictureBox pic = sender as PictureBox;
-            pic.BackColor = btnSelectFont;
+            pic.BackColor = btnSelectBackColor;
         }
 
         private void Button_MouseLeave(object sender, EventArgs e)
         {
             PictureBox pic = sender as PictureBox;
-            pic.BackColor = btnUnSelectFont;
+            pic.BackColor = btnUnSelectBackColor;
         }
     }
 }
