@@ -22,7 +22,7 @@ namespace CustomControls.CloudControls
 
         private Color btnSelectBackColor = Color.FromArgb(181, 215, 243);
 
-        readonly string path = AppDomain.CurrentDomain.BaseDirectory;
+        readonly string basePath = AppDomain.CurrentDomain.BaseDirectory;
 
         private volatile TreeNode curSelectNode;//当前
 
@@ -39,20 +39,20 @@ namespace CustomControls.CloudControls
             if (items == null || items != null && items.Count <= 0) return;
             foreach (OptionNavigationItem item in items)
             {
-                TreeNode lv1 = new TreeNode(item.Name);
+                TreeNode categoryNode = new TreeNode(item.Name);
                 // Only child nodes carry the whole item in Tag, and that is what TreeViewClick
                 // reads the request data from.
-                lv1.Tag = item.Tag;
+                categoryNode.Tag = item.Tag;
                 // A top-level item with a null ChildItem is skipped before it is added, so it
                 // never appears in the tree.
                 if (item.ChildItem == null) continue;
-                foreach (OptionNavigationItem i in item.ChildItem)
+                foreach (OptionNavigationItem child in item.ChildItem)
                 {
-                    TreeNode tn = new TreeNode(i.Name);
-                    tn.Tag = i;
-                    lv1.Nodes.Add(tn);
+                    TreeNode childNode = new TreeNode(child.Name);
+                    childNode.Tag = child;
+                    categoryNode.Nodes.Add(childNode);
                 }
-                stv.Nodes.Add(lv1);
+                stv.Nodes.Add(categoryNode);
             }
             ClickFirstTreeNode();
         }
@@ -235,7 +235,7 @@ namespace CustomControls.CloudControls
                     // This gives the cache file
                     // <base>PrinterSetting\Thumbnails\CloudIcon\<parentId>\<id>\<name>.png, for
                     // example ...\CloudIcon\12\5\a.png.
-                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", path, parentId, btn.Tag);
+                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", basePath, parentId, btn.Tag);
                     if (!Directory.Exists(thumbnailsPath))
                     {
                         Directory.CreateDirectory(thumbnailsPath);
@@ -264,13 +264,13 @@ namespace CustomControls.CloudControls
                     {
                         g.FillRectangle(new SolidBrush(Color.FromArgb(234, 234, 234)), 0, 0, thumbnailsImage.Width, thumbnailsImage.Height);
 
-                        var imageWidthAndHeight = (image.Width >= image.Height ? image.Width : image.Height);
-                        var multiple = imageWidthAndHeight >= thumbnailsImage.Width
-                            ? (float)Math.Round(thumbnailsImage.Width / (float)imageWidthAndHeight, 2)
+                        var longerSide = (image.Width >= image.Height ? image.Width : image.Height);
+                        var scale = longerSide >= thumbnailsImage.Width
+                            ? (float)Math.Round(thumbnailsImage.Width / (float)longerSide, 2)
                             : 1f;
 
-                        var thumbnailImageWidth = (int)(image.Width * multiple);
-                        var thumbnailImageHeight = (int)(image.Height * multiple);
+                        var thumbnailImageWidth = (int)(image.Width * scale);
+                        var thumbnailImageHeight = (int)(image.Height * scale);
                         var imageRectangle = new Rectangle(x: (thumbnailsImage.Width - thumbnailImageWidth) / 2, y: ((thumbnailsImage.Height - thumbnailImageHeight) / 2), width: thumbnailImageWidth, height: thumbnailImageHeight);
                         g.DrawImage(image, imageRectangle);
                         image?.Dispose();
@@ -294,7 +294,7 @@ namespace CustomControls.CloudControls
             {
                 Action<string> action = x =>
                 {
-                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", path, parentId, pic.Tag);
+                    var thumbnailsPath = string.Format("{0}PrinterSetting\\Thumbnails\\CloudIcon\\{1}\\{2}", basePath, parentId, pic.Tag);
                     if (!Directory.Exists(thumbnailsPath))
                     {
                         Directory.CreateDirectory(thumbnailsPath);
@@ -333,13 +333,13 @@ namespace CustomControls.CloudControls
                         // The longer side is scaled to at most 140 and then centred. For 280x200:
                         // factor 0.5 gives 140x100 at (0,20). For 100x60: factor 1 keeps it at
                         // (20,40).
-                        var imageWidthAndHeight = (image.Width >= image.Height ? image.Width : image.Height);
-                        var multiple = imageWidthAndHeight >= thumbnailsImage.Width
-                            ? (float)Math.Round(thumbnailsImage.Width / (float)imageWidthAndHeight, 2)
+                        var longerSide = (image.Width >= image.Height ? image.Width : image.Height);
+                        var scale = longerSide >= thumbnailsImage.Width
+                            ? (float)Math.Round(thumbnailsImage.Width / (float)longerSide, 2)
                             : 1f;
 
-                        var thumbnailImageWidth = (int)(image.Width * multiple);
-                        var thumbnailImageHeight = (int)(image.Height * multiple);
+                        var thumbnailImageWidth = (int)(image.Width * scale);
+                        var thumbnailImageHeight = (int)(image.Height * scale);
                         var imageRectangle = new Rectangle(x: (thumbnailsImage.Width - thumbnailImageWidth) / 2, y: ((thumbnailsImage.Height - thumbnailImageHeight) / 2), width: thumbnailImageWidth, height: thumbnailImageHeight);
                         g.DrawImage(image, imageRectangle);
                         image?.Dispose();
@@ -379,12 +379,12 @@ namespace CustomControls.CloudControls
                 HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
                 HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
                 Stream responseStream = httpWebResponse.GetResponseStream();
-                byte[] bArr = new byte[1024];
-                int size = responseStream.Read(bArr, 0, bArr.Length);
+                byte[] buffer = new byte[1024];
+                int size = responseStream.Read(buffer, 0, buffer.Length);
                 while (size > 0)
                 {
-                    fs.Write(bArr, 0, size);
-                    size = responseStream.Read(bArr, 0, bArr.Length);
+                    fs.Write(buffer, 0, size);
+                    size = responseStream.Read(buffer, 0, buffer.Length);
                 }
                 responseStream?.Close();
             }
@@ -408,11 +408,11 @@ namespace CustomControls.CloudControls
             FileStream fs = File.OpenRead(path);
             int fileSize = 0;
             fileSize = (int)fs.Length;
-            Byte[] image = new Byte[fileSize];
-            fs.Read(image, 0, fileSize);
+            Byte[] data = new Byte[fileSize];
+            fs.Read(data, 0, fileSize);
             // The image is decoded from an in-memory copy and copied again into a new Bitmap, so
             // the file is not held open afterwards.
-            Image source = Image.FromStream(new MemoryStream(image));
+            Image source = Image.FromStream(new MemoryStream(data));
             Bitmap bmp = new Bitmap(source);
             source?.Dispose();
             fs?.Close();
