@@ -113,9 +113,8 @@ namespace CustomControls.CloudControls
                                 WebClient client = new WebClient();
                                 client.Headers.Add("language", item.Currentlang);
                                 NameValueCollection formData = new NameValueCollection { { "id", item.Tag } };
-                                var nByte = client.UploadValues(item.InterfaceAddress, "POST", formData);
-                                var re = System.Text.Encoding.UTF8.GetString(nByte);
-                                NewRoot.Root jsonObject = JsonConvert.DeserializeObject<NewRoot.Root>(re);
+                                var response = client.UploadValues(item.InterfaceAddress, "POST", formData);
+                                NewRoot.Root jsonObject = JsonConvert.DeserializeObject<NewRoot.Root>(System.Text.Encoding.UTF8.GetString(response));
                                 // Tiles are built only for code 200 with a non-empty data list.
                                 // Anything else, or a failed request, shows the no-data image.
                                 if (jsonObject != null && jsonObject.code == 200)
@@ -129,7 +128,7 @@ namespace CustomControls.CloudControls
                                         // panel size, a screen point 60 px above the panel, then
                                         // the Tag. flp_content comes back as AsyncState in
                                         // ReturnCustonCtl.
-                                        IAsyncResult result = custonCtl.BeginInvoke(new object[] { jsonObject.data,
+                                        custonCtl.BeginInvoke(new object[] { jsonObject.data,
                                         pl_content_right_bottom.Size, pl_content_right_bottom.PointToScreen(new Point(0,-60)), item.Tag},
                                                                  ReturnCustonCtl, flp_content);
                                     }
@@ -406,8 +405,7 @@ namespace CustomControls.CloudControls
             }
 
             FileStream fs = File.OpenRead(path);
-            int fileSize = 0;
-            fileSize = (int)fs.Length;
+            int fileSize = (int)fs.Length;
             Byte[] data = new Byte[fileSize];
             fs.Read(data, 0, fileSize);
             // The image is decoded from an in-memory copy and copied again into a new Bitmap, so
