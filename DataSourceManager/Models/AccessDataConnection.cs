@@ -63,10 +63,9 @@ namespace DataSourceManager.Models
         public override DataTable GetData(string selstr)
         {
             DataTable dt = new DataTable();
-            string sql = selstr;
             if (!this.IsConnected()) { return dt; }
 
-            OleDbDataAdapter adp = new OleDbDataAdapter(sql, this.acccon);
+            OleDbDataAdapter adp = new OleDbDataAdapter(selstr, this.acccon);
             try
             {
                 adp.Fill(dt);

@@ -55,10 +55,9 @@ namespace DataSourceManager.Models
         public override DataTable GetData(string selstr)
         {
             DataTable dt = new DataTable();
-            string sql = selstr;
             if (!this.IsConnected()) { return dt; }
 
-            OdbcDataAdapter adp = new OdbcDataAdapter(sql, this.dbfcon);
+            OdbcDataAdapter adp = new OdbcDataAdapter(selstr, this.dbfcon);
             try
             {
                 adp.Fill(dt);

@@ -98,12 +98,11 @@ namespace DataSourceManager.Models
         /// <summary>
         /// 获取数据  传参
         /// </summary>
-        /// <param name="qs"></param>
+        /// <param name="colname"></param>
         /// <returns></returns>
-        public override DataTable GetData(string qs)//少用这个
+        public override DataTable GetData(string colname)//少用这个
         {
-            DataTable dt = new DataTable();
-            string sql = " select [" + qs + "] from [" + this.ConnectionItem.TableName + "$] "
+            string sql = " select [" + colname + "] from [" + this.ConnectionItem.TableName + "$] "
                      + this.ConnectionItem.Condition + " " + this.ConnectionItem.OrderBy;//最后会出来一个空格
 
             return this.GetDataSQL(sql);

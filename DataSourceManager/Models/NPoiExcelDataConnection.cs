@@ -81,12 +81,12 @@ namespace DataSourceManager.Models
         /// On any error the user sees the message and an empty table comes back instead of an
         /// exception.
         /// </summary>
-        public override DataTable GetData(string qs)
+        public override DataTable GetData(string colname)
         {
             DataTable dtTable = new DataTable();
             try
             {
-                dtTable = GetDataTablesFrom(ConnectionItem.Excel, qs);
+                dtTable = GetDataTablesFrom(ConnectionItem.Excel, colname);
             }
             catch (Exception ex)
             {
@@ -151,8 +151,7 @@ namespace DataSourceManager.Models
             // Also loads the schema when the file exists but the schema is still empty.
             if (!IsConnected()) return null;
             DataTable tables = new DataTable();
-            DataColumn sheetname = new DataColumn("sheetname");
-            tables.Columns.Add(sheetname);
+            tables.Columns.Add(new DataColumn("sheetname"));
             foreach (var pair in _sheetSchema)
             {
                 DataRow row = tables.NewRow();
@@ -243,9 +242,9 @@ namespace DataSourceManager.Models
             // character uses XSSF, everything else HSSF.
             if (xlsxFile.ToLower().IndexOf(".xlsx") > 0)
             {
-                using (FileStream sw = new FileStream(xlsxFile, FileMode.Open, FileAccess.Read))
+                using (FileStream fileStream = new FileStream(xlsxFile, FileMode.Open, FileAccess.Read))
                 {
-                    XSSFWorkbook xssfworkbook = new XSSFWorkbook(sw);
+                    XSSFWorkbook xssfworkbook = new XSSFWorkbook(fileStream);
                     //读取SHEET
                     for (int i = 0; i < xssfworkbook.NumberOfSheets; i++)
                     {
@@ -265,10 +264,10 @@ namespace DataSourceManager.Models
                             // have fewer names than cells and later positions shift.
                             try
                             {
-                               string c= headRow.GetCell(j).ToString();
+                               string colname= headRow.GetCell(j).ToString();
                                //由列名为空，，将用col_XX代替
-                               c = c.Length > 0 ? c : EmptyColName + j;
-                                cols = cols.Length > 0 ? cols + "," + c : c;
+                               colname = colname.Length > 0 ? colname : EmptyColName + j;
+                                cols = cols.Length > 0 ? cols + "," + colname : colname;
                             }
                             catch
                             {
@@ -277,7 +276,7 @@ namespace DataSourceManager.Models
                         //添加sheet名称和columns
                         _sheetSchema.Add(sheet.SheetName, cols);
                     }
-                    sw.Close();
+                    fileStream.Close();
                 }
             }
             else
@@ -298,10 +297,10 @@ namespace DataSourceManager.Models
                     {
                         try
                         {
-                            string c = headRow.GetCell(j).ToString();
+                            string colname = headRow.GetCell(j).ToString();
                             //由列名为空，，将用col_XX代替
-                            c = c.Length > 0 ? c : EmptyColName + j;
-                            cols = cols.Length > 0 ? cols + "," + c : c;
+                            colname = colname.Length > 0 ? colname : EmptyColName + j;
+                            cols = cols.Length > 0 ? cols + "," + colname : colname;
                         }
                         catch
                         {
@@ -337,8 +336,7 @@ namespace DataSourceManager.Models
                 workbook = new HSSFWorkbook(fs);
 
             DataTable dt = new DataTable();
-            DataColumn newCol = new DataColumn(colName);
-            dt.Columns.Add(newCol);
+            dt.Columns.Add(new DataColumn(colName));
             ISheet sheet = null;
             // The sheet comes from the connection's TableName, not from the file argument; empty
             // means the first sheet.

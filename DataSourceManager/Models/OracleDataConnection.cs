@@ -50,10 +50,9 @@ namespace DataSourceManager.Models
         public override DataTable GetData(string selstr)
         {
             DataTable dt = new DataTable();
-            string sql = selstr;
             if (!this.IsConnected()) { return dt; }
 
-            OracleDataAdapter adp = new OracleDataAdapter(sql, this.oracon);
+            OracleDataAdapter adp = new OracleDataAdapter(selstr, this.oracon);
             try
             {
                 adp.Fill(dt);

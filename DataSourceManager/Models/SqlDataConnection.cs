@@ -168,15 +168,15 @@ namespace DataSourceManager.Models
         /// <summary>
         /// 获取数据
         /// </summary>
-        /// <param name="contain"></param>
+        /// <param name="colname"></param>
         /// <returns></returns>
-        public override DataTable GetData(string contain)
+        public override DataTable GetData(string colname)
         {
             DataTable dt = new DataTable();
-            string sql = " select [" + contain + "] from [" + this.ConnectionItem.TableName + "] " + this.ConnectionItem.Condition + " " + this.ConnectionItem.OrderBy;//最后会出来一个空格
+            string sql = " select [" + colname + "] from [" + this.ConnectionItem.TableName + "] " + this.ConnectionItem.Condition + " " + this.ConnectionItem.OrderBy;//最后会出来一个空格
             if (this.ConnectionItem.Condition.Length > 2)
             {
-                sql = " select [" + contain + "] from [" + this.ConnectionItem.TableName + "] where " + this.ConnectionItem.Condition + " " + this.ConnectionItem.OrderBy;
+                sql = " select [" + colname + "] from [" + this.ConnectionItem.TableName + "] where " + this.ConnectionItem.Condition + " " + this.ConnectionItem.OrderBy;
             }
             if (!this.IsConnected()) { return dt; }
             SqlDataAdapter adp = new SqlDataAdapter(sql, this.sqlcon);
