@@ -87,10 +87,10 @@ namespace DataSourceManager.UI
         {
             switch (type)
             {
-                case "SqlServer":
+                case ConnectionHistory.SqlServer:
                     lblDataSource.Text = " Server：[" + lastConnItem.Server + "] Database：[" + lastConnItem.DatabaseName + "]";
                     break;
-                case "ExcelFile":
+                case ConnectionHistory.ExcelFile:
                     lblDataSource.Text = " Excel file： \"" + lastConnItem.Excel + "\"";
                     break;
                 default:
@@ -424,13 +424,13 @@ namespace DataSourceManager.UI
                     // types leave dat null, so the grid is emptied and false is returned.
                     switch (conn.ConnectionItem.Type.ToString())
                     {
-                        case "ExcelFile":
+                        case ConnectionHistory.ExcelFile:
                             dat = conn.GetDat(conn.ConnectionItem.TableName);
                             break;
-                        case "SqlServer":
+                        case ConnectionHistory.SqlServer:
                             dat = conn.GetData();
                             break;
-                        case "Access":
+                        case ConnectionHistory.Access:
                             dat = conn.GetData();
                             break;
                     }

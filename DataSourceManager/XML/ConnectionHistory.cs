@@ -232,15 +232,15 @@ namespace DataSourceManager.XML
         /// <summary>
         /// 根据ExcelFileName读取Excel的连接对象
         /// </summary>
-        /// <param name="_servename">Excel文件名</param>
+        /// <param name="_excelFileName">Excel文件名</param>
         /// <returns></returns>
-        public DataSourceConnItem GetExcelConnByExcFileName(String _servename)
+        public DataSourceConnItem GetExcelConnByExcFileName(String _excelFileName)
         {
             DataSourceConnItem item = null;
 
             foreach (DataSourceConnItem _item in ConnList)
             {
-                if (_item.Excel.Equals(_servename))
+                if (_item.Excel.Equals(_excelFileName))
                 {
                     item = _item;
                     break;
@@ -257,7 +257,7 @@ namespace DataSourceManager.XML
         {
             // A missing or unreadable file gives an empty list, so callers never see null from
             // here.
-            List<DataSourceConnItem> list = (List<DataSourceConnItem>)XmlHelper<DataSourceConnItem>.XmlFileToEntityList(file);
+            List<DataSourceConnItem> list = XmlHelper<DataSourceConnItem>.XmlFileToEntityList(file);
             if (list == null)
                 list = new List<DataSourceConnItem>();
             

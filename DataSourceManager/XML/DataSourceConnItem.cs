@@ -148,7 +148,7 @@ namespace DataSourceManager.XML
 
             switch (Type)
             {
-                case "SqlServer":
+                case ConnectionHistory.SqlServer:
                     name += this.Server + "_" + this.DatabaseName;
                     break;
                 case "ID":
