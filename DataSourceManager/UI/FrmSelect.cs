@@ -214,9 +214,9 @@ namespace DataSourceManager.UI
         private void BtnReConn_Click(object sender, EventArgs e)
         {
             lblStatus.Text = PublicLanguage._ReconnectDataSource;
-            FrmDsconn Fdc = new FrmDsconn();
-            Fdc.StartPosition = FormStartPosition.CenterParent;
-            if (Fdc.ShowDialog() == DialogResult.OK)
+            FrmDsconn dialog = new FrmDsconn();
+            dialog.StartPosition = FormStartPosition.CenterParent;
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // InitTree selects a node and its AfterSelect starts the connect; a second connect
                 // here would load the same workbook at once on two threads.
@@ -312,10 +312,10 @@ namespace DataSourceManager.UI
         {
             // The connection and item are handed over before the thread starts, so ConnectResult
             // can drop a result whose item is no longer the selected one.
-            ThreadData _dt = new ThreadData(false, _item.GetName());
+            ThreadData result = new ThreadData(false, _item.GetName());
             try
             {
-                _dt.Status = _conn.Connection(_item);
+                result.Status = _conn.Connection(_item);
             }
             catch (Exception)
             {
@@ -324,7 +324,7 @@ namespace DataSourceManager.UI
             {
                 // Runs even when Connection throws, so the UI always gets a result; a throw leaves
                 // Status false.
-                SetConnectResult(_dt);
+                SetConnectResult(result);
             }
         }
 
@@ -334,14 +334,14 @@ namespace DataSourceManager.UI
         /// <param name="_ret"></param>
         private void ConnectResult(object _ret)
         {
-            ThreadData _dt = (ThreadData)_ret;
+            ThreadData result = (ThreadData)_ret;
             // Throws away results from earlier connects that finished after the user picked
             // another item or cleared the list.
-            if (lastConnItem == null||!_dt.Value.Equals(lastConnItem.GetName()))
+            if (lastConnItem == null||!result.Value.Equals(lastConnItem.GetName()))
             {
                 return;
             }
-            if (_dt.Status)
+            if (result.Status)
             {
                 if (GetData())
                 {
@@ -379,8 +379,7 @@ namespace DataSourceManager.UI
         /// <returns></returns>
         private bool GetData()
         {
-            DataTable dat = null;
-            DataTable dat2 = new DataTable();
+            DataTable data = null;
             if (!conn.IsConnected())
             {
                 return false;
@@ -388,8 +387,8 @@ namespace DataSourceManager.UI
             //界面设置
             SetUI(lastConnItem.Type);
             //界面数据
-            DataTable _dt = conn.GetTables();
-            if (_dt != null && _dt.Rows.Count > 0)
+            DataTable tables = conn.GetTables();
+            if (tables != null && tables.Rows.Count > 0)
             {
                 // An empty saved table name means none has been chosen yet: the first table is
                 // picked, stored on the node and a fresh connect started, which queries it; this
@@ -397,16 +396,16 @@ namespace DataSourceManager.UI
                 Sheet = conn.ConnectionItem.TableName;
                 cboTable.Enabled = true;
                 cboTable.Items.Clear();
-                for (int i = 0; i < _dt.Rows.Count; i++)
+                for (int i = 0; i < tables.Rows.Count; i++)
                 {
-                    cboTable.Items.Add(_dt.Rows[i][0]);
+                    cboTable.Items.Add(tables.Rows[i][0]);
                 }
                 if (Sheet == "")
                 {
                     cboTable.SelectedIndex = 0;
                     //选择最新的TableName
                     DataSourceConnItem item = (DataSourceConnItem)tvConnectionItem.SelectedNode.Tag;
-                    item.TableName = _dt.Rows[0][0].ToString();
+                    item.TableName = tables.Rows[0][0].ToString();
                     item.Condition = "";
                     item.OrderBy = "";
                     tvConnectionItem.SelectedNode.Tag = item;
@@ -421,17 +420,17 @@ namespace DataSourceManager.UI
                 try
                 {
                     // Excel reads the named sheet; SqlServer and Access use their own query. Other
-                    // types leave dat null, so the grid is emptied and false is returned.
+                    // types leave data null, so the grid is emptied and false is returned.
                     switch (conn.ConnectionItem.Type.ToString())
                     {
                         case ConnectionHistory.ExcelFile:
-                            dat = conn.GetDat(conn.ConnectionItem.TableName);
+                            data = conn.GetDat(conn.ConnectionItem.TableName);
                             break;
                         case ConnectionHistory.SqlServer:
-                            dat = conn.GetData();
+                            data = conn.GetData();
                             break;
                         case ConnectionHistory.Access:
-                            dat = conn.GetData();
+                            data = conn.GetData();
                             break;
                     }
                     
@@ -446,10 +445,10 @@ namespace DataSourceManager.UI
             }
             // Count is never negative, so any returned table, even one with no rows, counts as
             // success.
-            if (dat != null && dat.Rows.Count >= 0)
+            if (data != null && data.Rows.Count >= 0)
             {
                 //使用表格容器做容器放置数据库的列表展示
-                DgvTableContain.DataSource = dat;
+                DgvTableContain.DataSource = data;
                 return true;
             }
             else
