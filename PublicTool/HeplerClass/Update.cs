@@ -17,10 +17,8 @@ namespace PublicTool.HeplerClass
         {
             try
             {
-                string CurrentDir = Directory.GetCurrentDirectory();
                 string BaseVersion = GetVersion(Directory.GetCurrentDirectory() + "\\NorviTra.exe");
-                string OnlineVersion = version;
-                if (BaseVersion != OnlineVersion)
+                if (BaseVersion != version)
                 {
                     return true;
                 }
@@ -40,8 +38,8 @@ namespace PublicTool.HeplerClass
         private static string GetVersion(string path)
         {
             string version = string.Empty;
-            FileVersionInfo FV = FileVersionInfo.GetVersionInfo(path);
-            version = FV.FileVersion;
+            FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(path);
+            version = versionInfo.FileVersion;
             return version;
         }
 
@@ -53,41 +51,41 @@ namespace PublicTool.HeplerClass
         /// <returns></returns>
         public static string TextRead(string path)
         {
-            FileStream fs1 = File.Open(path, FileMode.Open);
-            List<string> leta = new List<string>();
+            FileStream fs = File.Open(path, FileMode.Open);
+            List<string> lines = new List<string>();
 
-            using (StreamReader sr = new StreamReader(fs1))
+            using (StreamReader sr = new StreamReader(fs))
             {
                 while (!sr.EndOfStream)
                 {
-                    leta.Add(sr.ReadLine());
+                    lines.Add(sr.ReadLine());
                 }
             }
 
-            fs1.Close();
-            return leta[0];
+            fs.Close();
+            return lines[0];
         }
 
         /// <summary>
         /// 移动文件
         /// </summary>
-        /// <param name="TestPath">原始</param>
+        /// <param name="sourcePath">原始</param>
         /// <param name="directoryPath">目标</param>
-        public static void MoveFile(string TestPath, string directoryPath)
+        public static void MoveFile(string sourcePath, string directoryPath)
         {
             try
             {
-                string[] imagefilelist = Directory.GetFiles(TestPath, "*.png");
-                string[] dllfilelist = Directory.GetFiles(TestPath, "*.dll");
-                string[] pdbfilelist = Directory.GetFiles(TestPath, "*.pdb");
-                string[] exefilelist = Directory.GetFiles(TestPath, "*.exe");
-                string[] configfilelist = Directory.GetFiles(TestPath, "*.config");
+                string[] imagefilelist = Directory.GetFiles(sourcePath, "*.png");
+                string[] dllfilelist = Directory.GetFiles(sourcePath, "*.dll");
+                string[] pdbfilelist = Directory.GetFiles(sourcePath, "*.pdb");
+                string[] exefilelist = Directory.GetFiles(sourcePath, "*.exe");
+                string[] configfilelist = Directory.GetFiles(sourcePath, "*.config");
 
-                Copy(imagefilelist, TestPath, directoryPath);
-                Copy(dllfilelist, TestPath, directoryPath);
-                Copy(pdbfilelist, TestPath, directoryPath);
-                Copy(exefilelist, TestPath, directoryPath);
-                Copy(configfilelist, TestPath, directoryPath);
+                Copy(imagefilelist, sourcePath, directoryPath);
+                Copy(dllfilelist, sourcePath, directoryPath);
+                Copy(pdbfilelist, sourcePath, directoryPath);
+                Copy(exefilelist, sourcePath, directoryPath);
+                Copy(configfilelist, sourcePath, directoryPath);
             }
             catch (DirectoryNotFoundException)
             {      
@@ -98,13 +96,13 @@ namespace PublicTool.HeplerClass
         /// 复制
         /// </summary>
         /// <param name="list"></param>
-        /// <param name="TestPath"></param>
+        /// <param name="sourcePath"></param>
         /// <param name="directoryPath"></param>
-        public static void Copy(string[] list, string TestPath, string directoryPath)
+        public static void Copy(string[] list, string sourcePath, string directoryPath)
         {
             foreach (string temp in list)
             {
-                string FileName = temp.Substring((TestPath.Length + 1));
+                string FileName = temp.Substring((sourcePath.Length + 1));
 
                 try
                 {
@@ -112,7 +110,7 @@ namespace PublicTool.HeplerClass
                     {
                         File.Delete(Path.Combine(directoryPath, FileName));
                     }
-                    File.Copy(Path.Combine(TestPath, FileName), Path.Combine(directoryPath, FileName));
+                    File.Copy(Path.Combine(sourcePath, FileName), Path.Combine(directoryPath, FileName));
                 }
                 catch (IOException)
                 {
@@ -143,13 +141,13 @@ namespace PublicTool.HeplerClass
                 HttpWebResponse response = request.GetResponse() as HttpWebResponse;
                 Stream stream = response.GetResponseStream();
 
-                byte[] by = new byte[1024];
+                byte[] buffer = new byte[1024];
 
-                int osize = stream.Read(by, 0, (int)by.Length);
-                while (osize > 0)
+                int count = stream.Read(buffer, 0, buffer.Length);
+                while (count > 0)
                 {
-                    fs.Write(by, 0, osize);
-                    osize = stream.Read(by, 0, (int)by.Length);
+                    fs.Write(buffer, 0, count);
+                    count = stream.Read(buffer, 0, buffer.Length);
                 }
 
                 fs.Close();
@@ -159,7 +157,7 @@ namespace PublicTool.HeplerClass
                 ProcessStartInfo info = new ProcessStartInfo(files[0], "/c " +path+ " /S");
                 info.WindowStyle = ProcessWindowStyle.Hidden;
 
-                Process ps = Process.Start(info);
+                Process.Start(info);
                 //更新程序
                 Application.Exit();
 
@@ -202,29 +200,28 @@ namespace PublicTool.HeplerClass
         /// <returns></returns>
         public static string GetRandomByGuid()
         {
-            byte[] b = new byte[8];
-            int s = 0;
-            using (RandomNumberGenerator ra = RandomNumberGenerator.Create())
+            byte[] code = new byte[8];
+            int charCode = 0;
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
             {
                 byte[] one = new byte[1];
                 for (int i = 0; i < 8;)
                 {
-                    ra.GetBytes(one);
+                    rng.GetBytes(one);
                     if (one[0] >= 222)
                     {
                         continue;
                     }
-                    s = 48 + one[0] % 74;
-                    b[i] = Convert.ToByte(s);
-                    if ((s >= 58 && s <= 64) || (s >= 91 && s <= 96))   //去除[]:;<>=?@
+                    charCode = 48 + one[0] % 74;
+                    code[i] = Convert.ToByte(charCode);
+                    if ((charCode >= 58 && charCode <= 64) || (charCode >= 91 && charCode <= 96))   //去除[]:;<>=?@
                     {
                         continue;
                     }
                     i++;
                 }
             }
-            string randomcode = System.Text.Encoding.ASCII.GetString(b);
-            return randomcode;
+            return System.Text.Encoding.ASCII.GetString(code);
         }
 
         /// <summary>
