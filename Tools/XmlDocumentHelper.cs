@@ -65,27 +65,25 @@ public class XmlDocumentHelper
         // The name is placed into an XPath expression unescaped, so it must be a plain element
         // name. A missing element makes node null and the next line throws.
         System.Xml.XmlNode node = parent.SelectSingleNode(String.Format("./{0}", elementname));
-        String exeValue = node.InnerText;
-        return exeValue;
+        return node.InnerText;
     }
 
     public static String ReadXmlAttribute(System.Xml.XmlNode node, String attributename)
     {
-        String sqlValue = node.Attributes[attributename].Value;
-        return sqlValue;
+        return node.Attributes[attributename].Value;
     }
     public static void AddData2Xml(XmlNode parent)
     {
         // Adds a single Data child only when none exists, so repeated calls do not duplicate it.
-        bool b = true;
+        bool dataMissing = true;
         foreach (XmlNode item in parent.ChildNodes)
         {
             if (item.Name == "Data")
             {
-                b = false;
+                dataMissing = false;
             }
         }
-        if (b)
+        if (dataMissing)
         {
             XmlElement Ele = parent.OwnerDocument.CreateElement("Data");
             parent.AppendChild(Ele);
@@ -108,7 +106,7 @@ public class XmlDocumentHelper
     {
         XmlElement fontEle = parent.OwnerDocument.CreateElement(elementname);
         XmlAttribute fontFamily = parent.OwnerDocument.CreateAttribute(FontFamily);
-        fontFamily.Value = font.Name.ToString();
+        fontFamily.Value = font.Name;
         fontEle.Attributes.Append(fontFamily);
         XmlAttribute fontSize = parent.OwnerDocument.CreateAttribute(FontSize);
         // A fractional size is written with two decimals, e.g. 10.5 becomes "10.50"; whole sizes
@@ -199,17 +197,17 @@ public class XmlDocumentHelper
         // gives StartX and StartY.
         if (elementname == "Vertice")
         {
-            XmlElement fontEle = parent.OwnerDocument.CreateElement(elementname);
+            XmlElement pointEle = parent.OwnerDocument.CreateElement(elementname);
             XmlAttribute pointX = parent.OwnerDocument.CreateAttribute(PointX);
             pointX.Value = point.X.ToString();
-            fontEle.Attributes.Append(pointX);
+            pointEle.Attributes.Append(pointX);
             XmlAttribute pointY = parent.OwnerDocument.CreateAttribute(PointY);
             pointY.Value = point.Y.ToString();
-            fontEle.Attributes.Append(pointY);
+            pointEle.Attributes.Append(pointY);
             XmlAttribute pointOrder = parent.OwnerDocument.CreateAttribute(PointOrder);
             pointOrder.Value = seq.ToString();
-            fontEle.Attributes.Append(pointOrder);
-            parent.AppendChild(fontEle);
+            pointEle.Attributes.Append(pointOrder);
+            parent.AppendChild(pointEle);
         }
         else
         {
@@ -226,9 +224,9 @@ public class XmlDocumentHelper
     public static void AddAttribute(System.Xml.XmlNode parent, String name, object value)
     {
 
-        XmlAttribute pointX = parent.OwnerDocument.CreateAttribute(name);
-        pointX.Value = value.ToString();
-        parent.Attributes.Append(pointX);
+        XmlAttribute attribute = parent.OwnerDocument.CreateAttribute(name);
+        attribute.Value = value.ToString();
+        parent.Attributes.Append(attribute);
 
     }
     public static void AddDataSourceList2Xml(System.Xml.XmlNode parent, String elementname, List<Dictionary<string, string>> DataSourceList)
@@ -241,10 +239,10 @@ public class XmlDocumentHelper
             {
                 // Each dictionary entry becomes an attribute of its value element, so keys must be
                 // valid XML names and unique within a dictionary.
-                XmlAttribute Type = parent.OwnerDocument.CreateAttribute(DataSourceList[i].ElementAt(y).Key);
+                XmlAttribute attribute = parent.OwnerDocument.CreateAttribute(DataSourceList[i].ElementAt(y).Key);
 
-                Type.Value = DataSourceList[i].ElementAt(y).Value;
-                value.Attributes.Append(Type);
+                attribute.Value = DataSourceList[i].ElementAt(y).Value;
+                value.Attributes.Append(attribute);
 
             }
             DataSource.AppendChild(value);
@@ -306,7 +304,6 @@ public class XmlDocumentHelper
             System.Xml.XmlNode node = parent.SelectSingleNode(String.Format("./{0}[@{1}='{2}']", elementname, PointOrder, seq));
             int pointxValue = int.Parse(node.Attributes[PointX].Value);
             int pointyValue = int.Parse(node.Attributes[PointY].Value);
-            XmlElement fontEle = parent.OwnerDocument.CreateElement(elementname);
             Point point = new Point(pointxValue, pointyValue);
             return point;
         }
@@ -366,14 +363,14 @@ public class XmlDocumentHelper
     }
     public static void AddSize2Xml(System.Xml.XmlNode parent, String elementname, Size size)
     {
-        XmlElement fontEle = parent.OwnerDocument.CreateElement(elementname);
+        XmlElement sizeEle = parent.OwnerDocument.CreateElement(elementname);
         XmlAttribute height = parent.OwnerDocument.CreateAttribute(SizeHeight);
         height.Value = size.Height.ToString();
-        fontEle.Attributes.Append(height);
+        sizeEle.Attributes.Append(height);
         XmlAttribute width = parent.OwnerDocument.CreateAttribute(SizeWidth);
         width.Value = size.Width.ToString();
-        fontEle.Attributes.Append(width);
-        parent.AppendChild(fontEle);
+        sizeEle.Attributes.Append(width);
+        parent.AppendChild(sizeEle);
     }
     public static Size ReadSize4Xml(System.Xml.XmlNode parent, String elementname)
     {
@@ -393,10 +390,9 @@ public class XmlDocumentHelper
 
     public static void AddImage2Xml(System.Xml.XmlNode parent, String elementname, Image image)
     {
-        XmlElement fontEle = parent.OwnerDocument.CreateElement(elementname);
-        string strBase64 = ImageToBase64(image);
-        fontEle.InnerText = strBase64;
-        parent.AppendChild(fontEle);
+        XmlElement imageEle = parent.OwnerDocument.CreateElement(elementname);
+        imageEle.InnerText = ImageToBase64(image);
+        parent.AppendChild(imageEle);
 
     }
 
@@ -449,20 +445,20 @@ public class XmlDocumentHelper
     }
     public static void AddSize5Xml(System.Xml.XmlNode parent, String elementname, RectangleF Rectangle)
     {
-        XmlElement fontEle = parent.OwnerDocument.CreateElement(elementname);
+        XmlElement rectEle = parent.OwnerDocument.CreateElement(elementname);
         XmlAttribute left = parent.OwnerDocument.CreateAttribute("X");
         left.Value = Rectangle.X.ToString();
-        fontEle.Attributes.Append(left);
+        rectEle.Attributes.Append(left);
         XmlAttribute top = parent.OwnerDocument.CreateAttribute("Y");
         top.Value = Rectangle.Y.ToString();
-        fontEle.Attributes.Append(top);
+        rectEle.Attributes.Append(top);
         XmlAttribute width = parent.OwnerDocument.CreateAttribute("Width");
         width.Value = Rectangle.Width.ToString();
-        fontEle.Attributes.Append(width);
+        rectEle.Attributes.Append(width);
         XmlAttribute height = parent.OwnerDocument.CreateAttribute("Height");
         height.Value = Rectangle.Height.ToString();
-        fontEle.Attributes.Append(height);
-        parent.AppendChild(fontEle);
+        rectEle.Attributes.Append(height);
+        parent.AppendChild(rectEle);
     }
     public static RectangleF ReadSize5Xml(System.Xml.XmlNode parent, String elementname)
     {
@@ -562,8 +558,7 @@ public class XmlDocumentHelper
             {
                 // An empty segment, such as the one after a trailing ';', adds a null entry to the
                 // list.
-                Dictionary<string, string> dive = StringToDictionary(values[i]);
-                list.Add(dive);
+                list.Add(StringToDictionary(values[i]));
             }
             return list;
         }
@@ -581,19 +576,19 @@ public class XmlDocumentHelper
         else
         {
             //字符串解析
-            Dictionary<string, string> dive = new Dictionary<string, string>();
-            string[] values0 = value.Split('|');
+            Dictionary<string, string> dictionary = new Dictionary<string, string>();
+            string[] pairs = value.Split('|');
 
             //DIC赋值
-            for (int i = 0; i < values0.Length; i++)
+            for (int i = 0; i < pairs.Length; i++)
             {
                 // Values containing '=' are cut at the second '='. A pair with no '=' throws, and
                 // so does a repeated key.
-                string[] values = values0[i].Split('=');
-                dive.Add(values[0], values[1]);
+                string[] keyValue = pairs[i].Split('=');
+                dictionary.Add(keyValue[0], keyValue[1]);
             }
 
-            return dive;
+            return dictionary;
         }
 
     }
