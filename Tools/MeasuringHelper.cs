@@ -57,11 +57,11 @@ namespace Tools
 			switch(u)
 			{
 				case MeasureUnit.Mm:
-					return (double)(dots*25.4/dpi);
+					return dots*25.4/dpi;
 				case MeasureUnit.Cm:
-					return (double)(dots*2.54/dpi);
+					return dots*2.54/dpi;
 				case MeasureUnit.Inch:
-					return (double)(dots/dpi);
+					return dots/dpi;
 					
 				case MeasureUnit.Dot:
 					return dots;

@@ -16,20 +16,20 @@ namespace Tools
             // localized strings for the current UI culture. Moving this later leaves the dialog in
             // the previous language. An unknown culture name makes the CultureInfo constructor
             // throw.
-            string tagdata = XmlHelper<object>.Read(Application.StartupPath.ToString() + "\\Default.dll", "Default//DefaultLanguage", "");
-            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(tagdata);
+            string language = XmlHelper<object>.Read(Application.StartupPath + "\\Default.dll", "Default//DefaultLanguage", "");
+            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(language);
 
             InitializeComponent();
 
             // The list holds family names only. The combo box still accepts typed text, so
             // FontName may not match any installed family.
             InstalledFontCollection allFonts = new InstalledFontCollection();
-            object[] objs = new object[allFonts.Families.Length];
-            for (int i = 0; i < objs.Length; i++)
+            object[] familyNames = new object[allFonts.Families.Length];
+            for (int i = 0; i < familyNames.Length; i++)
             {
-                objs[i] = allFonts.Families[i].Name;
+                familyNames[i] = allFonts.Families[i].Name;
             }
-            cbbAddFont.Items.AddRange(objs);
+            cbbAddFont.Items.AddRange(familyNames);
         }
         //数据绑定
         private void BindDataCoboBox<T>(ComboBox comboBox, List<T> list, string key, string value)

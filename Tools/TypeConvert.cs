@@ -135,7 +135,6 @@ public class TypeConvert
     public static string GetPropertyName<T>(Expression<Func<T, string>> expr)
     {
         //获取属性名称。
-        string result = ((MemberExpression)expr.Body).Member.Name;
-        return result;
+        return ((MemberExpression)expr.Body).Member.Name;
     }
 }

@@ -15,7 +15,7 @@ namespace Tools
     public class UploadToQiniuCloud
     {
         private static readonly string bucket = "example-bucket";
-        public static QiniuResult UploadData(string filename, string filepath, bool blfg)
+        public static QiniuResult UploadData(string filename, string filepath, bool overwrite)
         {
             try
             {
@@ -23,10 +23,9 @@ namespace Tools
                 byte[] data = System.IO.File.ReadAllBytes(filepath);
                 PutPolicy putPolicy = new PutPolicy();
                 //scope ：为 bucket:key, 表示只能将 fileName 文件上传至 Bucket 中 key 为keys 的位置，且当空间存在同名文件时覆盖同名文件
-                putPolicy.Scope = blfg ? bucket + ":" + key : bucket;
+                putPolicy.Scope = overwrite ? bucket + ":" + key : bucket;
                 //表示上传凭证过期时间，单位为秒
                 putPolicy.SetExpires(30);
-                string jstr = putPolicy.ToJsonString();
                 try
                 {
                     //上传凭证 token
@@ -44,21 +43,21 @@ namespace Tools
                     // null data object throws, and the outer catch turns that into a null return.
                     if (root != null && root.code == 200)
                     {
-                        string token1 = root.data.data;
+                        string token = root.data.data;
                         Config conf = new Config();
-                        FormUploader up = new FormUploader(conf);
+                        FormUploader uploader = new FormUploader(conf);
                         // The object key is the filename as given, so equal filenames map to the
                         // same stored object.
-                        HttpResult r = up.UploadData(data, key, token1, null);
-                        if (r.Code == 200)
+                        HttpResult uploadResult = uploader.UploadData(data, key, token, null);
+                        if (uploadResult.Code == 200)
                         {
-                            return Newtonsoft.Json.JsonConvert.DeserializeObject<QiniuResult>(r.Text);
+                            return Newtonsoft.Json.JsonConvert.DeserializeObject<QiniuResult>(uploadResult.Text);
                         }
                         else
                         {
                             // After showing the raw response, execution falls through to return
                             // null.
-                            System.Windows.Forms.MessageBox.Show(r.Text);
+                            System.Windows.Forms.MessageBox.Show(uploadResult.Text);
                         }
                     }
                 }
