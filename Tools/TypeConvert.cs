@@ -76,10 +76,10 @@ public class TypeConvert
 
         try
         {
-            int px = int.Parse(numlist[0].ToString());
-            int py = int.Parse(numlist[1].ToString());
+            int width = int.Parse(numlist[0].ToString());
+            int height = int.Parse(numlist[1].ToString());
 
-            return new Size(px, py);
+            return new Size(width, height);
         }
         catch (Exception ex)
         {

@@ -115,7 +115,7 @@ namespace DataSourceManager.UI
             else
             {
                 SetUI(lastConnItem.Type);
-                List<TableColumn> columns = conn.GetColumns();
+                conn.GetColumns();
             }
         }
         
