@@ -163,7 +163,7 @@ namespace DrawToolLib
             m.RotateAt(angleRound, new PointF(StartX, StartY));
             g.Transform = m;
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            g.DrawString(data, font, Brushes.Black, (PointF)new Point(sX, sY), StringFormat.GenericDefault);
+            g.DrawString(data, font, Brushes.Black, new Point(sX, sY), StringFormat.GenericDefault);
             g.SmoothingMode = SmoothingMode.Default;
             g.Restore(gs);
         }
@@ -171,10 +171,10 @@ namespace DrawToolLib
         /// Draws from a stored attribute set instead of this object's own fields, using the same
         /// layout and time rules as Draw.
         /// </summary>
-        public void NorviTraDraw(DrawToolLib.Hepler.AttributeHepler.Attribute TimeTexte, Graphics _g)
+        public void NorviTraDraw(DrawToolLib.Hepler.AttributeHepler.Attribute attribute, Graphics _g)
         {
-            DrawPackage(_g, TimeTexte.Data, TimeTexte.Font, TimeTexte.StartX, TimeTexte.StartY, TimeTexte.AngleRound,
-                TimeTexte.TimeType, TimeTexte.TimeFormat, TimeTexte.AutoWrap, TimeTexte.BoxWidth);
+            DrawPackage(_g, attribute.Data, attribute.Font, attribute.StartX, attribute.StartY, attribute.AngleRound,
+                attribute.TimeType, attribute.TimeFormat, attribute.AutoWrap, attribute.BoxWidth);
         }
         //==================================================
         /// <summary>
@@ -394,19 +394,18 @@ namespace DrawToolLib
         {
             if (!Selected) return;
 
-            // Despite the names, "red" is the normal handle brush (black, blue when first
-            // selected) and "white" is the active-handle brush (half-transparent red). A locked
-            // object paints every handle gray.
-            SolidBrush redSolidBrush = new SolidBrush(Color.Black);
-            SolidBrush whiteSolidBrush = new SolidBrush(Color.FromArgb(125, Color.Red));
+            // The normal handles are black (blue when first selected) and the active handles
+            // half-transparent red. A locked object paints every handle gray.
+            SolidBrush handleBrush = new SolidBrush(Color.Black);
+            SolidBrush resizeHandleBrush = new SolidBrush(Color.FromArgb(125, Color.Red));
             if (Lock)
             {
-                whiteSolidBrush = redSolidBrush = new SolidBrush(Color.FromArgb(125, Color.Gray));
+                resizeHandleBrush = handleBrush = new SolidBrush(Color.FromArgb(125, Color.Gray));
             }
             else
                 if (FirstSelected)
             {
-                redSolidBrush = new SolidBrush(Color.FromArgb(125, Color.Blue));
+                handleBrush = new SolidBrush(Color.FromArgb(125, Color.Blue));
             }
 
             // Which handles are highlighted depends on rotation: 3 and 5 at 0 and 180, 5 and 7 at
@@ -416,9 +415,9 @@ namespace DrawToolLib
                 for (int i = 1; i <= HandleCount; i++)
                 {
                     if (i == 3 || i == 5)
-                        g.FillEllipse(whiteSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(resizeHandleBrush, GetHandleRectangle(i));
                     else
-                        g.FillEllipse(redSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(handleBrush, GetHandleRectangle(i));
                 }
             }
             else
@@ -426,13 +425,13 @@ namespace DrawToolLib
                 for (int i = 1; i <= HandleCount; i++)
                 {
                     if (i == 5 || i == 7)
-                        g.FillEllipse(whiteSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(resizeHandleBrush, GetHandleRectangle(i));
                     else
-                        g.FillEllipse(redSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(handleBrush, GetHandleRectangle(i));
                 }
             }
-            redSolidBrush.Dispose();
-            whiteSolidBrush.Dispose();
+            handleBrush.Dispose();
+            resizeHandleBrush.Dispose();
         }
     }
 }

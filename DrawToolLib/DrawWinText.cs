@@ -69,15 +69,14 @@ namespace DrawToolLib
 
  
         //==================================================
-        private float GetWidth(string[] str, Font font, Graphics g, int rowSpacing)
+        private float GetWidth(string[] str, Font font, Graphics g, int wordSpacing)
         {
             // Returns the widest line, adding the spacing argument once between each pair of
-            // characters. For example, "abc" measuring 30 with spacing 2 gives 34. DrawPackage
-            // passes wordSpacing here, even though the parameter is named rowSpacing.
+            // characters. For example, "abc" measuring 30 with spacing 2 gives 34.
             float strWidth = 0;
             for (int i = 0; i < str.Length; i++)
             {
-                float len = g.MeasureString(str[i], font, int.MaxValue, StringFormat.GenericTypographic).Width + rowSpacing * (str[i].Length - 1);
+                float len = g.MeasureString(str[i], font, int.MaxValue, StringFormat.GenericTypographic).Width + wordSpacing * (str[i].Length - 1);
                 strWidth = strWidth > len ? strWidth : len;
             }
             return strWidth;
@@ -91,18 +90,18 @@ namespace DrawToolLib
         {
             // Both "\r\n" and "\n" count as line breaks, so each line is measured and drawn
             // separately.
-            string[] s = data.Replace("\r\n", "\n").Split('\n');//分割字符
+            string[] lines = data.Replace("\r\n", "\n").Split('\n');//分割字符
 
             // The font is rebuilt in pixel units so font.Height is in the same units as the pixel
             // offsets used for layout.
             font = new Font(font.Name, font.Size, font.Style, GraphicsUnit.Pixel);
             GraphicsState gs = g.Save();
             SizeF sizef = g.MeasureString(data, font, int.MaxValue, StringFormat.GenericTypographic);
-            int width = (int)GetWidth(s, font, g, wordSpacing);
+            int width = (int)GetWidth(lines, font, g, wordSpacing);
             int height = (int)sizef.Height;
             // The height is recomputed from line count, replacing the measured value. For example,
             // 3 lines of height 20 with row spacing 4 gives 68.
-            height = font.Height * s.Length + rowSpacing * (s.Length - 1);
+            height = font.Height * lines.Length + rowSpacing * (lines.Length - 1);
 
             int sX = StartX;
             int sY = StartY;
@@ -143,7 +142,7 @@ namespace DrawToolLib
             m.RotateAt(angleRound, new PointF(StartX, StartY));
             g.Transform = m;
             g.SmoothingMode = SmoothingMode.AntiAlias;
-            PointF pt = (PointF)new Point(sX, sY);
+            PointF pt = new Point(sX, sY);
             Brush brush = Brushes.Black;
             // Inverse printing fills the text box black first and then draws the glyphs in white.
             if (antiBlack)
@@ -151,19 +150,19 @@ namespace DrawToolLib
                 g.FillRectangle(brush, sX, sY, width, height);
                 brush = Brushes.White;
             }
-            for (int j = 0; j < s.Length; j++)
+            for (int j = 0; j < lines.Length; j++)
             {
                 pt.X = sX;
-                for (int k = 0; k < s[j].Length; k++)
+                for (int k = 0; k < lines[j].Length; k++)
                 {
                     // Characters are drawn one by one so wordSpacing can be added after each one.
                     // A space advances by half the width of "0" plus spacing, because
                     // GenericTypographic measures a space as almost zero.
-                    g.DrawString(s[j][k].ToString(), font, brush, pt, StringFormat.GenericTypographic);
-                    if (s[j][k].ToString() == " ")
+                    g.DrawString(lines[j][k].ToString(), font, brush, pt, StringFormat.GenericTypographic);
+                    if (lines[j][k].ToString() == " ")
                         pt.X = pt.X + (g.MeasureString("0", font, int.MaxValue, StringFormat.GenericTypographic).Width / 2 + wordSpacing);
                     else
-                        pt.X = pt.X + (g.MeasureString(s[j][k].ToString(), font, int.MaxValue, StringFormat.GenericTypographic).Width + wordSpacing);
+                        pt.X = pt.X + (g.MeasureString(lines[j][k].ToString(), font, int.MaxValue, StringFormat.GenericTypographic).Width + wordSpacing);
                 }
                 pt.Y += font.Height + rowSpacing;
             }
@@ -179,16 +178,16 @@ namespace DrawToolLib
         }
 
         //==================================================
-        public void NorviTraDraw(DrawToolLib.Hepler.AttributeHepler.Attribute WinTexte, Graphics _g)
+        public void NorviTraDraw(DrawToolLib.Hepler.AttributeHepler.Attribute attribute, Graphics _g)
         {
             // Unlike DrawTimeText, this writes the wrapped text back into the attribute's Data, so
             // calling it again wraps text that is already wrapped.
-            if (WinTexte.AutoWrap)
+            if (attribute.AutoWrap)
             {
-                WinTexte.Data = GetNewString(_g, WinTexte.Font, WinTexte.Data, WinTexte.BoxWidth, WinTexte.WordSpacing);
+                attribute.Data = GetNewString(_g, attribute.Font, attribute.Data, attribute.BoxWidth, attribute.WordSpacing);
             }
-            DrawPackage(_g, WinTexte.Data, WinTexte.Font, WinTexte.StartX, WinTexte.StartY, WinTexte.AngleRound,
-                WinTexte.RowSpacing, WinTexte.WordSpacing, WinTexte.MirrorImage, WinTexte.AntiBlack);
+            DrawPackage(_g, attribute.Data, attribute.Font, attribute.StartX, attribute.StartY, attribute.AngleRound,
+                attribute.RowSpacing, attribute.WordSpacing, attribute.MirrorImage, attribute.AntiBlack);
         }
         //==================================================
         /// <summary>
@@ -424,19 +423,18 @@ namespace DrawToolLib
         {
             if (!Selected) return;
 
-            // Despite the names, "red" is the normal handle brush and "white" is the
-            // half-transparent red brush for the active handles. A locked object paints every
-            // handle gray.
-            SolidBrush redSolidBrush = new SolidBrush(Color.Black);
-            SolidBrush whiteSolidBrush = new SolidBrush(Color.FromArgb(125, Color.Red));
+            // The normal handles are black and the active handles half-transparent red. A locked
+            // object paints every handle gray.
+            SolidBrush handleBrush = new SolidBrush(Color.Black);
+            SolidBrush resizeHandleBrush = new SolidBrush(Color.FromArgb(125, Color.Red));
             if (Lock)
             {
-                whiteSolidBrush = redSolidBrush = new SolidBrush(Color.FromArgb(125, Color.Gray));
+                resizeHandleBrush = handleBrush = new SolidBrush(Color.FromArgb(125, Color.Gray));
             }
             else
                 if (FirstSelected)
             {
-                redSolidBrush = new SolidBrush(Color.FromArgb(125, Color.Blue));
+                handleBrush = new SolidBrush(Color.FromArgb(125, Color.Blue));
             }
 
             // The highlighted handles change with rotation: 3 and 5 at 0 and 180, 5 and 7 at 90
@@ -446,9 +444,9 @@ namespace DrawToolLib
                 for (int i = 1; i <= HandleCount; i++)
                 {
                     if (i == 3 || i == 5)
-                        g.FillEllipse(whiteSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(resizeHandleBrush, GetHandleRectangle(i));
                     else
-                        g.FillEllipse(redSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(handleBrush, GetHandleRectangle(i));
                 }
             }
             else
@@ -456,13 +454,13 @@ namespace DrawToolLib
                 for (int i = 1; i <= HandleCount; i++)
                 {
                     if (i == 5 || i == 7)
-                        g.FillEllipse(whiteSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(resizeHandleBrush, GetHandleRectangle(i));
                     else
-                        g.FillEllipse(redSolidBrush, GetHandleRectangle(i));
+                        g.FillEllipse(handleBrush, GetHandleRectangle(i));
                 }
             }
-            redSolidBrush.Dispose();
-            whiteSolidBrush.Dispose();
+            handleBrush.Dispose();
+            resizeHandleBrush.Dispose();
         }
     }
 }
