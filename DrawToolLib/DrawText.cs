@@ -116,7 +116,7 @@ namespace DrawToolLib
         /// <summary>
         /// 绘制模式
         /// </summary>
-        protected Boolean Drawmodel;
+        protected Boolean drawModel;
         /// <summary>
         /// 数据类型 文本，数据源，站位符
         /// </summary>
@@ -278,10 +278,10 @@ namespace DrawToolLib
         /// <summary>
         /// Gets or sets绘制模式
         /// </summary>
-        public Boolean Drawmodel1
+        public Boolean DrawModel
         {
-            get { return Drawmodel; }
-            set { Drawmodel = value; }
+            get { return drawModel; }
+            set { drawModel = value; }
         }
 
         public int Pic_width
@@ -577,7 +577,7 @@ namespace DrawToolLib
             // already copied in the line above.
             copy.Font = this.Font;
             copy.Vertical = this.Vertical;
-            copy.Drawmodel = this.Drawmodel1;
+            copy.drawModel = this.DrawModel;
             copy.AngleRound = this.AngleRound;
             copy.dataType = this.dataType;
             copy.timeType = this.timeType;
@@ -701,22 +701,22 @@ namespace DrawToolLib
         {
             // The raw data is saved as OriginalData and the display data as Data, so a reload gets
             // back the unformatted source.
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryOriginalData, Data);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryText, displayData);
-            XmlDocumentHelper.AddFont2Xml((XmlNode)node, entryFont, font);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryVertical, vertical);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryDataType, dataType);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryTimeDate, timeType);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryDataFormat, timeFormat);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryKey, Key);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryNumberFormat, numberFormat);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryRowSpacing, rowSpacing);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryWordSpacing, wordSpacing);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryMigrationTime, migrationTime);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryAutoWrap, AutoWrap);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryBoxWidth, BoxWidth);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryMirrorImage, MirrorImage);
-            XmlDocumentHelper.AddXmlElement((XmlNode)node, entryAntiBlack, AntiBlack);
+            XmlDocumentHelper.AddXmlElement(node, entryOriginalData, Data);
+            XmlDocumentHelper.AddXmlElement(node, entryText, displayData);
+            XmlDocumentHelper.AddFont2Xml(node, entryFont, font);
+            XmlDocumentHelper.AddXmlElement(node, entryVertical, vertical);
+            XmlDocumentHelper.AddXmlElement(node, entryDataType, dataType);
+            XmlDocumentHelper.AddXmlElement(node, entryTimeDate, timeType);
+            XmlDocumentHelper.AddXmlElement(node, entryDataFormat, timeFormat);
+            XmlDocumentHelper.AddXmlElement(node, entryKey, Key);
+            XmlDocumentHelper.AddXmlElement(node, entryNumberFormat, numberFormat);
+            XmlDocumentHelper.AddXmlElement(node, entryRowSpacing, rowSpacing);
+            XmlDocumentHelper.AddXmlElement(node, entryWordSpacing, wordSpacing);
+            XmlDocumentHelper.AddXmlElement(node, entryMigrationTime, migrationTime);
+            XmlDocumentHelper.AddXmlElement(node, entryAutoWrap, AutoWrap);
+            XmlDocumentHelper.AddXmlElement(node, entryBoxWidth, BoxWidth);
+            XmlDocumentHelper.AddXmlElement(node, entryMirrorImage, MirrorImage);
+            XmlDocumentHelper.AddXmlElement(node, entryAntiBlack, AntiBlack);
             base.SaveToXML(node);
         }
 
@@ -958,7 +958,7 @@ namespace DrawToolLib
         /// Word-aware wrap. When a line goes over the width, it breaks at the last space. A single
         /// word too long for the line is kept whole.
         /// </summary>
-        protected string GetNewString1(Graphics graphic, Font font, string text, int width)
+        protected string GetNewStringByWord(Graphics graphic, Font font, string text, int width)
         {
             string newText = "";
             int startIndex = 0;

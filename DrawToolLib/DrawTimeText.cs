@@ -47,7 +47,7 @@ namespace DrawToolLib
             newDrawTimeText.Rectangle = Rectangle;
             newDrawTimeText.AngleRound = AngleRound;
             newDrawTimeText.text = text;
-            newDrawTimeText.Drawmodel1 = Drawmodel1;
+            newDrawTimeText.DrawModel = DrawModel;
             newDrawTimeText.RowSpacing = RowSpacing;
             newDrawTimeText.WordSpacing = WordSpacing;
             newDrawTimeText.MirrorImage = MirrorImage;
@@ -70,7 +70,7 @@ namespace DrawToolLib
         {
             // A null text means the object is hidden, so nothing is drawn in either mode.
             if (text == null) return;
-            if (Drawmodel)//使用条码模型
+            if (drawModel)//使用条码模型
             {
                 if (image == null) return;
                 g.DrawImage(image, Rectangle);

@@ -200,7 +200,7 @@ namespace DrawToolLib
             newDrawWinText.Rectangle = Rectangle;
             newDrawWinText.AngleRound = AngleRound;
             newDrawWinText.text = text;
-            newDrawWinText.Drawmodel1 = Drawmodel1;
+            newDrawWinText.DrawModel = DrawModel;
             newDrawWinText.RowSpacing = RowSpacing;
             newDrawWinText.WordSpacing = WordSpacing;
             newDrawWinText.MirrorImage = MirrorImage;
