@@ -320,9 +320,9 @@ namespace DrawToolLib
 				// If none was ever generated, encodeImage is the blank stand-in set above.
 				Bitmap image = new Bitmap(encodeImage.Width, encodeImage.Height);
 				Graphics g = Graphics.FromImage(image);
-				int size2 = image.Height / 2 > 32 ? 32 : image.Height / 2;
+				int iconSize = image.Height / 2 > 32 ? 32 : image.Height / 2;
 				g.DrawImage(encodeImage, 0, 0);
-				g.DrawImage(DrawResource.symeDex_Error, new Rectangle((encodeImage.Width - 32) / 2, (encodeImage.Height - 32) / 2, size2, size2));
+				g.DrawImage(DrawResource.symeDex_Error, new Rectangle((encodeImage.Width - 32) / 2, (encodeImage.Height - 32) / 2, iconSize, iconSize));
 				encodeImage = image;
 				// At 90 and 270 degrees the rectangle is stored with width and height swapped, so
 				// it matches the rotated image on the canvas.
@@ -523,7 +523,7 @@ namespace DrawToolLib
 			// SerializationInfo. Each key and its type must match what SaveToStream writes.
 			encodeImage = (Bitmap)(info.GetValue(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawGeneralBarcode.entryBarcodeImage, orderNumber), typeof(Bitmap)));
 			type = (TYPE)info.GetInt32(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawGeneralBarcode.entryType, orderNumber));
-			chkgenerate = (bool)info.GetBoolean(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawGeneralBarcode.entryChkgenerate, orderNumber));
+			chkgenerate = info.GetBoolean(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawGeneralBarcode.entryChkgenerate, orderNumber));
 			localtype = (LabelPositions)info.GetInt32(string.Format(CultureInfo.InvariantCulture, "{0}{1}", DrawGeneralBarcode.entryLocaltype, orderNumber));
 			// The angle is read before anything else that depends on orientation, because the
 			// height and rectangle logic branch on it.
@@ -598,7 +598,7 @@ namespace DrawToolLib
 		public override void SaveToXML(XmlElement node)
 		{
             XmlDocumentHelper.AddImage2Xml(node, entryBarcodeImage, encodeImage);
-			XmlDocumentHelper.AddXmlElement(node, "BarcodeType", type.ToString());
+			XmlDocumentHelper.AddXmlElement(node, entryType, type.ToString());
 			XmlDocumentHelper.AddXmlElement(node, entryChkgenerate, chkgenerate);
 			XmlDocumentHelper.AddXmlElement(node, entryLocaltype, localtype);
 			XmlDocumentHelper.AddFont2Xml(node, entryFont, font);
@@ -619,7 +619,7 @@ namespace DrawToolLib
 				// An unknown or missing barcode type name falls back to CODE128 rather than
 				// failing the whole load.
 				type = (TYPE)Enum.Parse(typeof(TYPE),
-					XmlDocumentHelper.ReadXmlElement(node, "BarcodeType"));
+					XmlDocumentHelper.ReadXmlElement(node, entryType));
 			}
 			catch
 			{
