@@ -507,80 +507,80 @@ namespace DrawToolLib
             // example a 100-pixel-wide symbol at zoom 4 gives 25. If zoom is 0 this divides by
             // zero, so zoom must be at least 1 before a handle is dragged.
             originalSize = Rectangle.Width / zoom;   //记录原始大小
-            int nX = Rectangle.Left, nY = Rectangle.Top;
-            int nW = Rectangle.Right, nH = Rectangle.Bottom;
+            int left = Rectangle.Left, top = Rectangle.Top;
+            int right = Rectangle.Right, bottom = Rectangle.Bottom;
             int origZoom = this.zoom;
             switch (handleNumber)
             {
                 case (int)DrawMarker.TopLeft:
 
-                    if ((nW - point.X) >= originalSize &&
-                        (nH - point.Y) >= originalSize)
+                    if ((right - point.X) >= originalSize &&
+                        (bottom - point.Y) >= originalSize)
                     {
-                        int nRealWidth = (nW - point.X) / originalSize;
+                        int nRealWidth = (right - point.X) / originalSize;
                         // Taking the smaller of the two axes keeps the symbol square while it is
                         // dragged diagonally.
-                        int zw = Math.Min(nRealWidth, (nH - point.Y) / originalSize);
+                        int newZoom = Math.Min(nRealWidth, (bottom - point.Y) / originalSize);
                         // The new zoom must be a whole step between 2 and 40 and differ from the
                         // current one, so the box snaps to multiples of originalSize and never
                         // drifts; for example with originalSize 25 and a 130-pixel drag the zoom
                         // is 5 and the side becomes 125.
-                        if (zw != zoom && zw <= 40 && (zw >= 2))
+                        if (newZoom != zoom && newZoom <= 40 && (newZoom >= 2))
                         {
-                            this.zoom = zw;
+                            this.zoom = newZoom;
                             // The opposite (bottom-right) corner stays anchored, so the left and
                             // top edges are recomputed from the right and bottom.
-                            nX = nW - zoom * originalSize;
-                            nY = nH - zoom * originalSize;
+                            left = right - zoom * originalSize;
+                            top = bottom - zoom * originalSize;
                         }
                     }
                     break;
                 case (int)DrawMarker.TopRight:
 
                     if (
-(point.X - nX) >= originalSize &&
-        (nH - point.Y) >= originalSize)
+(point.X - left) >= originalSize &&
+        (bottom - point.Y) >= originalSize)
                     {
-                        int nRealWidth = (point.X - nX) / originalSize;
-                        int zw = Math.Min(nRealWidth, (nH - point.Y) / originalSize);
-                        if (zw != zoom && zw <= 40 && (zw >= 2))
+                        int nRealWidth = (point.X - left) / originalSize;
+                        int newZoom = Math.Min(nRealWidth, (bottom - point.Y) / originalSize);
+                        if (newZoom != zoom && newZoom <= 40 && (newZoom >= 2))
                         {
-                            this.zoom = zw;
-                            nW = nX + zoom * originalSize;
-                            nY = nH - zoom * originalSize;
+                            this.zoom = newZoom;
+                            right = left + zoom * originalSize;
+                            top = bottom - zoom * originalSize;
                         }
                     }
                     break;
                 case (int)DrawMarker.BottomRight:
                     if (
-(point.X - nX) >= originalSize &&
-        (point.Y - nY) >= originalSize
+(point.X - left) >= originalSize &&
+        (point.Y - top) >= originalSize
         )
                     {
-                        int nRealWidth = (point.X - nX) / originalSize;
-                        int zw = Math.Min(nRealWidth, (point.Y - nY) / originalSize);
-                        if (zw != zoom && zw <= 40 && (zw >= 2))
+                        int nRealWidth = (point.X - left) / originalSize;
+                        int newZoom = Math.Min(nRealWidth, (point.Y - top) / originalSize);
+                        if (newZoom != zoom && newZoom <= 40 && (newZoom >= 2))
                         {
-                            this.zoom = zw;
-                            nW = nX + zoom * originalSize;
-                            nH = nY + zoom * originalSize;
+                            this.zoom = newZoom;
+                            right = left + zoom * originalSize;
+                            bottom = top + zoom * originalSize;
 
                         }
                     }
                     break;
                 case (int)DrawMarker.BottomLeft:
                     if (
-(nW - point.X) >= originalSize &&
-        (point.Y - nY) >= originalSize
+(right - point.X) >= originalSize &&
+        (point.Y - top) >= originalSize
         )
                     {
-                        int nRealWidth = (nW - point.X) / originalSize;
-                        int zw = Math.Min(nRealWidth, (point.Y - nY) / originalSize);
-                        if (zw != zoom && zw <= 40 && (zw >= 2))
+                        int nRealWidth = (right - point.X) / originalSize;
+                        int newZoom = Math.Min(nRealWidth, (point.Y - top) / originalSize);
+                        if (newZoom != zoom && newZoom <= 40 && (newZoom >= 2))
                         {
-                            this.zoom = zw;
-                            nX = nW - zoom * originalSize;
-                            nH = nY + zoom * originalSize;
+                            this.zoom = newZoom;
+                            left = right - zoom * originalSize;
+                            bottom = top + zoom * originalSize;
 
                         }
                     }
@@ -590,7 +590,7 @@ namespace DrawToolLib
             // keeps small mouse moves within one step from regenerating the bitmap.
             if (origZoom != zoom)
             {
-                SetRectangle(nX, nY, nW - nX, nH - nY);
+                SetRectangle(left, top, right - left, bottom - top);
                 GenerateImage();
             }
 
