@@ -162,44 +162,44 @@ namespace DrawToolLib
             image = new Bitmap(rect.Width, rect.Height, PixelFormat.Format32bppArgb);
 
             // draw it
-            Bitmap bms;
-            using (System.Drawing.Graphics grr = System.Drawing.Graphics.FromImage(image))
+            Bitmap rotated;
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(image))
             {
                 //改变画质 提高
                 //这样就可以使图片绘制更准确了。 如果图像绘制在低分辨率的显示设备上，且图像的坐标未与像素边界对齐时，则可以减少图像失真 
-                ExpandMethod.ExpandM.SetGDIHigh(grr);
+                ExpandMethod.ExpandM.SetGDIHigh(graphics);
                 // The picture is rotated first, so a mirror flips it as it shows on the label.
                 // Rotates a clone so the shared original keeps its orientation across renders.
-                bms = (Bitmap)_originalImage.Clone();
+                rotated = (Bitmap)_originalImage.Clone();
                 switch (AngleRound)
                 {
                     case 0:
                         break;
                     case 90:
-                        bms.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                        rotated.RotateFlip(RotateFlipType.Rotate90FlipNone);
                         break;
                     case 180:
-                        bms.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                        rotated.RotateFlip(RotateFlipType.Rotate180FlipNone);
                         break;
                     case 270:
-                        bms.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                        rotated.RotateFlip(RotateFlipType.Rotate270FlipNone);
                         break;
                 }
                 switch (mirror)
                 {
                     case MirrorType.None:
                         // The rotated picture is stretched to fit the whole target bitmap.
-                        grr.DrawImage(bms, new Rectangle(0, 0, image.Width, image.Height));
+                        graphics.DrawImage(rotated, new Rectangle(0, 0, image.Width, image.Height));
                         break;
                     case MirrorType.Horizontal:
                         // A negative width with the x at the right edge draws the picture flipped
                         // left to right, stretched to fit the target.
-                        grr.DrawImage(bms, new Rectangle(image.Width, 0, -image.Width, image.Height));
+                        graphics.DrawImage(rotated, new Rectangle(image.Width, 0, -image.Width, image.Height));
                         break;
                     case MirrorType.Vertical:
                         // Same trick on the vertical axis: a negative height with y at the bottom
                         // edge flips the picture top to bottom.
-                        grr.DrawImage(bms, new Rectangle(0, image.Height, image.Width, -image.Height));
+                        graphics.DrawImage(rotated, new Rectangle(0, image.Height, image.Width, -image.Height));
                         break;
                 }
             }
@@ -348,9 +348,9 @@ namespace DrawToolLib
             }
 
             // Without a picture the scaled copy is written empty.
-            Image image1 = _originalImage == null ? null : resizeImage(_originalImage, new Size(rect.Width, rect.Height));
-            var image2 = image1 == null ? null : new Bitmap(image1);
-            XmlDocumentHelper.AddImage2Xml(node, entryImage, image2);
+            Image scaledImage = _originalImage == null ? null : resizeImage(_originalImage, new Size(rect.Width, rect.Height));
+            var scaledBitmap = scaledImage == null ? null : new Bitmap(scaledImage);
+            XmlDocumentHelper.AddImage2Xml(node, entryImage, scaledBitmap);
             base.SaveToXML(node);
         }
 
@@ -384,12 +384,12 @@ namespace DrawToolLib
             int destHeight = (int)(sourceHeight * nPercent);
 
             Bitmap b = new Bitmap(destWidth, destHeight);
-            Graphics g = Graphics.FromImage((System.Drawing.Image)b);
+            Graphics g = Graphics.FromImage(b);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             // Draw image with new width and height
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
-            return (System.Drawing.Image)b;
+            return b;
         }
 
         public override void LoadFromXML(XmlNode node)
@@ -524,7 +524,6 @@ namespace DrawToolLib
                 return base.Translate2ZPL(dpi);
             Rectangle rect = GetNormalizedRectangle(Rectangle);
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            ImageAttributes mattr = new ImageAttributes();
             // The rendered picture is rescaled to the on-screen rectangle, and this copy is what
             // gets printed.
             Bitmap bm1 = new Bitmap(image, rect.Width, rect.Height);
@@ -583,9 +582,9 @@ namespace DrawToolLib
             {
                 // Width-to-height ratio used to keep proportion; a non-positive ratio falls back
                 // to 1.
-                float yandk = (float)Rectangle.Width / (float)Rectangle.Height;
-                int Width = Rectangle.Width;
-                int Height = Rectangle.Height;
+                float aspectRatio = (float)Rectangle.Width / (float)Rectangle.Height;
+                int width = Rectangle.Width;
+                int height = Rectangle.Height;
                 switch (handleNumber)
                 {
                     case 3:
@@ -596,35 +595,35 @@ namespace DrawToolLib
                             // Top is clamped between 0 and bottom, and a size of zero or less
                             // becomes 10.
                             top = point.Y <= 0 ? 0 : point.Y >= bottom ? bottom : point.Y;
-                            Height = (bottom - top) <= 0 ? 10 : (bottom - top);
-                            Width = (int)(Height * (yandk <= 0 ? 1 : yandk));
+                            height = (bottom - top) <= 0 ? 10 : (bottom - top);
+                            width = (int)(height * (aspectRatio <= 0 ? 1 : aspectRatio));
                         }
                         else
                         {
                             right = point.X < left ? left : point.X;
-                            Width = (right - left) <= 0 ? 10 : (right - left);
-                            Height = (int)(Width / (yandk <= 0 ? 1 : yandk));
+                            width = (right - left) <= 0 ? 10 : (right - left);
+                            height = (int)(width / (aspectRatio <= 0 ? 1 : aspectRatio));
                             // Keeps the bottom edge fixed while the top-right handle grows the
                             // picture upward.
-                            top = bottom - Height;
+                            top = bottom - height;
                         }
                         break;
                     case 5:
                         if ((Rectangle.Right - Rectangle.Left) > (bottom - top))
                         {
                             bottom = point.Y < top ? top : point.Y;
-                            Height = (bottom - top) <= 0 ? 10 : (bottom - top);
-                            Width = (int)(Height * (yandk <= 0 ? 1 : yandk));
+                            height = (bottom - top) <= 0 ? 10 : (bottom - top);
+                            width = (int)(height * (aspectRatio <= 0 ? 1 : aspectRatio));
                         }
                         else
                         {
                             right = point.X < left ? left : point.X;
-                            Width = (right - left) <= 0 ? 10 : (right - left);
-                            Height = (int)(Width / (yandk <= 0 ? 1 : yandk));
+                            width = (right - left) <= 0 ? 10 : (right - left);
+                            height = (int)(width / (aspectRatio <= 0 ? 1 : aspectRatio));
                         }
                         break;
                 }
-                SetRectangle(left, top, Width, Height);
+                SetRectangle(left, top, width, height);
             }
             else
             {
@@ -650,12 +649,12 @@ namespace DrawToolLib
             if (!Selected) return;
             //轮廓标示快
             SolidBrush markerBrush = new SolidBrush(Color.Black);
-            SolidBrush greenBrush = new SolidBrush(Color.FromArgb(125, Color.Red));
+            SolidBrush resizeHandleBrush = new SolidBrush(Color.FromArgb(125, Color.Red));
 
             // Locked objects draw every handle grey; the first object of a multi-selection gets
             // blue markers.
             if (Lock)
-                greenBrush = markerBrush = new SolidBrush(Color.FromArgb(125, Color.Gray));
+                resizeHandleBrush = markerBrush = new SolidBrush(Color.FromArgb(125, Color.Gray));
             else if (FirstSelected)
                 markerBrush = new SolidBrush(Color.FromArgb(125, Color.Blue));
 
@@ -665,7 +664,7 @@ namespace DrawToolLib
                 // Handles 3 and 5 are the resize handles and get the red brush.
                 if (i == 3 || i == 5)
                 {
-                    g.FillEllipse(greenBrush, GetHandleRectangle(i));
+                    g.FillEllipse(resizeHandleBrush, GetHandleRectangle(i));
                 }
                 else
                 {
@@ -673,7 +672,7 @@ namespace DrawToolLib
                 }
             }
             markerBrush.Dispose();
-            greenBrush.Dispose();
+            resizeHandleBrush.Dispose();
         }
         #endregion
 
@@ -700,8 +699,7 @@ namespace DrawToolLib
                         // current picture.
                         Bitmap bitmap = new Bitmap(d.FileName);
                         // The rectangle is reset to the new picture's pixel size before rendering.
-                        Rectangle rect = new Rectangle(Rectangle.X, Rectangle.Y, bitmap.Width, bitmap.Height);
-                        Rectangle = rect;
+                        Rectangle = new Rectangle(Rectangle.X, Rectangle.Y, bitmap.Width, bitmap.Height);
                         Image = bitmap;
                         ImageFilePath = d.FileName;
                         RenderImage();
