@@ -304,16 +304,16 @@ namespace DrawToolLib
             }
 
             //---写文字---
-            foreach (KeyValuePair<Point, TableInfo> TableList in dicTabInfo)
+            foreach (KeyValuePair<Point, TableInfo> entry in dicTabInfo)
             {
-                TableInfo DrTextInfo = TableList.Value;
+                TableInfo cell = entry.Value;
 
                 // Cells with empty or whitespace-only text are skipped. Text is placed within the
                 // cell's Rec, which is computed from the unnormalized rectangle.
-                if (DrTextInfo == null || DrTextInfo.Text == null || DrTextInfo.Text.Trim() == string.Empty) continue;
+                if (cell == null || cell.Text == null || cell.Text.Trim() == string.Empty) continue;
 
                 //-------------
-                g.DrawString(DrTextInfo.Text, DrTextInfo.Font, new SolidBrush(DrTextInfo.TxtColor), DrTextInfo.GetTxtLocation(g, Rectangle.Round(DrTextInfo.Rec)));
+                g.DrawString(cell.Text, cell.Font, new SolidBrush(cell.TxtColor), cell.GetTxtLocation(g, Rectangle.Round(cell.Rec)));
             }
         }
 
@@ -405,8 +405,8 @@ namespace DrawToolLib
             if (width < 20 || height < 20) return;
             float Scale = 0;
 
-            int Width = rectangle.Width;
-            int Height = rectangle.Height;
+            int oldWidth = rectangle.Width;
+            int oldHeight = rectangle.Height;
 
             //--------------------------
             rectangle.X = x;
@@ -427,7 +427,7 @@ namespace DrawToolLib
             {
                 // Each line keeps its proportional position. Example: old width 100, line at 40,
                 // new width 150 gives 60.
-                Scale = Convert.ToSingle(W) / Convert.ToSingle(Width);
+                Scale = Convert.ToSingle(W) / Convert.ToSingle(oldWidth);
                 float NewW = Convert.ToSingle(rectangle.Width * Scale);
                 // If the scaled offset falls outside the new width, the line keeps its old offset.
                 dicLineLocW[NewW < rectangle.Width ? NewW : W] = false;
@@ -436,7 +436,7 @@ namespace DrawToolLib
             dicLineLocH.Clear();
             foreach (float H in dicKeys)
             {
-                Scale = Convert.ToSingle(H) / Convert.ToSingle(Height);
+                Scale = Convert.ToSingle(H) / Convert.ToSingle(oldHeight);
                 float NewH = Convert.ToSingle(rectangle.Height * Scale);
                 dicLineLocH[NewH < rectangle.Height ? NewH : H] = false;
             }
