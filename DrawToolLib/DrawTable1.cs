@@ -153,10 +153,10 @@ namespace DrawToolLib
                     // A cell's left offset is taken from the previous line rounded to int, while
                     // its width comes from float differences. After a resize the two can disagree
                     // by a fraction of a pixel.
-                    int _l = j == 0 ? 0 : Convert.ToInt32(dicLineLocW.ElementAt(j - 1).Key);
-                    int _h = i == 0 ? 0 : Convert.ToInt32(dicLineLocH.ElementAt(i - 1).Key);
-                    _r.X = rectangle.X + _l;
-                    _r.Y = rectangle.Y + _h;
+                    int cellLeft = j == 0 ? 0 : Convert.ToInt32(dicLineLocW.ElementAt(j - 1).Key);
+                    int cellTop = i == 0 ? 0 : Convert.ToInt32(dicLineLocH.ElementAt(i - 1).Key);
+                    _r.X = rectangle.X + cellLeft;
+                    _r.Y = rectangle.Y + cellTop;
                     _r.Width = _Width;
                     _r.Height = _Height;
                     ti.Rec = _r;
@@ -307,7 +307,7 @@ namespace DrawToolLib
             // keeps its old bounds.
             if (width < 20 || height < 20)
                 return;
-            float fTemp = 0;
+            float scale = 0;
             int oldWidth = rectangle.Width;
             int oldHeight = rectangle.Height;
 
@@ -325,8 +325,8 @@ namespace DrawToolLib
             {
                 // Each line keeps its relative position across a resize. For example, a line at 50
                 // in an old width of 200 moves to 75 when the width becomes 300.
-                fTemp = Convert.ToSingle(v) / Convert.ToSingle(oldWidth);
-                float newKey = Convert.ToSingle(rectangle.Width * fTemp);
+                scale = Convert.ToSingle(v) / Convert.ToSingle(oldWidth);
+                float newKey = Convert.ToSingle(rectangle.Width * scale);
                 // A new offset outside the rectangle leaves the line at its old offset.
                 dicLineLocW[newKey < rectangle.Width ? newKey : v] = false;
             }
@@ -334,8 +334,8 @@ namespace DrawToolLib
             dicLineLocH.Clear();
             foreach (float v in Keys)
             {
-                fTemp = Convert.ToSingle(v) / Convert.ToSingle(oldHeight);
-                float newKey = Convert.ToSingle(rectangle.Height * fTemp);
+                scale = Convert.ToSingle(v) / Convert.ToSingle(oldHeight);
+                float newKey = Convert.ToSingle(rectangle.Height * scale);
                 dicLineLocH[newKey < rectangle.Height ? newKey : v] = false;
             }
 
@@ -528,7 +528,6 @@ namespace DrawToolLib
         {
             Rectangle _r;
             float[] Keys;
-            bool _state = true;
             if (handleNumber == 9)
             {
                 _r = new Rectangle();
@@ -543,11 +542,11 @@ namespace DrawToolLib
                     if (_r.Contains(p))
                     {
                         for (int j = i + 1; j < Keys.Length; j++)
-                            dicLineLocW[Keys[j]] = !_state;
-                        dicLineLocW[Keys[i]] = _state;
+                            dicLineLocW[Keys[j]] = false;
+                        dicLineLocW[Keys[i]] = true;
                         return true;
                     }
-                    dicLineLocW[Keys[i]] = !_state;
+                    dicLineLocW[Keys[i]] = false;
                 }
             }
             if (handleNumber == 10)
@@ -563,11 +562,11 @@ namespace DrawToolLib
                     if (_r.Contains(p))
                     {
                         for (int j = i + 1; j < Keys.Length; j++)
-                            dicLineLocH[Keys[j]] = !_state;
-                        dicLineLocH[Keys[i]] = _state;
+                            dicLineLocH[Keys[j]] = false;
+                        dicLineLocH[Keys[i]] = true;
                         return true;
                     }
-                    dicLineLocH[Keys[i]] = !_state;
+                    dicLineLocH[Keys[i]] = false;
                 }
             }
             return false;
