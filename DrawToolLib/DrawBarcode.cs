@@ -138,46 +138,46 @@ namespace DrawToolLib
             catch
             {
                 DataSource.LoadFromXML(node);
-                Dictionary<string, string> tmpList = new Dictionary<string, string>();
+                Dictionary<string, string> element = new Dictionary<string, string>();
                 switch (DataSource.DataSourceType)
                 {
                     case (int)DataType.Normal:
-                        tmpList.Add("Type", "0");
-                        tmpList.Add(entryFirstValue, Data);
+                        element.Add("Type", "0");
+                        element.Add(entryFirstValue, Data);
                         break;
                     case (int)DataType.DataSource:
-                        tmpList.Add("Type", "1");
-                        tmpList.Add(entryFirstValue, DataSource.FirstValue);
-                        tmpList.Add(entryColumnName, DataSource.ColumnName);
-                        tmpList.Add(entryQuerySql, DataSource.QuerySql);
-                        tmpList.Add(entryConnectionStr, DataSource.ConnectionStr);
-                        tmpList.Add(entryTableName, DataSource.TableName);
+                        element.Add("Type", "1");
+                        element.Add(entryFirstValue, DataSource.FirstValue);
+                        element.Add(entryColumnName, DataSource.ColumnName);
+                        element.Add(entryQuerySql, DataSource.QuerySql);
+                        element.Add(entryConnectionStr, DataSource.ConnectionStr);
+                        element.Add(entryTableName, DataSource.TableName);
                         break;
                     case (int)DataType.Format:
                         // These designs keep the counter values in their own elements.
                         EndValue = XmlDocumentHelper.ReadXmlElement(node, entryEndValue);
                         InitialValue = XmlDocumentHelper.ReadXmlElement(node, entryInitialValue);
                         AddedValue = XmlDocumentHelper.ReadXmlElement(node, entryAddedValue);
-                        tmpList.Add("Type", "2");
-                        tmpList.Add(entryFirstValue, InitialValue);
-                        tmpList.Add(entryAddedValue, AddedValue);
+                        element.Add("Type", "2");
+                        element.Add(entryFirstValue, InitialValue);
+                        element.Add(entryAddedValue, AddedValue);
                         // Quantity is the number of whole steps from the initial value to the end
                         // value. For example, initial 1, end 10 and step 3 give 3; a step of 0 gives
                         // 0. Non-numeric text makes Int32.Parse throw out of this handler.
-                        tmpList.Add("Quantity", (Int32.Parse(AddedValue) == 0 ? 0 : (Int32.Parse(EndValue) - Int32.Parse(InitialValue)) / (Int32.Parse(AddedValue))).ToString()); //NumberFormat
+                        element.Add("Quantity", (Int32.Parse(AddedValue) == 0 ? 0 : (Int32.Parse(EndValue) - Int32.Parse(InitialValue)) / (Int32.Parse(AddedValue))).ToString()); //NumberFormat
                         break;
                 }
-                DataSourceList.Add(tmpList);
+                DataSourceList.Add(element);
             }
             base.LoadFromXML(node);
         }
 
         public override string Translate2ZPL( int dpi )
         {
-            StringBuilder Tmp = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Encodes the value GetData() picks for the current source type.
-            Tmp.Append(PrinterManager.ZPL.ZPLPrinterHelper.ZPL_DrawBarcode(Rectangle.X, Rectangle.Y, Rectangle.Width, 2, Rectangle.Height, GetData(), dpi));
-            return Tmp.ToString();
+            sb.Append(PrinterManager.ZPL.ZPLPrinterHelper.ZPL_DrawBarcode(Rectangle.X, Rectangle.Y, Rectangle.Width, 2, Rectangle.Height, GetData(), dpi));
+            return sb.ToString();
         }
 
         /// <summary>
