@@ -221,7 +221,7 @@ namespace DrawToolLib
         /// <summary>
         /// 预览二维码生成图形
         /// </summary>
-        public void tallenixGenerateImage(string type,string ecLevel, string tempData, Int32 tempStartX, Int32 tempStartY, Int32 tempWidth, Int32 tempHeight, Int32 tempZoom, Graphics _g)
+        public void tallenixGenerateImage(string type,string ecLevel, string data, Int32 startX, Int32 startY, Int32 width, Int32 height, Int32 zoom, Graphics _g)
         {
             try
             {
@@ -235,7 +235,7 @@ namespace DrawToolLib
                             Options = EncodingOptions as ZXing.QrCode.QrCodeEncodingOptions ?? new ZXing.QrCode.QrCodeEncodingOptions
                             {
                                 CharacterSet = "UTF-8",
-                                Width = tempZoom * 21, Height = tempZoom * 21, // ZXing.Net has no Zoom: tempZoom pixels per module of a 21-module symbol
+                                Width = zoom * 21, Height = zoom * 21, // ZXing.Net has no Zoom: zoom pixels per module of a 21-module symbol
                                 ErrorCorrection = GetECLevel(ecLevel),
                                 Margin = 0
                             },
@@ -249,7 +249,7 @@ namespace DrawToolLib
                             Format = BarcodeFormat.PDF_417,
                             Options = EncodingOptions as ZXing.PDF417.PDF417EncodingOptions ?? new ZXing.PDF417.PDF417EncodingOptions
                             {
-                                Width = tempZoom * 163, Height = tempZoom * 92, // ZXing.Net has no Zoom: tempZoom pixels per module of a 163 x 92 symbol
+                                Width = zoom * 163, Height = zoom * 92, // ZXing.Net has no Zoom: zoom pixels per module of a 163 x 92 symbol
                                 AspectRatio = ZXing.PDF417.Internal.PDF417AspectRatio.A4,
                                 ErrorCorrection = GetPDF417ECLevel(ecLevel)
                             },
@@ -262,7 +262,7 @@ namespace DrawToolLib
                             Format = BarcodeFormat.DATA_MATRIX,
                             Options = EncodingOptions as ZXing.Datamatrix.DatamatrixEncodingOptions ?? new ZXing.Datamatrix.DatamatrixEncodingOptions
                             {
-                                Width = tempZoom * 12, Height = tempZoom * 12, // ZXing.Net has no Zoom: tempZoom pixels per module of a 12-module symbol
+                                Width = zoom * 12, Height = zoom * 12, // ZXing.Net has no Zoom: zoom pixels per module of a 12-module symbol
                                 GS1Format = true,
                                 SymbolShape = ZXing.Datamatrix.Encoder.SymbolShapeHint.FORCE_SQUARE,
                             },
@@ -275,7 +275,7 @@ namespace DrawToolLib
                             Format = BarcodeFormat.AZTEC,
                             Options = EncodingOptions as ZXing.Aztec.AztecEncodingOptions ?? new ZXing.Aztec.AztecEncodingOptions
                             {
-                                Width = tempZoom * 15, Height = tempZoom * 15, // ZXing.Net has no Zoom: tempZoom pixels per module of a 15-module symbol
+                                Width = zoom * 15, Height = zoom * 15, // ZXing.Net has no Zoom: zoom pixels per module of a 15-module symbol
                             },
                         };
                         break;
@@ -287,7 +287,7 @@ namespace DrawToolLib
                             Options = EncodingOptions as ZXing.Common.EncodingOptions ?? new ZXing.Common.EncodingOptions
                             {
                                 Height = 60,
-                                Width = tempZoom * 121, // ZXing.Net has no Zoom: tempZoom pixels per module of a 121-module code
+                                Width = zoom * 121, // ZXing.Net has no Zoom: zoom pixels per module of a 121-module code
                                 GS1Format = true,
                                 PureBarcode = false,
                             },
@@ -302,7 +302,7 @@ namespace DrawToolLib
                             Options = EncodingOptions as ZXing.QrCode.QrCodeEncodingOptions ?? new ZXing.QrCode.QrCodeEncodingOptions
                             {
                                 CharacterSet = "UTF-8",
-                                Width = tempZoom * 21, Height = tempZoom * 21, // ZXing.Net has no Zoom: tempZoom pixels per module of a 21-module symbol
+                                Width = zoom * 21, Height = zoom * 21, // ZXing.Net has no Zoom: zoom pixels per module of a 21-module symbol
                                 ErrorCorrection = GetECLevel(ecLevel),
                                 Margin = 0
                             },
@@ -310,10 +310,10 @@ namespace DrawToolLib
                         break;
                 }
 
-                Image = qrCodeWriter.Write(tempData);
+                Image = qrCodeWriter.Write(data);
                
                 this.SetRectangle(this.Rectangle.X, this.Rectangle.Y, Image.Width, Image.Height);
-                _g.DrawImage(Image, tempStartX, tempStartY);
+                _g.DrawImage(Image, startX, startY);
             }
             catch (Exception ex)
             {
