@@ -665,8 +665,7 @@ namespace DrawToolLib
             this.timeFormat = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryDataFormat, orderNumber));
             this.numberFormat = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryNumberFormat, orderNumber));
             this.rowSpacing = info.GetInt32(string.Format(CultureInfo.InvariantCulture, "{0}{1}", "RowSpacing", orderNumber));
-            // WordSpacing is read here, but the loop saves it only under entryWordSpacing, so the
-            // names line up.
+            // WordSpacing is saved only under entryWordSpacing, so the names line up.
             this.wordSpacing = info.GetInt32(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryWordSpacing, orderNumber));
             this.Key = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryKey, orderNumber));
             this.migrationTime = info.GetString(string.Format(CultureInfo.InvariantCulture, "{0}{1}", entryMigrationTime, orderNumber));
